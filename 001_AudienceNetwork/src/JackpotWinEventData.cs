@@ -1,0 +1,7 @@
+public class JackpotWinEventData : IEventData {
+	public int jackpot_type;
+	/// <summary>
+	/// chips is a long, so large payouts do not overflow int.
+	/// </summary>
+	public long chips;
+}

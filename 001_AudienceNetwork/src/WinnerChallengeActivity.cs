@@ -1,0 +1,11 @@
+using UnityEngine;
+using System.Xml.Serialization;
+
+/// <summary>
+/// DownloadVersion is an integer attribute; a missing one reads as zero.
+/// </summary>
+public class WinnerChallengeActivity
+{
+    [XmlAttribute]
+    public int DownloadVersion;
+}
