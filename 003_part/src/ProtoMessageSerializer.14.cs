@@ -20,7 +20,7 @@ public sealed partial class ProtoMessageSerializer : TypeModel
 		int challenge_id = a.challenge_id;
 		if (challenge_id != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, b);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
 			// Negative values are legal but cost ten bytes as a varint, because int32 is
 			// sign-extended to 64 bits. Zero costs nothing because it is skipped.
 			ProtoBuf.ProtoWriter.WriteInt32(challenge_id, b);
@@ -48,32 +48,32 @@ public sealed partial class ProtoMessageSerializer : TypeModel
 		int goal_count = a.goal_count;
 		if (goal_count != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, b);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, b);
 			ProtoBuf.ProtoWriter.WriteInt32(goal_count, b);
 		}
 		int reward = a.reward1;
 		if (reward != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, b);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, b);
 			ProtoBuf.ProtoWriter.WriteInt32(reward, b);
 		}
 		int reward2 = a.reward2;
 		if (reward2 != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, b);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, b);
 			ProtoBuf.ProtoWriter.WriteInt32(reward2, b);
 		}
 		bool is_finish = a.is_finish;
 		// Only true is sent. An absent field leaves the reader's member untouched.
 		if (is_finish)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, b);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, b);
 			ProtoBuf.ProtoWriter.WriteBoolean(is_finish, b);
 		}
 		bool is_reward = a.is_reward;
 		if (is_reward)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Varint, b);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, b);
 			ProtoBuf.ProtoWriter.WriteBoolean(is_reward, b);
 		}
 		// Unknown fields captured while reading are written back after the known ones. A message
@@ -356,13 +356,13 @@ public sealed partial class ProtoMessageSerializer : TypeModel
 		int machine_id = a.machine_id;
 		if (machine_id != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, b);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
 			ProtoBuf.ProtoWriter.WriteInt32(machine_id, b);
 		}
 		int rate = a.rate;
 		if (rate != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, b);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, b);
 			ProtoBuf.ProtoWriter.WriteInt32(rate, b);
 		}
 		string comment = a.comment;
@@ -463,7 +463,7 @@ public sealed partial class ProtoMessageSerializer : TypeModel
 			while (enumerator.MoveNext())
 			{
 				long current = enumerator.Current;
-				ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, b);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
 				ProtoBuf.ProtoWriter.WriteInt64(current, b);
 			}
 		}
@@ -500,7 +500,7 @@ public sealed partial class ProtoMessageSerializer : TypeModel
 				if (b.WireType == ProtoBuf.WireType.String)
 				{
 					ProtoBuf.SubItemToken subItemToken = ProtoBuf.ProtoReader.StartSubItem(b);
-					while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, b))
+					while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, b))
 					{
 						jackpots.Add(b.ReadInt64());
 					}
@@ -552,31 +552,31 @@ public sealed partial class ProtoMessageSerializer : TypeModel
 		int id = a.id;
 		if (id != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, b);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
 			ProtoBuf.ProtoWriter.WriteInt32(id, b);
 		}
 		int need_chip = a.need_chip;
 		if (need_chip != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, b);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, b);
 			ProtoBuf.ProtoWriter.WriteInt32(need_chip, b);
 		}
 		int chip = a.chip;
 		if (chip != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, b);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, b);
 			ProtoBuf.ProtoWriter.WriteInt32(chip, b);
 		}
 		long reward = a.reward;
 		if (reward != 0L)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, b);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, b);
 			ProtoBuf.ProtoWriter.WriteInt64(reward, b);
 		}
 		bool is_finish = a.is_finish;
 		if (is_finish)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, b);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, b);
 			ProtoBuf.ProtoWriter.WriteBoolean(is_finish, b);
 		}
 		ProtoBuf.ProtoWriter.AppendExtensionData(a, b);
@@ -715,19 +715,19 @@ public sealed partial class ProtoMessageSerializer : TypeModel
 		int total_bet = a.total_bet;
 		if (total_bet != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, b);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, b);
 			ProtoBuf.ProtoWriter.WriteInt32(total_bet, b);
 		}
 		int max_bet = a.max_bet;
 		if (max_bet != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, b);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, b);
 			ProtoBuf.ProtoWriter.WriteInt32(max_bet, b);
 		}
 		int min_bet = a.min_bet;
 		if (min_bet != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, b);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, b);
 			ProtoBuf.ProtoWriter.WriteInt32(min_bet, b);
 		}
 		ProtoBuf.ProtoWriter.AppendExtensionData(a, b);
@@ -875,7 +875,7 @@ public sealed partial class ProtoMessageSerializer : TypeModel
 		int total_bet = a.total_bet;
 		if (total_bet != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, b);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
 			ProtoBuf.ProtoWriter.WriteInt32(total_bet, b);
 		}
 		string word = a.word;
@@ -968,13 +968,13 @@ public sealed partial class ProtoMessageSerializer : TypeModel
 		int puzzle = a.puzzle;
 		if (puzzle != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, b);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, b);
 			ProtoBuf.ProtoWriter.WriteInt32(puzzle, b);
 		}
 		int position = a.position;
 		if (position != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, b);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, b);
 			ProtoBuf.ProtoWriter.WriteInt32(position, b);
 		}
 		ProtoBuf.ProtoWriter.AppendExtensionData(a, b);
@@ -1064,7 +1064,7 @@ public sealed partial class ProtoMessageSerializer : TypeModel
 		int puzzle = a.puzzle;
 		if (puzzle != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, b);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
 			ProtoBuf.ProtoWriter.WriteInt32(puzzle, b);
 		}
 		ProtoBuf.ProtoWriter.AppendExtensionData(a, b);

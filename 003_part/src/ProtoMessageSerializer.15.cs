@@ -81,7 +81,7 @@ public sealed partial class ProtoMessageSerializer : ProtoBuf.Meta.TypeModel
     /// alphabetical order of the type names. Inserting a type in the middle shifts every later key,
     /// so GetKeyImpl, this switch and Deserialize must all be renumbered together.
     /// </summary>
-    protected internal override void Serialize(int key, object value, ProtoBuf.ProtoWriter dest)
+    protected override void Serialize(int key, object value, ProtoBuf.ProtoWriter dest)
     {
         // A key with no matching case falls through and writes nothing, with no exception.
         switch (key)
@@ -441,7 +441,7 @@ public sealed partial class ProtoMessageSerializer : ProtoBuf.Meta.TypeModel
     /// Reads one message using the precompiled reader chosen by key. value may be null or an
     /// existing instance to merge into, and each Read returns the populated object.
     /// </summary>
-    protected internal override object Deserialize(int key, object value, ProtoBuf.ProtoReader source)
+    protected override object Deserialize(int key, object value, ProtoBuf.ProtoReader source)
     {
         // The key-to-type mapping here must match Serialize case for case. Otherwise data written
         // as one type would be read back as another.

@@ -134,7 +134,7 @@ public sealed partial class ProtoMessageSerializer : ProtoBuf.Meta.TypeModel {
                     // same field number, so a contiguous run of elements is read in one pass. An
                     // interleaved field ends the run, and a later field-1 entry comes back into
                     // this case.
-                    prev = num = b.FieldNumber; do { var token = ProtoBuf.ProtoReader.StartSubItem(b); var tmpOut = Read(null, b); ProtoBuf.ProtoReader.EndSubItem(token, b); tmp0.Add(tmpOut); } while (b.TryReadFieldHeader(prev));
+                    prev = num = b.FieldNumber; do { var token = ProtoBuf.ProtoReader.StartSubItem(b); var tmpOut = Read((ProtoMessage.UserChallenge)null, b); ProtoBuf.ProtoReader.EndSubItem(token, b); tmp0.Add(tmpOut); } while (b.TryReadFieldHeader(prev));
                 }
                 break;
             default:
@@ -182,7 +182,7 @@ public sealed partial class ProtoMessageSerializer : ProtoBuf.Meta.TypeModel {
                     int num;
                     int prev;
                     // Reads the contiguous run of field-1 entries, one sub-item each.
-                    prev = num = b.FieldNumber; do { var token = ProtoBuf.ProtoReader.StartSubItem(b); var tmpOut = Read(null, b); ProtoBuf.ProtoReader.EndSubItem(token, b); tmp0.Add(tmpOut); } while (b.TryReadFieldHeader(prev));
+                    prev = num = b.FieldNumber; do { var token = ProtoBuf.ProtoReader.StartSubItem(b); var tmpOut = Read((ProtoMessage.UserChristmasChallenge)null, b); ProtoBuf.ProtoReader.EndSubItem(token, b); tmp0.Add(tmpOut); } while (b.TryReadFieldHeader(prev));
                 }
                 break;
             default:
@@ -229,7 +229,7 @@ public sealed partial class ProtoMessageSerializer : ProtoBuf.Meta.TypeModel {
                     int prev;
                     // Reads the contiguous run of field-1 entries. A later, separate run appends
                     // again.
-                    prev = num = b.FieldNumber; do { var token = ProtoBuf.ProtoReader.StartSubItem(b); var tmpOut = Read(null, b); ProtoBuf.ProtoReader.EndSubItem(token, b); tmp0.Add(tmpOut); } while (b.TryReadFieldHeader(prev));
+                    prev = num = b.FieldNumber; do { var token = ProtoBuf.ProtoReader.StartSubItem(b); var tmpOut = Read((ProtoMessage.Tournament)null, b); ProtoBuf.ProtoReader.EndSubItem(token, b); tmp0.Add(tmpOut); } while (b.TryReadFieldHeader(prev));
                 }
                 break;
             default:
@@ -276,7 +276,7 @@ public sealed partial class ProtoMessageSerializer : ProtoBuf.Meta.TypeModel {
                     int prev;
                     // Reads the contiguous run of field-1 entries. A later, separate run appends
                     // again.
-                    prev = num = b.FieldNumber; do { var token = ProtoBuf.ProtoReader.StartSubItem(b); var tmpOut = Read(null, b); ProtoBuf.ProtoReader.EndSubItem(token, b); tmp0.Add(tmpOut); } while (b.TryReadFieldHeader(prev));
+                    prev = num = b.FieldNumber; do { var token = ProtoBuf.ProtoReader.StartSubItem(b); var tmpOut = Read((ProtoMessage.WinnerChallenge)null, b); ProtoBuf.ProtoReader.EndSubItem(token, b); tmp0.Add(tmpOut); } while (b.TryReadFieldHeader(prev));
                 }
                 break;
             default:

@@ -8,7 +8,7 @@ using System.Collections.Generic;
 /// use the same field numbers and wire types, or messages already on the wire will no longer
 /// decode.
 /// </summary>
-public sealed class ProtoMessageSerializer : TypeModel
+public sealed partial class ProtoMessageSerializer : TypeModel
 {
 	/// <summary>
 	/// Fills the given instance, or creates one when the caller passes null, as nested reads do
@@ -91,7 +91,7 @@ public sealed class ProtoMessageSerializer : TypeModel
 		int num = instance.init;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			// A negative int32 is written as a sign-extended varint. For example, init = -1 takes
 			// 10 bytes, not 4.
 			ProtoWriter.WriteInt32(num, dest);
@@ -99,7 +99,7 @@ public sealed class ProtoMessageSerializer : TypeModel
 		int num2 = instance.max;
 		if (num2 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num2, dest);
 		}
 		// value is 64-bit and is written with WriteInt64. Reading it with ReadInt32 would fail for
@@ -107,13 +107,13 @@ public sealed class ProtoMessageSerializer : TypeModel
 		long num3 = instance.value;
 		if (num3 != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 			ProtoWriter.WriteInt64(num3, dest);
 		}
 		int num4 = instance.minBet;
 		if (num4 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num4, dest);
 		}
 		// Extension data goes last, after the known fields, so preserved unknown fields are
@@ -218,13 +218,13 @@ public sealed class ProtoMessageSerializer : TypeModel
 		int num2 = instance.type;
 		if (num2 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num2, dest);
 		}
 		int num3 = instance.basics_mul;
 		if (num3 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num3, dest);
 		}
 		ProtoWriter.AppendExtensionData(instance, dest);
@@ -307,7 +307,7 @@ public sealed class ProtoMessageSerializer : TypeModel
 				SubItemToken token = ProtoReader.StartSubItem(source);
 				// Passing null makes the nested Read create a fresh item for each element, so
 				// elements never share an instance.
-				ProtoMessage.JackpotConfig item = Read(null, source);
+				ProtoMessage.JackpotConfig item = Read((ProtoMessage.JackpotConfig)null, source);
 				ProtoReader.EndSubItem(token, source);
 				jackpotConfig.Add(item);
 			}
@@ -347,7 +347,7 @@ public sealed class ProtoMessageSerializer : TypeModel
 		int num = instance.collect_count;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num, dest);
 		}
 		List<string> copper_reel = instance.copper_reel;
@@ -700,7 +700,7 @@ public sealed class ProtoMessageSerializer : TypeModel
 			{
 				List<ProtoMessage.FragmentInfo> fragmentInfo = list8;
 				SubItemToken token = ProtoReader.StartSubItem(source);
-				ProtoMessage.FragmentInfo item = Read(null, source);
+				ProtoMessage.FragmentInfo item = Read((ProtoMessage.FragmentInfo)null, source);
 				ProtoReader.EndSubItem(token, source);
 				fragmentInfo.Add(item);
 			}
@@ -724,14 +724,14 @@ public sealed class ProtoMessageSerializer : TypeModel
 		int num = instance.machine_id;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num, dest);
 		}
 		// false is the default and is omitted. Only true is written, as varint 1.
 		bool flag = instance.is_default_machine;
 		if (flag)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteBoolean(flag, dest);
 		}
 		ProtoWriter.AppendExtensionData(instance, dest);

@@ -4,7 +4,7 @@ using ProtoBuf.Meta;
 using System;
 using System.Collections.Generic;
 
-public sealed class ProtoMessageSerializer : TypeModel
+public sealed partial class ProtoMessageSerializer : TypeModel
 {
     /// <summary>
     /// Writes one JoinRoomResp as protobuf fields in ascending field-number order. There is no

@@ -260,7 +260,7 @@ public sealed partial class ProtoMessageSerializer : TypeModel
         // when the field is absent, so zero round-trips without costing any bytes.
         if (id != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(id, writer);
         }
         string name = obj.name;
@@ -274,13 +274,13 @@ public sealed partial class ProtoMessageSerializer : TypeModel
         int code = obj.code;
         if (code != 0)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(code, writer);
         }
         int status = obj.status;
         if (status != 0)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             ProtoWriter.WriteInt32(status, writer);
         }
         // Unknown fields captured during Read are written back after the known ones, so a message
@@ -393,14 +393,14 @@ public sealed partial class ProtoMessageSerializer : TypeModel
             // ten bytes each.
             foreach (long value2 in init_list)
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                 ProtoWriter.WriteInt64(value2, writer);
             }
         }
         int min_bet = obj.min_bet;
         if (min_bet != 0)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(min_bet, writer);
         }
         ProtoWriter.AppendExtensionData(obj, writer);
@@ -470,7 +470,7 @@ public sealed partial class ProtoMessageSerializer : TypeModel
                     SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(reader);
                     // Packed init_list elements are varints, matching the writer's per-element
                     // Varint wire type.
-                    while (global::ProtoBuf.ProtoReader.HasSubValue(WireType.Varint, reader))
+                    while (global::ProtoBuf.ProtoReader.HasSubValue(WireType.Variant, reader))
                     {
                         list2.Add(reader.ReadInt64());
                     }
@@ -532,14 +532,14 @@ public sealed partial class ProtoMessageSerializer : TypeModel
             // doubles as Fixed64; the two layouts are not interchangeable on field 1.
             foreach (long value in jackpot_list)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 ProtoWriter.WriteInt64(value, writer);
             }
         }
         int min_bet = obj.min_bet;
         if (min_bet != 0)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32(min_bet, writer);
         }
         ProtoWriter.AppendExtensionData(obj, writer);
@@ -594,7 +594,7 @@ public sealed partial class ProtoMessageSerializer : TypeModel
                 if (reader.WireType == WireType.String)
                 {
                     SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-                    while (global::ProtoBuf.ProtoReader.HasSubValue(WireType.Varint, reader))
+                    while (global::ProtoBuf.ProtoReader.HasSubValue(WireType.Variant, reader))
                     {
                         list.Add(reader.ReadInt64());
                     }
@@ -632,7 +632,7 @@ public sealed partial class ProtoMessageSerializer : TypeModel
         int index = obj.index;
         if (index != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(index, writer);
         }
         ProtoWriter.AppendExtensionData(obj, writer);
@@ -683,7 +683,7 @@ public sealed partial class ProtoMessageSerializer : TypeModel
         int index = obj.index;
         if (index != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(index, writer);
         }
         long jackpot = obj.jackpot;
@@ -691,13 +691,13 @@ public sealed partial class ProtoMessageSerializer : TypeModel
         // 2,147,483,647.
         if (jackpot != 0L)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt64(jackpot, writer);
         }
         int scatter_num = obj.scatter_num;
         if (scatter_num != 0)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(scatter_num, writer);
         }
         ProtoWriter.AppendExtensionData(obj, writer);
@@ -775,26 +775,26 @@ public sealed partial class ProtoMessageSerializer : TypeModel
         int num15x = obj.num15x;
         if (num15x != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(num15x, writer);
         }
         int num20x = obj.num20x;
         if (num20x != 0)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32(num20x, writer);
         }
         bool isnum15x = obj.isnum15x;
         // A true value is encoded as the single varint byte 1 after its header.
         if (isnum15x)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(isnum15x, writer);
         }
         bool isnum20x = obj.isnum20x;
         if (isnum20x)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(isnum20x, writer);
         }
         ProtoWriter.AppendExtensionData(obj, writer);
@@ -927,7 +927,7 @@ public sealed partial class ProtoMessageSerializer : TypeModel
         int item_id = obj.item_id;
         if (item_id != 0)
         {
-            ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
             ProtoWriter.WriteInt32(item_id, writer);
         }
         string order_id = obj.order_id;
@@ -939,13 +939,13 @@ public sealed partial class ProtoMessageSerializer : TypeModel
         bool is_test = obj.is_test;
         if (is_test)
         {
-            ProtoWriter.WriteFieldHeader(9, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(is_test, writer);
         }
         bool is_promote = obj.is_promote;
         if (is_promote)
         {
-            ProtoWriter.WriteFieldHeader(10, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(is_promote, writer);
         }
         string version = obj.version;
@@ -958,7 +958,7 @@ public sealed partial class ProtoMessageSerializer : TypeModel
         int type = obj.type;
         if (type != 0)
         {
-            ProtoWriter.WriteFieldHeader(12, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(12, WireType.Variant, writer);
             ProtoWriter.WriteInt32(type, writer);
         }
         // Preserved unknown fields follow the twelve known ones.

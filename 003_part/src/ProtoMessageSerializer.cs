@@ -16,12 +16,12 @@ private static void Write(AnalysisLogReq a, ProtoWriter b)
 // nothing but its extension data.
 if(a.commond!=default(System.Int32))
 {
-	ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+	ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
 	ProtoWriter.WriteInt32(a.commond, b);
 }
 if(a.room_id!=default(System.Int32))
 {
-	ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, b);
+	ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
 	ProtoWriter.WriteInt32(a.room_id, b);
 }
 // Compared with != on double, so 0.0 is skipped. -0.0 also compares equal to 0.0 and is skipped
@@ -35,29 +35,29 @@ if(a.pro_mutli!=default(System.Double))
 }
 if(a.item_id!=default(System.Int32))
 {
-	ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, b);
+	ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, b);
 	ProtoWriter.WriteInt32(a.item_id, b);
 }
 if(a.entrance!=default(System.Int32))
 {
-	ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, b);
+	ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, b);
 	ProtoWriter.WriteInt32(a.entrance, b);
 }
 if(a.is_auto_spin!=default(System.Boolean))
 {
-	ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, b);
+	ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, b);
 	ProtoWriter.WriteBoolean(a.is_auto_spin, b);
 }
 if(a.long_time!=default(System.Int64))
 {
 	// Int64 goes as a plain varint, not zigzag, so a negative value always takes 10 bytes; for
 	// example -1 becomes nine 0xFF bytes and then 0x01.
-	ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, b);
+	ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, b);
 	ProtoWriter.WriteInt64(a.long_time, b);
 }
 if(a.bet!=default(System.Int32))
 {
-	ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, b);
+	ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, b);
 	ProtoWriter.WriteInt32(a.bet, b);
 }
 // Unknown fields saved on read are written back after the known ones, so a message passes through
@@ -125,7 +125,7 @@ private static void Write(BankruptReq a, ProtoWriter b)
 			{ ThrowUnexpectedSubtype(typeof(BankruptReq), a.GetType()); }
 if(a.is_absolute_bankrupt!=default(System.Boolean))
 {
-	ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+	ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
 	ProtoWriter.WriteBoolean(a.is_absolute_bankrupt, b);
 }
 ProtoWriter.AppendExtensionData(a, b);
@@ -160,12 +160,12 @@ if(a.url!=null && a.url!="")
 }
 if(a.type!=default(System.Int32))
 {
-	ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, b);
+	ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
 	ProtoWriter.WriteInt32(a.type, b);
 }
 if(a.machine_id!=default(System.Int32))
 {
-	ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, b);
+	ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, b);
 	ProtoWriter.WriteInt32(a.machine_id, b);
 }
 ProtoWriter.AppendExtensionData(a, b);
@@ -224,7 +224,7 @@ if(a.bet_option!=null)
 // matter to readers, since the reader switches on field number.
 if(a.default_bet!=default(System.Int32))
 {
-	ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, b);
+	ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, b);
 	ProtoWriter.WriteInt32(a.default_bet, b);
 }
 ProtoWriter.AppendExtensionData(a, b);
@@ -276,12 +276,12 @@ private static void Write(BetOption a, ProtoWriter b)
 			{ ThrowUnexpectedSubtype(typeof(BetOption), a.GetType()); }
 if(a.bet!=default(System.Int32))
 {
-	ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+	ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
 	ProtoWriter.WriteInt32(a.bet, b);
 }
 if(a.level!=default(System.Int32))
 {
-	ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, b);
+	ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
 	ProtoWriter.WriteInt32(a.level, b);
 }
 ProtoWriter.AppendExtensionData(a, b);
@@ -329,14 +329,14 @@ if(a.win!=null && a.win!="")
 }
 if(a.machine!=default(System.Int32))
 {
-	ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, b);
+	ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, b);
 	ProtoWriter.WriteInt32(a.machine, b);
 }
 // user_id, like every Int64 here, keeps its full 64-bit range on the wire; a reader that takes it
 // as Int32 would get a wrong value.
 if(a.user_id!=default(System.Int64))
 {
-	ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, b);
+	ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, b);
 	ProtoWriter.WriteInt64(a.user_id, b);
 }
 ProtoWriter.AppendExtensionData(a, b);
@@ -390,12 +390,12 @@ private static void Write(BonusInfo a, ProtoWriter b)
 			{ ThrowUnexpectedSubtype(typeof(BonusInfo), a.GetType()); }
 if(a.index!=default(System.Int32))
 {
-	ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+	ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
 	ProtoWriter.WriteInt32(a.index, b);
 }
 if(a.multiple!=default(System.Int32))
 {
-	ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, b);
+	ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
 	ProtoWriter.WriteInt32(a.multiple, b);
 }
 ProtoWriter.AppendExtensionData(a, b);
@@ -428,12 +428,12 @@ private static void Write(BonusLeftTimeResp a, ProtoWriter b)
 			{ ThrowUnexpectedSubtype(typeof(BonusLeftTimeResp), a.GetType()); }
 if(a.daily_left_time!=default(System.Int64))
 {
-	ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+	ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
 	ProtoWriter.WriteInt64(a.daily_left_time, b);
 }
 if(a.hourly_left_time!=default(System.Int64))
 {
-	ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, b);
+	ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
 	ProtoWriter.WriteInt64(a.hourly_left_time, b);
 }
 ProtoWriter.AppendExtensionData(a, b);
@@ -466,17 +466,17 @@ private static void Write(ChipInfo a, ProtoWriter b)
 			{ ThrowUnexpectedSubtype(typeof(ChipInfo), a.GetType()); }
 if(a.position!=default(System.Int32))
 {
-	ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+	ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
 	ProtoWriter.WriteInt32(a.position, b);
 }
 if(a.mul!=default(System.Int32))
 {
-	ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, b);
+	ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
 	ProtoWriter.WriteInt32(a.mul, b);
 }
 if(a.jackpot_win!=default(System.Int64))
 {
-	ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, b);
+	ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, b);
 	ProtoWriter.WriteInt64(a.jackpot_win, b);
 }
 ProtoWriter.AppendExtensionData(a, b);
@@ -513,7 +513,7 @@ private static void Write(ClaimChallengePrizeReq a, ProtoWriter b)
 			{ ThrowUnexpectedSubtype(typeof(ClaimChallengePrizeReq), a.GetType()); }
 if(a.id!=default(System.Int32))
 {
-	ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+	ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
 	ProtoWriter.WriteInt32(a.id, b);
 }
 ProtoWriter.AppendExtensionData(a, b);

@@ -41,7 +41,7 @@ public sealed partial class ProtoMessageSerializer : TypeModel
             // element.
             foreach (int item in obj.daily_bonus)
             {
-                ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
                 // WriteInt32 on a negative value emits a ten-byte varint, since ints are not
                 // zigzag-encoded here.
                 ProtoWriter.WriteInt32(item, writer);
@@ -49,19 +49,19 @@ public sealed partial class ProtoMessageSerializer : TypeModel
         }
         if (obj.hourly_bonus_cycle != 0)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.hourly_bonus_cycle, writer);
         }
         if (obj.hourly_bonus_left_time != 0L)
         {
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
             // Left-time fields are 64-bit, so values beyond the int range survive, while the video
             // and bankrupt left times (tags 15 and 16) are 32-bit.
             ProtoWriter.WriteInt64(obj.hourly_bonus_left_time, writer);
         }
         if (obj.hourly_bonus != 0)
         {
-            ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.hourly_bonus, writer);
         }
         if (obj.user_info != null)
@@ -73,61 +73,61 @@ public sealed partial class ProtoMessageSerializer : TypeModel
         }
         if (obj.daily_bonus_left_time != 0L)
         {
-            ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
             ProtoWriter.WriteInt64(obj.daily_bonus_left_time, writer);
         }
         if (obj.hourly_bonus_list != null)
         {
             foreach (int item in obj.hourly_bonus_list)
             {
-                ProtoWriter.WriteFieldHeader(9, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(item, writer);
             }
         }
         if (obj.chips != 0L)
         {
-            ProtoWriter.WriteFieldHeader(10, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
             ProtoWriter.WriteInt64(obj.chips, writer);
         }
         if (obj.exp != 0)
         {
-            ProtoWriter.WriteFieldHeader(11, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.exp, writer);
         }
         if (obj.need_exp != 0)
         {
-            ProtoWriter.WriteFieldHeader(12, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(12, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.need_exp, writer);
         }
         if (obj.game_level != 0)
         {
-            ProtoWriter.WriteFieldHeader(13, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(13, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.game_level, writer);
         }
         if (obj.hourly_bonus_count != 0)
         {
-            ProtoWriter.WriteFieldHeader(14, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(14, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.hourly_bonus_count, writer);
         }
         // A left time of exactly 0 is indistinguishable on the wire from one that was never set.
         if (obj.vedio_bonus_left_time != 0)
         {
-            ProtoWriter.WriteFieldHeader(15, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(15, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.vedio_bonus_left_time, writer);
         }
         if (obj.bankrupt_bonus_left_time != 0)
         {
-            ProtoWriter.WriteFieldHeader(16, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(16, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.bankrupt_bonus_left_time, writer);
         }
         if (obj.facebook_binding_bonus != 0)
         {
-            ProtoWriter.WriteFieldHeader(17, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(17, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.facebook_binding_bonus, writer);
         }
         if (obj.bankrupt_bonus != 0)
         {
-            ProtoWriter.WriteFieldHeader(18, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(18, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.bankrupt_bonus, writer);
         }
         // Null and empty strings are both skipped; a reader gets the string default either way.
@@ -144,107 +144,107 @@ public sealed partial class ProtoMessageSerializer : TypeModel
         // Booleans are written only when true, so false costs no bytes.
         if (obj.is_new_user)
         {
-            ProtoWriter.WriteFieldHeader(21, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(21, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(obj.is_new_user, writer);
         }
         if (obj.rate_bonus != 0)
         {
-            ProtoWriter.WriteFieldHeader(22, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(22, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.rate_bonus, writer);
         }
         if (obj.email_bonus != 0)
         {
-            ProtoWriter.WriteFieldHeader(23, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(23, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.email_bonus, writer);
         }
         if (obj.vedio_bonus != 0)
         {
-            ProtoWriter.WriteFieldHeader(24, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(24, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.vedio_bonus, writer);
         }
         if (obj.FB_event_open)
         {
-            ProtoWriter.WriteFieldHeader(25, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(25, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(obj.FB_event_open, writer);
         }
         // Despite being a count, this field is written as a 64-bit varint and must be read as
         // such.
         if (obj.vedio_bonus_left_count != 0L)
         {
-            ProtoWriter.WriteFieldHeader(26, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(26, WireType.Variant, writer);
             ProtoWriter.WriteInt64(obj.vedio_bonus_left_count, writer);
         }
         if (obj.promotion_ads_count != 0)
         {
-            ProtoWriter.WriteFieldHeader(27, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(27, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.promotion_ads_count, writer);
         }
         if (obj.word_puzzle_left_time != 0L)
         {
-            ProtoWriter.WriteFieldHeader(28, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(28, WireType.Variant, writer);
             ProtoWriter.WriteInt64(obj.word_puzzle_left_time, writer);
         }
         if (obj.sys_version != 0)
         {
-            ProtoWriter.WriteFieldHeader(29, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(29, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.sys_version, writer);
         }
         if (obj.winner_challenge_left_time != 0L)
         {
-            ProtoWriter.WriteFieldHeader(30, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(30, WireType.Variant, writer);
             ProtoWriter.WriteInt64(obj.winner_challenge_left_time, writer);
         }
         if (obj.challenge_left_time != 0L)
         {
-            ProtoWriter.WriteFieldHeader(31, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(31, WireType.Variant, writer);
             ProtoWriter.WriteInt64(obj.challenge_left_time, writer);
         }
         if (obj.user_rated_machines != null)
         {
             foreach (int item in obj.user_rated_machines)
             {
-                ProtoWriter.WriteFieldHeader(32, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(32, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(item, writer);
             }
         }
         if (obj.hourly_bonus_double_left_time != 0L)
         {
-            ProtoWriter.WriteFieldHeader(33, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(33, WireType.Variant, writer);
             ProtoWriter.WriteInt64(obj.hourly_bonus_double_left_time, writer);
         }
         if (obj.free_gift_lottery_left_time != 0L)
         {
-            ProtoWriter.WriteFieldHeader(34, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(34, WireType.Variant, writer);
             ProtoWriter.WriteInt64(obj.free_gift_lottery_left_time, writer);
         }
         if (obj.is_collect_lottery)
         {
-            ProtoWriter.WriteFieldHeader(35, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(35, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(obj.is_collect_lottery, writer);
         }
         if (obj.copper_num != 0L)
         {
-            ProtoWriter.WriteFieldHeader(36, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(36, WireType.Variant, writer);
             ProtoWriter.WriteInt64(obj.copper_num, writer);
         }
         if (obj.silver_num != 0L)
         {
-            ProtoWriter.WriteFieldHeader(37, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(37, WireType.Variant, writer);
             ProtoWriter.WriteInt64(obj.silver_num, writer);
         }
         if (obj.gold_num != 0L)
         {
-            ProtoWriter.WriteFieldHeader(38, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(38, WireType.Variant, writer);
             ProtoWriter.WriteInt64(obj.gold_num, writer);
         }
         if (obj.is_lottery)
         {
-            ProtoWriter.WriteFieldHeader(39, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(39, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(obj.is_lottery, writer);
         }
         if (obj.holiday_gift_left_time != 0L)
         {
-            ProtoWriter.WriteFieldHeader(40, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(40, WireType.Variant, writer);
             ProtoWriter.WriteInt64(obj.holiday_gift_left_time, writer);
         }
         if (obj.holiday_gift_url != null && obj.holiday_gift_url != "")
@@ -254,7 +254,7 @@ public sealed partial class ProtoMessageSerializer : TypeModel
         }
         if (obj.holiday_gift_model != 0)
         {
-            ProtoWriter.WriteFieldHeader(42, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(42, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.holiday_gift_model, writer);
         }
         // Banners use the same per-item nested framing as machine_info, under tag 43.
@@ -270,7 +270,7 @@ public sealed partial class ProtoMessageSerializer : TypeModel
         }
         if (obj.continue_days != 0)
         {
-            ProtoWriter.WriteFieldHeader(44, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(44, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.continue_days, writer);
         }
         // A price of exactly 0.0 is skipped; any nonzero value, including NaN, is written.
@@ -282,12 +282,12 @@ public sealed partial class ProtoMessageSerializer : TypeModel
         }
         if (obj.holiday_interval_days != 0)
         {
-            ProtoWriter.WriteFieldHeader(46, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(46, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.holiday_interval_days, writer);
         }
         if (obj.guide_machine_id != 0)
         {
-            ProtoWriter.WriteFieldHeader(47, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(47, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.guide_machine_id, writer);
         }
         if (obj.guide_machine_url != null && obj.guide_machine_url != "")
@@ -297,22 +297,22 @@ public sealed partial class ProtoMessageSerializer : TypeModel
         }
         if (obj.tournament_left_time != 0L)
         {
-            ProtoWriter.WriteFieldHeader(49, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(49, WireType.Variant, writer);
             ProtoWriter.WriteInt64(obj.tournament_left_time, writer);
         }
         if (obj.isRedeem)
         {
-            ProtoWriter.WriteFieldHeader(50, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(50, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(obj.isRedeem, writer);
         }
         if (obj.broken_left != 0)
         {
-            ProtoWriter.WriteFieldHeader(51, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(51, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.broken_left, writer);
         }
         if (obj.exchange_first_machine)
         {
-            ProtoWriter.WriteFieldHeader(52, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(52, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(obj.exchange_first_machine, writer);
         }
         // Unknown fields kept from an earlier read of this object are appended after all known
