@@ -1,0 +1,63 @@
+// Stand-in for the Sfs2X data containers (SFSObject, ByteArray), written for this project from the game's calls, not the vendor's code.
+using System.Collections.Generic;
+using Sfs2X.Util;
+
+namespace Sfs2X.Entities.Data
+{
+    public interface ISFSObject
+    {
+        bool ContainsKey(string key);
+        void PutByteArray(string key, ByteArray value);
+        ByteArray GetByteArray(string key);
+        void PutUtfString(string key, string value);
+        string GetUtfString(string key);
+        void PutInt(string key, int value);
+        int GetInt(string key);
+    }
+
+    /// <summary>Typed values by key.</summary>
+    public class SFSObject : ISFSObject
+    {
+        private readonly Dictionary<string, object> values = new Dictionary<string, object>();
+
+        public static SFSObject NewInstance()
+        {
+            return new SFSObject();
+        }
+
+        public bool ContainsKey(string key) { return values.ContainsKey(key); }
+
+        public void PutByteArray(string key, ByteArray value) { values[key] = value; }
+        public ByteArray GetByteArray(string key) { return Get<ByteArray>(key); }
+
+        public void PutUtfString(string key, string value) { values[key] = value; }
+        public string GetUtfString(string key) { return Get<string>(key); }
+
+        public void PutInt(string key, int value) { values[key] = value; }
+        public int GetInt(string key) { return Get<int>(key); }
+
+        private T Get<T>(string key)
+        {
+            object value;
+            return values.TryGetValue(key, out value) ? (T)value : default(T);
+        }
+    }
+}
+
+namespace Sfs2X.Util
+{
+    public class ByteArray
+    {
+        public ByteArray(byte[] bytes)
+        {
+            Bytes = bytes;
+        }
+
+        public byte[] Bytes { get; private set; }
+    }
+}
+
+// ClientBase has `using Sfs2X.Exceptions;` and `using Sfs2X.Logging;` but takes nothing from them;
+// these empty types only make the namespaces exist.
+namespace Sfs2X.Exceptions { public sealed class Placeholder { private Placeholder() { } } }
+namespace Sfs2X.Logging { public sealed class Placeholder { private Placeholder() { } } }
