@@ -1,4 +1,3 @@
-using ObdaZo.UI.Extensions;
 using UnityEngine;
 
 public class CoinGetEffectEventData : IEventData {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Core.Model;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -196,7 +196,7 @@ public class HomeControllers : BaseSceneController
 
 			ClientGameSlot.Instance.ClaimInbox();
 
-			if (LoadingControllers.LoadingType == LoadingController.LoadingType.Launch)
+			if (LoadingControllers.LoadingType == LoadingControllers.ELoadingType.LoadingLogin)
 			{
 				SlotJackpotManager.Instance.CallNewJackpotList();
 			}
@@ -212,7 +212,7 @@ public class HomeControllers : BaseSceneController
 
 	private void CheckFBLoginAndAd()
 	{
-		if (LoadingControllers.LoadingType != LoadingController.LoadingType.Launch)
+		if (LoadingControllers.LoadingType != LoadingControllers.ELoadingType.LoadingLogin)
 		{
 			if (UserModel.Instance.BackToHallFromMachCount == 0)
 			{
@@ -315,7 +315,7 @@ public class HomeControllers : BaseSceneController
 	{
 		try
 		{
-			if (LoadingControllers.LoadingType != LoadingController.LoadingType.Launch)
+			if (LoadingControllers.LoadingType != LoadingControllers.ELoadingType.LoadingLogin)
 			{
 				return;
 			}
@@ -351,7 +351,7 @@ public class HomeControllers : BaseSceneController
 						// downloaded version already matches the config.
 						if (ConfigSettingModel.Instance.NotificationList.NotificationData[i].Type == 2)
 						{
-							SlotMachineData slotData = UserModel.Instance.SlotMachineDataGet(ConfigSettingModel.Instance.NotificationList.NotificationData[i].MachineId);
+							SlotMachineData slotData = UserModel.Instance.SlotMachineDataGet(ConfigSettingModel.Instance.NotificationList.NotificationData[i].MachineId, string.Empty);
 							SlotMachineConfig slotConfig = ConfigSettingModel.SlotMachineConfigGet(ConfigSettingModel.Instance.NotificationList.NotificationData[i].MachineId);
 
 							if (slotData.IsLocal || slotData.MachineDownloadVersion == slotConfig.MachineDownloadVersion)
@@ -382,7 +382,7 @@ public class HomeControllers : BaseSceneController
 
 		SlotMachineItemManager_N.Intial ();
 
-		if (LoadingControllers.LoadingType == LoadingController.LoadingType.Launch)
+		if (LoadingControllers.LoadingType == LoadingControllers.ELoadingType.LoadingLogin)
 		{
 			SlotMachineItemManager_N.SetMachineIndex (UserModel.Instance.LastJoinedSlotMachineId, 1);
 		}
@@ -503,7 +503,7 @@ public class HomeControllers : BaseSceneController
 
 		// On a return from a machine only the festival sale check, the word puzzle and the
 		// first-buy button run; the remaining popups belong to a fresh launch.
-		if (LoadingControllers.LoadingType != LoadingController.LoadingType.Launch)
+		if (LoadingControllers.LoadingType != LoadingControllers.ELoadingType.LoadingLogin)
 		{
 			yield break;
 		}
@@ -611,7 +611,7 @@ public class HomeControllers : BaseSceneController
 
 			// Later visits only load the banner background; the popup itself is only queued on
 			// launch.
-			if (LoadingControllers.LoadingType != LoadingController.LoadingType.Launch)
+			if (LoadingControllers.LoadingType != LoadingControllers.ELoadingType.LoadingLogin)
 			{
 				yield break;
 			}
@@ -717,7 +717,7 @@ public class HomeControllers : BaseSceneController
 			yield return new WaitForSecondsRealtime(0.5f);
 		}
 
-		if (ClientBase.WordPuzzleLeftTime > TimeSpan.FromMilliseconds(0) && (LoadingControllers.LoadingType == LoadingController.LoadingType.Launch))
+		if (ClientBase.WordPuzzleLeftTime > TimeSpan.FromMilliseconds(0) && (LoadingControllers.LoadingType == LoadingControllers.ELoadingType.LoadingLogin))
 		{
 			HomeWorkFlowManager.Instance.AddFlow(WordPuzzleAdView_N, HomeWorkFlowManager.WorkFlowSort.WordPuzzleAdView);
 		}
@@ -780,7 +780,7 @@ public class HomeControllers : BaseSceneController
 
 	public IEnumerator AddTournamentAdViewFlow()
 	{
-		if (ClientBase.JoinZoneResp_N.tournament_left_time > 0 && LoadingControllers.LoadingType == LoadingController.LoadingType.Launch)
+		if (ClientBase.JoinZoneResp_N.tournament_left_time > 0 && LoadingControllers.LoadingType == LoadingControllers.ELoadingType.LoadingLogin)
 		{
 			HomeWorkFlowManager.Instance.AddFlow(TournamentAdView_N, HomeWorkFlowManager.WorkFlowSort.TournamentAdView);
 		}
@@ -814,7 +814,7 @@ public class HomeControllers : BaseSceneController
 	//FestivalSale
 	private void CheckFesitivalSale(bool isShow)
 	{
-		if (LoadingControllers.LoadingType != LoadingController.LoadingType.Launch)
+		if (LoadingControllers.LoadingType != LoadingControllers.ELoadingType.LoadingLogin)
 		{
 			return;
 		}

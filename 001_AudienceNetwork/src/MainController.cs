@@ -1,7 +1,5 @@
 using DG.Tweening;
 using ProtoMessage;
-using SmartFox2X.Entities.Data;
-using SmartFox2X.Requests;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -693,6 +691,8 @@ public class MainController : MonoBehaviour
             }
         }
     }
+
+    public enum LobbyStatus { Home, Loading }
 
     public enum ITEM_TYPE
     {

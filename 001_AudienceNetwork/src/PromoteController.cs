@@ -1,5 +1,4 @@
 using DG.Tweening;
-using SmartFox2X.Entities.Data;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -112,7 +111,7 @@ public class PromoteController : BaseSceneController
                 break;
 
             case PROMOTE_VIEW_TYPE.SELECTED_OFFER:
-                LoginPickSaleView.OnShowView();
+                LoginPickSaleView.OnShowView(true);
                 break;
             case PROMOTE_VIEW_TYPE.SELECTED_OFFER_SHOP:
                 LoginPickSaleView.OnShowView(false);

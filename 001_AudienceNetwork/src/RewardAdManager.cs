@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Assets.Scripts.Com.Dravalix.Game.Data;
 using Firebase.Analytics;
 using System.Collections.Generic;
 

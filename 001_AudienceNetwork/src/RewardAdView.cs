@@ -193,7 +193,7 @@ public class RewardAdView : MonoBehaviour
 			BgWebUrl = $"RewardAd/{UIConfig.Image}_{bgName.Value}.png";
 			// Preloads every placement's background for the chosen layout so the next show can
 			// display quickly.
-			WebImageManager.Instance.SetAsyncImage(BgWebUrl, null, isPreload: true);
+			WebImageManager.Instance.SetAsyncImage(BgWebUrl, (Image)null);
 		}
 	}
 

@@ -87,7 +87,7 @@ public class RollingBannerView: MonoBehaviour
 			var item = ClientBase.JoinZoneResp_N.banner_info[i];
 			
 			// 如果是Activity 且 非活動時間 就不執行
-			if(item.type == (int)BannerType.ACTIVITY && HomeControllers.Instance.CheckCurrentActivity() == HomeControllers.ACTIVITY_TYPE.NONE)
+			if(item.type == (int)BannerType.ACTIVITY && HomeControllers.Instance.CheckCurrentActivity() == HomeControllers.ActivityType.NONE)
 				continue;
 
 			// 如果是FestivalSale 且 非活動時間 就不執行

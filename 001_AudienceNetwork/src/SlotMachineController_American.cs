@@ -6,7 +6,6 @@ using ProtoBuf;
 using UnityEngine.UI;
 using Spine.Unity;
 using System.Linq;
-using com.mod.slot.proto;
 
 public class SlotMachineController_American : SlotMachineController
 {

@@ -1,11 +1,9 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using com.mod.slot.proto;
 using UnityEngine.UI;
 using Spine.Unity;
 using System.Collections;
-using com.mod.e6.slot.client;
 
 public class SlotMachineController_BeadDash : SlotMachineController
 {

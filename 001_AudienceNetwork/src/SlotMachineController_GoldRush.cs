@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using protocol.protobuf;
 using DG.Tweening;
 
 /// 老虎机控制器goldrush

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using static ClientBase;
 
 public class SlotMachineController_IceRiches : SlotMachineController
 {

@@ -2,14 +2,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using DG.Tweening;
-using SS.GarvoNia;
 using UnityEngine;
 using UnityEngine.UI;
-using ClientPapeEvent;
-using ClientAccountEvent;
-using ClientCommon;
-using ClientShopEvent;
-using Com.Proto;
 using Spine.Unity;
 
 /// <summary>

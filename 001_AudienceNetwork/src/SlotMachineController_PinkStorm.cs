@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using DataAccessLib;
 using System;
 using UnityEngine.UI;
 using DG.Tweening;

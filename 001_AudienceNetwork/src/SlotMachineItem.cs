@@ -227,7 +227,7 @@ public class SlotMachineItem : MonoBehaviour
         // when the lobby is loading; other tiles use the sprite named after their own status.
         if (MachineInfo_N.status > 0)
         {
-            if (LoadingControllers.LoadingType == LoadingControllers.ELoadingType.LoadingLobby && UserModel.Instance.LastJoinedSlotMachineId == MachineInfo_N.code)
+            if (LoadingControllers.LoadingType == LoadingControllers.ELoadingType.LoadingLogin && UserModel.Instance.LastJoinedSlotMachineId == MachineInfo_N.code)
             {
                 ImageStatus.sprite = PPTextureManage.getInstance().LoadAtlasSprite("Textures/Home/MachineTag", "machine_status_3");
                 ImageStatus.SetNativeSize();

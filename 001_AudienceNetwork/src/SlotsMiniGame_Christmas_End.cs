@@ -4,7 +4,6 @@ using UnityEngine;
 using DG.Tweening;
 using UnityEngine.UI;
 using Spine.Unity;
-using SmartFoxClientAPI.Data;
 
 public class SlotsMiniGame_Christmas_End : MonoBehaviour
 {

@@ -228,7 +228,7 @@ public class SlotsMiniGame_Mammoth : MonoBehaviour
         this.gameObject.SetActive(false);
         // The jackpot view's completion effect runs on the view itself, because this object was
         // just deactivated and can no longer run coroutines.
-        if (JackpotWinView.gameObject.activeSelf) {JackpotWinView.StartCoroutine(JackpotWinView.OnJackpotEffectComplete());}
+        if (JackpotWinView.gameObject.activeSelf) {JackpotWinView.StartCoroutine(JackpotWinView.OnJackpotEffectComplete(0f));}
         Dispatcher.Dispatch("OnWheelCompleted");
     }
 

@@ -2,12 +2,8 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Core.Model;
 using ProtoMessage;
-using Scene.Model;
-using Core.Manager;
 using DG.Tweening;
-using UDJSON;
 using UnityEngine.UI;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using ObdaZo.UI.Extensions;
 
 /* *
  * SvrMessageDef/Svr_BonusDailyCollectEventData, 

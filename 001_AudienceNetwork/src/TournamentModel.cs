@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Collections.Generic;
 using ProtoMessage;
-using SerializableMessage;
 
 /// <summary>
 /// Simulated tournament state per level, with bot players cloned from three default templates and

@@ -172,6 +172,20 @@ public class  TournamentUserData{
         headUrl = string.Empty;
     }
     /// <summary>
+    /// Bot template as TournamentModel lists it. updateTimeMs is in milliseconds; UpdatePoint is fed
+    /// seconds, so it is stored as whole seconds.
+    /// </summary>
+    public TournamentUserData(int userType, int typeCount, int updateTimeMs, int successpoint, int faildpoint, int probability, long lastpoint = 0) : this()
+    {
+        this.userType = userType;
+        this.typeCount = typeCount;
+        this.pointUpdateTime = updateTimeMs / 1000;
+        this.successpoint = successpoint;
+        this.faildpoint = faildpoint;
+        this.probability = probability;
+        this.lastpoint = lastpoint;
+    }
+    /// <summary>
     /// Runs one roll for each full pointUpdateTime interval in the accumulated time. Leftover time
     /// carries into the next call. A value of 0 or below disables scoring.
     /// </summary>
@@ -267,6 +281,7 @@ public class TournamentPlayerManager
 [Serializable]
     public class UserModel
     {
+    public enum LoginType { Guest = 0, Facebook = 1 }
         private static UserModel instance;
 
     [XmlElement]

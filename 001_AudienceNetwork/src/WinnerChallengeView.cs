@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using EventLib;
-using FireFly;
 using System;
 using UnityEngine.UI;
 using DG.Tweening;
