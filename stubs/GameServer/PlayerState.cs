@@ -1,0 +1,132 @@
+// Stand-in for the game's server (written for this project): the player's state, the machine table and the settings read from the data folder.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using ProtoMessage;
+
+namespace GameServer
+{
+    /// <summary>One player's state, kept in memory only.</summary>
+    public class PlayerState
+    {
+        public int Id;
+        public string UserName;          // the id the client saves as UserModel.UserID
+        public string DeviceId;
+        public string FacebookId;
+        public string Name = string.Empty, Avatar = "1", About = string.Empty;
+        public bool IsNew = true;
+        public long Chips;
+        public int Exp, NeedExp, Level;
+        public DateTime Registered, DailyReadyAt, HourlyReadyAt, WinnerChallengeEnd, ChallengeEnd;
+        public int DailyIndex = -1;      // wheel slot of the pending daily bonus, -1 when none was spun
+        public int ContinueDays, HourlyCount;
+        public DateTime LastDailyCollect;
+        public int SpinTimes;
+        public long GreatestWin;
+        public int PayTimes;
+        public double PayTotal, MaxPay;
+        public Dictionary<int, int> MachineSpins = new Dictionary<int, int>();
+        public int Machine;              // code of the machine room joined, 0 in the lobby
+        public List<InboxInfo> Inbox = new List<InboxInfo>();
+        public List<WinnerChallenge> WinnerChallenges = new List<WinnerChallenge>();
+        public List<UserChallenge> Challenges = new List<UserChallenge>();
+        public Dictionary<int, TournamentRun> Tournaments = new Dictionary<int, TournamentRun>();
+    }
+
+    public class TournamentRun
+    {
+        public int Id;
+        public DateTime End;
+        public long WinSum, Jackpot;
+    }
+
+    /// <summary>A machine of machines.xml with the reels, symbols, pay table and lines of its SlotData file.</summary>
+    public class MachineDef
+    {
+        public int Code;
+        public string Name, Controller;
+        public int Rows, BaseBet, Lines, FreeSpinMinCount;
+        public List<int[]> Strips = new List<int[]>();
+        public List<string> StripTexts = new List<string>();
+        public Dictionary<int, int> SymbolType = new Dictionary<int, int>();
+        public Dictionary<int, Dictionary<int, int>> Pays = new Dictionary<int, Dictionary<int, int>>();   // symbol -> count -> amount
+        public Dictionary<int, int> ScatterFreeSpins = new Dictionary<int, int>();                         // scatter count -> free spins
+        public List<int[]> LineRows = new List<int[]>();                                                    // 0-based rows from the top
+
+        public static MachineDef Load(XElement m, string slotDataDir)
+        {
+            var d = new MachineDef { Code = (int)m.Attribute("code"), Name = (string)m.Attribute("name"), Controller = (string)m.Attribute("controller") };
+            XElement s = XDocument.Load(Path.Combine(slotDataDir, (string)m.Attribute("slotData"))).Root;
+            XElement bet = s.Element("BetData");
+            d.BaseBet = Math.Max(1, (int)bet.Attribute("BaseBet"));
+            foreach (XElement sym in s.Element("SymbolsData").Elements("SymbolData"))
+            {
+                int id = (int)sym.Attribute("Id");
+                d.SymbolType[id] = (int)sym.Attribute("Type");
+                d.Pays[id] = sym.Elements("SymbolRewardData").ToDictionary(r => (int)r.Attribute("Count"), r => (int)r.Attribute("BonusAmount"));
+            }
+            XElement sc = s.Element("ScatersData");
+            d.FreeSpinMinCount = sc == null ? int.MaxValue : (int)sc.Attribute("FreeSpinMinCount");
+            if (sc != null)
+                foreach (XElement e in sc.Elements("ScaterData"))
+                    d.ScatterFreeSpins[(int)e.Attribute("Count")] = (int)e.Attribute("FreeSpinCount");
+            foreach (XElement r in s.Element("ReelsData").Elements("ReelData"))
+            {
+                d.Rows = (int)r.Attribute("Count");
+                d.StripTexts.Add((string)r.Attribute("Value"));
+                d.Strips.Add(((string)r.Attribute("Value")).Split('.').Select(int.Parse).ToArray());
+            }
+            foreach (XElement r in s.Element("RewardsData").Elements("RewardData"))
+                d.LineRows.Add(((string)r.Attribute("Line")).Split('.').Select(x => int.Parse(x) - 1).ToArray());
+            d.Lines = (int)bet.Attribute("BetLineDefault");
+            return d;
+        }
+    }
+
+    /// <summary>settings.xml: start values, bonuses, level curve, bets, store items, activities.</summary>
+    public class Settings
+    {
+        public XElement Root;
+        public long StartChips;
+        public int NeedExpBase, LevelUpBonus, HourlyBonus, HourlyMinutes, DailyHours;
+        public double ExpPerBet;
+        public List<int> DailyBonus, HourlyBonusList, Bets, BetLevels;
+        public List<double> StreakMul;
+        public List<Item> Items = new List<Item>();
+
+        public string Attr(string name) { return (string)Root.Attribute(name); }
+        public static List<int> Ints(string s) { return s.Split(',').Select(x => int.Parse(x.Trim())).ToList(); }
+
+        public static Settings Load(string path)
+        {
+            XElement r = XDocument.Load(path).Root;
+            var s = new Settings { Root = r };
+            s.StartChips = (long)r.Attribute("startChips");
+            s.NeedExpBase = (int)r.Attribute("needExpBase");
+            s.LevelUpBonus = (int)r.Attribute("levelUpBonus");
+            s.ExpPerBet = (double)r.Attribute("expPerBet");
+            s.DailyBonus = Ints((string)r.Attribute("dailyBonus"));
+            s.DailyHours = (int)r.Attribute("dailyHours");
+            s.StreakMul = ((string)r.Attribute("dailyStreakMul")).Split(',').Select(x => double.Parse(x, System.Globalization.CultureInfo.InvariantCulture)).ToList();
+            s.HourlyBonus = (int)r.Attribute("hourlyBonus");
+            s.HourlyBonusList = Ints((string)r.Attribute("hourlyBonusList"));
+            s.HourlyMinutes = (int)r.Attribute("hourlyMinutes");
+            s.Bets = Ints((string)r.Attribute("bets"));
+            s.BetLevels = Ints((string)r.Attribute("betLevels"));
+            foreach (XElement i in r.Element("Store").Elements("Item"))
+                s.Items.Add(new Item
+                {
+                    id = (int)i.Attribute("id"), iap_id = (string)i.Attribute("iap"), desc = (string)i.Attribute("desc") ?? string.Empty,
+                    price = (double)i.Attribute("price"), amount = (int)i.Attribute("amount"), show_type = (int)i.Attribute("showType"),
+                    tag_type = (int?)i.Attribute("tag") ?? 0, is_enabled = true,
+                    original_price = (double?)i.Attribute("originalPrice") ?? (double)i.Attribute("price"),
+                    original_amount = (int?)i.Attribute("originalAmount") ?? (int)i.Attribute("amount")
+                });
+            return s;
+        }
+
+        public int NeedExp(int level) { return NeedExpBase * level; }
+    }
+}
