@@ -61,6 +61,7 @@ namespace UnityEngine
             this.name = name;
             s_NewOwner = this;
             m_Transform = new RectTransform();
+            s_NewOwner = null;
             m_Components.Add(m_Transform);
             Host.OnCreated(this);
         }
@@ -95,6 +96,7 @@ namespace UnityEngine
                     if (rt != null && GetComponent(rt) == null) AddComponent(rt);
             s_NewOwner = this;
             var c = (Component)Activator.CreateInstance(type, true);
+            s_NewOwner = null;
             c.m_GameObject = this;
             m_Components.Add(c);
             Host.OnComponentAdded(c);
@@ -314,12 +316,11 @@ namespace UnityEngine
         public void StopCoroutine(Coroutine routine) { Host.StopCoroutines(this, c => c == routine); }
         public void StopCoroutine(string methodName) { Host.StopCoroutines(this, c => c.m_Method == methodName); }
         public void StopAllCoroutines() { Host.StopCoroutines(this, c => true); }
-        public static void print(object message) { Debug.Log(message); }
     }
 
     // ---- attributes the code puts on its types and fields ----
-    [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
+    public sealed class SerializeField : Attribute { }
+    public sealed class HideInInspector : Attribute { }
     public class PropertyAttribute : Attribute { }
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
     public class HeaderAttribute : PropertyAttribute { public readonly string header; public HeaderAttribute(string header) { this.header = header; } }

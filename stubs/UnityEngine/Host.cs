@@ -230,8 +230,11 @@ namespace UnityEngine
                 if (!more)
                 {
                     c.m_Stack.Pop();
-                    if (c.m_Stack.Count == 0) c.m_Done = true;
-                    continue;
+                    if (c.m_Stack.Count > 0) continue;
+                    c.m_Done = true;
+                    foreach (var waiter in s_Coroutines.ToArray())
+                        if (!waiter.m_Done && waiter.m_Wait == (object)c) { waiter.m_Wait = null; Step(waiter); }
+                    break;
                 }
                 var y = top.Current;
                 if (y is IEnumerator) { c.m_Stack.Push((IEnumerator)y); continue; }
@@ -368,6 +371,7 @@ namespace UnityEngine
                 if (c is Transform || c.m_Destroyed) continue;
                 GameObject.s_NewOwner = go;
                 var copy = (Component)Activator.CreateInstance(c.GetType(), true);
+                GameObject.s_NewOwner = null;
                 copy.m_GameObject = go;
                 go.m_Components.Add(copy);
                 OnComponentAdded(copy);
@@ -628,12 +632,6 @@ namespace UnityEngine.SceneManagement
 {
     public enum LoadSceneMode { Single, Additive }
 
-    public struct Scene
-    {
-        public string name { get; internal set; }
-        public bool isLoaded { get { return Host.s_LoadedScenes.Contains(name); } }
-    }
-
     /// <summary>Loads go through Host.RegisterScene builds, at the start of the next frame as in Unity.</summary>
     public static class SceneManager
     {
@@ -645,6 +643,5 @@ namespace UnityEngine.SceneManagement
         {
             return Host.UnloadScene(sceneName, false) ? new AsyncOperation { isDone = true } : null;
         }
-        public static Scene GetActiveScene() { return new Scene { name = Host.s_ActiveScene }; }
     }
 }

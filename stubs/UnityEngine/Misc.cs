@@ -200,7 +200,13 @@ namespace UnityEngine
 
     public class AnimatorOverrideController : RuntimeAnimatorController
     {
+        readonly Dictionary<string, AnimationClip> m_Clips = new Dictionary<string, AnimationClip>();
         public RuntimeAnimatorController runtimeAnimatorController { get; set; }
+        public AnimationClip this[string name]
+        {
+            get { AnimationClip c; return m_Clips.TryGetValue(name, out c) ? c : null; }
+            set { m_Clips[name] = value; }
+        }
     }
 
     public class ScriptableObject : Object { }
