@@ -1,0 +1,48 @@
+// Stand-in for the Unity local-notifications plugin (global LocalNotification class), written for this project from the game's calls, not the vendor's code.
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>Keeps the scheduled notifications and the cancelled ids in lists; nothing is shown.</summary>
+public static class LocalNotification
+{
+    public class Notification
+    {
+        public int Id;
+        public long DelayMs;
+        public long RepeatMs;
+        public string Title;
+        public string Message;
+    }
+
+    public static readonly List<Notification> Scheduled = new List<Notification>();
+    public static readonly List<int> Cancelled = new List<int>();
+
+    public static void SendNotification(int id, long delayMs, string title, string message, Color32 bgColor,
+        bool sound, bool vibrate, bool lights, string bigIcon, string soundName, string channel)
+    {
+        Add(new Notification { Id = id, DelayMs = delayMs, Title = title, Message = message });
+    }
+
+    public static void SendRepeatingNotification(int id, long delayMs, long repeatMs, string title, string message, Color32 bgColor,
+        bool sound, bool vibrate, bool lights, string bigIcon, string soundName, string channel)
+    {
+        Add(new Notification { Id = id, DelayMs = delayMs, RepeatMs = repeatMs, Title = title, Message = message });
+    }
+
+    public static void CancelNotification(int id)
+    {
+        Scheduled.RemoveAll(n => n.Id == id);
+        Cancelled.Add(id);
+    }
+
+    public static void ClearNotifications()
+    {
+        Scheduled.Clear();
+    }
+
+    private static void Add(Notification notification)
+    {
+        Scheduled.RemoveAll(n => n.Id == notification.Id);
+        Scheduled.Add(notification);
+    }
+}
