@@ -1,0 +1,7 @@
+/// <summary>
+/// Parameter names of the Facebook app events.
+/// </summary>
+public static class FBLogAppEventParameterName
+{
+    public const string Item_id = "item_id";
+}
