@@ -495,7 +495,7 @@ namespace UnityEngine
                         if (existing != null) return existing;
                     }
                 var concrete = Concrete(ft);
-                if (concrete == null || depth >= MaxDepth) return null;
+                if (concrete == null || depth >= MaxDepth || IsBase(ft)) return null;
                 var child = NewChild(name, owner);
                 var comp = child.AddComponent(concrete);
                 foreach (var c in child.m_Components) queue.Enqueue(new KeyValuePair<Component, int>(c, depth + 1));
@@ -515,6 +515,16 @@ namespace UnityEngine
                 return inst;
             }
             return null;
+        }
+
+        /// <summary>A field typed as a base of other game components is set at run time: no blank base object for it.</summary>
+        static readonly Dictionary<Type, bool> s_IsBase = new Dictionary<Type, bool>();
+        static bool IsBase(Type t)
+        {
+            bool b;
+            if (!s_IsBase.TryGetValue(t, out b))
+                s_IsBase[t] = b = t.Assembly != Serialization.Engine && t.Assembly.GetTypes().Any(x => x.IsSubclassOf(t));
+            return b;
         }
 
         static Type Concrete(Type t)
