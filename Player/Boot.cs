@@ -15,16 +15,6 @@ namespace Player
         public static SlotServer Server;
         public static GameObject Main;
 
-        /// <summary>Scene name → its controller, as the scene files would hold them.</summary>
-        static readonly Type[][] Scenes =
-        {
-            new[] { typeof(HomeControllers) }, new[] { typeof(LoadingControllers) }, new[] { typeof(GamePlayControllers) },
-            new[] { typeof(StoreControllers) }, new[] { typeof(PromoteController) }, new[] { typeof(RewardAdController) },
-            new[] { typeof(RateControllers) },
-        };
-
-        static readonly string[] SceneNames = { "Home", "Loading", "GamePlay", "Store", "Promote", "RewardAd", "Rate" };
-
         /// <summary>The managers that the boot scene holds on one object kept across scene loads.</summary>
         static readonly Type[] Managers =
         {
@@ -50,17 +40,32 @@ namespace Player
             Host.Reset();
             string game = Path.Combine(root, "001_AudienceNetwork");
             Host.CdnRoot = Environment.GetEnvironmentVariable("UNITY_CDN_DIR") ?? Path.Combine(game, "Cdn");
+            Host.DataPath = Environment.GetEnvironmentVariable("UNITY_DATA_DIR") ?? Path.Combine(root, "Player", "data");
             Host.ResourcesRoot = Environment.GetEnvironmentVariable("UNITY_RESOURCES_DIR") ?? Path.Combine(game, "Resources");
             string serverData = Path.Combine(root, "stubs", "GameServer", "Data");
             Server = new SlotServer(serverData);
             SmartFox.ServerLink = Server;
 
-            for (int i = 0; i < SceneNames.Length; i++)
+            // What each scene file holds: its root named after the scene with its controller (popups open over the
+            // others), the objects no field points to, and the views kept hidden until the game opens them.
+            Scene<HomeControllers>("Home", false, root =>
             {
-                string name = SceneNames[i];
-                Type controller = Scenes[i][0];
-                Host.RegisterScene(name, () => new GameObject(name).AddComponent(controller));
-            }
+                Child<TopBar>(root, true);
+                Child<SlotMachineItemManager>(root, true).ItemGo = Resources.Load<GameObject>("Home/SlotMachineItem");
+                Child<SettingsView>(root, false);
+                Child<TournamentAdView>(root, false);
+                Child<UpdateNotificationView>(root, false);
+                Child<WelcomeBackBonusView>(root, false);
+                Child<ReceiveAddRewardView>(root, false);
+                Child<SlotsTournamentWinner>(root, false);
+            });
+            Scene<LoadingControllers>("Loading", true, null);
+            Scene<GamePlayControllers>("GamePlay", false, root => Child<TopBar>(root, true));
+            Scene<StoreControllers>("Store", true, null);
+            Scene<PromoteController>("Promote", true, null);
+            Scene<RewardAdController>("RewardAd", true, null);
+            Scene<RateControllers>("Rate", true, null);
+            Host.EmptyFields.Add("SlotMachineItem.ABSlotMachineItem_N");
             RegisterPrefabs(XDocument.Load(Path.Combine(serverData, "machines.xml")));
 
             Host.RegisterScene("Boot", () =>
@@ -69,6 +74,24 @@ namespace Player
                 foreach (var type in Managers) Main.AddComponent(type);
             });
             UnityEngine.SceneManagement.SceneManager.LoadScene("Boot");
+        }
+
+        static void Scene<T>(string name, bool popup, Action<GameObject> content) where T : BaseSceneController
+        {
+            Host.RegisterScene(name, () =>
+            {
+                var root = new GameObject(name);
+                root.AddComponent<T>().IsPopup = popup;
+                if (content != null) content(root);
+            });
+        }
+
+        static T Child<T>(GameObject parent, bool active) where T : Component
+        {
+            var go = new GameObject(typeof(T).Name);
+            go.transform.SetParent(parent.transform, false);
+            go.SetActive(active);
+            return go.AddComponent<T>();
         }
 
         static void RegisterPrefabs(XDocument machines)
@@ -92,9 +115,13 @@ namespace Player
                 {
                     go.name = "SlotMachineItem_" + code;
                     go.AddComponent<RectTransform>();
-                    go.AddComponent<ABSlotMachineItem>();
+                    var banner = new GameObject("BannerItemAnimation");
+                    banner.transform.SetParent(go.transform, false);
+                    banner.AddComponent<Spine.Unity.SkeletonGraphic>();
+                    go.AddComponent<ABSlotMachineItem>().BannerItemAnimation = banner;
                 });
             }
+            Host.RegisterPrefab("Home/SlotMachineItem", go => go.AddComponent<SlotMachineItem>());
             Host.RegisterPrefab("OneShotPrefabs/WelcomeBonus", go => go.AddComponent<WelcomeBonus>());
             Host.RegisterPrefab("OneShotPrefabs/TryToFacebookLogin", go => go.AddComponent<TryToFBLoginView>());
             Host.RegisterPrefab("OneShotPrefabs/FacebookLoginBonus", go => go.AddComponent<FBLoginBonusView>());

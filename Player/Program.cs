@@ -59,7 +59,8 @@ namespace Player
         {
             var zone = ClientBase.JoinZoneResp_N;
             var scene = MainController.Instance.CurrentScene;
-            Console.WriteLine("scene: " + (scene == null ? "-" : scene.name) + (zone == null ? "" :
+            var open = Host.AllObjects.Where(g => g.activeInHierarchy && g.GetComponent<BaseSceneController>() != null).Select(g => g.name);
+            Console.WriteLine("scene: " + (scene == null ? "-" : scene.name) + " (open: " + string.Join(", ", open) + ")" + (zone == null ? "" :
                 "  chips: " + zone.chips + "  level: " + zone.game_level + "  exp: " + zone.exp + "/" + zone.need_exp));
             foreach (var text in Host.AllObjects.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Text>()))
                 if (!string.IsNullOrEmpty(text.text)) Console.WriteLine("  " + Path(text.transform) + ": " + text.text);

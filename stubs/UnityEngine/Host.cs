@@ -17,6 +17,8 @@ namespace UnityEngine
         public static string CdnRoot = Environment.GetEnvironmentVariable("UNITY_CDN_DIR");
         public static string ResourcesRoot = Environment.GetEnvironmentVariable("UNITY_RESOURCES_DIR");
         public static float FrameStep = 1 / 30f;
+        /// <summary>"Type.field" names that the scene files leave empty (set at run time): they get no placeholder.</summary>
+        public static readonly HashSet<string> EmptyFields = new HashSet<string>();
 
         internal const string DontDestroyScene = "DontDestroyOnLoad";
         static readonly Dictionary<string, Action> s_Scenes = new Dictionary<string, Action>();
@@ -473,7 +475,8 @@ namespace UnityEngine
         {
             foreach (var f in Serialization.Fields(target.GetType(), typeof(Object)))
             {
-                if (f.DeclaringType.Assembly == Serialization.Engine || f.GetValue(target) != null) continue;
+                if (f.DeclaringType.Assembly == Serialization.Engine || f.GetValue(target) != null
+                    || Host.EmptyFields.Contains(f.DeclaringType.Name + "." + f.Name)) continue;
                 var v = Make(f.FieldType, f.Name, owner, scope, queue, depth);
                 if (v != null) f.SetValue(target, v);
             }
