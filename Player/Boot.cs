@@ -52,7 +52,7 @@ namespace Player
             {
                 Child<TopBar>(root, true);
                 Child<SlotMachineItemManager>(root, true).ItemGo = Resources.Load<GameObject>("Home/SlotMachineItem");
-                Child<SettingsView>(root, false);
+                Child<RedeemView>(Child<SettingsView>(root, false).gameObject, false);
                 Child<TournamentAdView>(root, false);
                 Child<UpdateNotificationView>(root, false);
                 Child<WelcomeBackBonusView>(root, false);

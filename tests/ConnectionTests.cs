@@ -1,0 +1,61 @@
+// Jobs of the start: a lost link and the reconnect, Facebook login from the settings view.
+using Facebook.Unity;
+using Xunit;
+
+public class ConnectionTests
+{
+    static ProtoMessage.JoinZoneResp ToLobbyAgain(ProtoMessage.JoinZoneResp old)
+    {
+        GameRun.Until(() => ClientBase.JoinZoneResp_N != null && ClientBase.JoinZoneResp_N != old && GameRun.IsOpen("Home") && !GameRun.IsOpen("Loading"));
+        return ClientBase.JoinZoneResp_N;
+    }
+
+    /// <summary>Boots to the lobby as a guest and presses the settings view's Facebook button; returns the guest's zone reply.</summary>
+    static ProtoMessage.JoinZoneResp FacebookLoginFromSettings(string userId)
+    {
+        FB.LogOut();
+        FB.StandInUserId = userId;
+        GameRun.ToLobby();
+        GameRun.Active<TopBar>().OnShowSettingsView();
+        GameRun.Active<SettingsView>().OnFacebookLogin();
+        return ClientBase.JoinZoneResp_N;
+    }
+
+    [Fact]
+    public void LostLinkShowsTheLostViewAndReconnects()
+    {
+        GameRun.ToLobby();
+        var guest = Player.Boot.Server.Player;
+        var zone = ClientBase.JoinZoneResp_N;
+        Player.Boot.Server.DropLink();
+        GameRun.Until(() => GameRun.IsOpen("Loading") && LoadingControllers.Instance.LoginLostGo.activeInHierarchy);
+        Assert.False(ClientGameSlot.Instance.IsConnectedLogined);
+
+        LoadingControllers.Instance.OnReConnectBtn();
+        ToLobbyAgain(zone);
+        Assert.True(ClientGameSlot.Instance.IsConnectedLogined);
+        Assert.Same(guest, Player.Boot.Server.Player);
+    }
+
+    [Fact]
+    public void FacebookLoginReconnectsAsTheSignedInUser()
+    {
+        var zone = ToLobbyAgain(FacebookLoginFromSettings("4242"));
+        Assert.Equal("4242", Player.Boot.Server.Player.FacebookId);
+        Assert.Equal("4242", zone.sns_user_id);
+        Assert.Equal("4242", UserModel.Instance.FacebookUserId);
+    }
+
+    [Fact]
+    public void FailedFacebookLoginShowsTheFailedViewAndGuestLoginGoesBack()
+    {
+        var zone = FacebookLoginFromSettings(null);
+        var guest = Player.Boot.Server.Player;
+        GameRun.Until(() => GameRun.IsOpen("Loading") && LoadingControllers.Instance.FBLoginFailedView.activeInHierarchy);
+
+        LoadingControllers.Instance.OnGuestLoginBtn();
+        ToLobbyAgain(zone);
+        Assert.Same(guest, Player.Boot.Server.Player);
+        Assert.Equal("", UserModel.Instance.FacebookUserId);
+    }
+}
