@@ -44,6 +44,8 @@ public class ConnectionTests
         Assert.Equal("4242", Player.Boot.Server.Player.FacebookId);
         Assert.Equal("4242", zone.sns_user_id);
         Assert.Equal("4242", UserModel.Instance.FacebookUserId);
+        FB.LogOut();   // the SDK's sign-in outlives a boot: leave none for the next test
+        FB.StandInUserId = null;
     }
 
     [Fact]
