@@ -62,8 +62,10 @@ namespace Player
             var open = Host.AllObjects.Where(g => g.activeInHierarchy && g.GetComponent<BaseSceneController>() != null).Select(g => g.name);
             Console.WriteLine("scene: " + (scene == null ? "-" : scene.name) + " (open: " + string.Join(", ", open) + ")" + (zone == null ? "" :
                 "  chips: " + zone.chips + "  level: " + zone.game_level + "  exp: " + zone.exp + "/" + zone.need_exp));
-            foreach (var text in Host.AllObjects.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Text>()))
-                if (!string.IsNullOrEmpty(text.text)) Console.WriteLine("  " + Path(text.transform) + ": " + text.text);
+            var lines = Host.AllObjects.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Text>())
+                .Where(t => !string.IsNullOrEmpty(t.text)).Select(t => Path(t.transform) + ": " + t.text);
+            foreach (var same in lines.GroupBy(l => l))
+                Console.WriteLine("  " + same.Key + (same.Count() > 1 ? "  (x" + same.Count() + ")" : ""));
         }
 
         static string Path(Transform t) { return t.parent == null ? t.name : Path(t.parent) + "/" + t.name; }
