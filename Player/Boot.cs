@@ -25,6 +25,9 @@ namespace Player
             typeof(HomeWorkFlowManager),
         };
 
+        /// <summary>Machines whose prefab draws the pay lines (a LineContainer).</summary>
+        static readonly string[] LineMachines = { "1", "3", "9", "11", "13", "19", "21" };
+
         /// <summary>The folder holding Slots.sln, found upwards from the working folder or the program.</summary>
         public static string FindRoot()
         {
@@ -58,14 +61,64 @@ namespace Player
                 Child<WelcomeBackBonusView>(root, false);
                 Child<ReceiveAddRewardView>(root, false);
                 Child<SlotsTournamentWinner>(root, false);
+                // The daily wheel, hidden until opened, with its 12 prize labels.
+                var daily = Child<BonusDaily>(root, false);
+                daily.BonusTexList = Enumerable.Range(0, 12).Select(i => Child<UnityEngine.UI.Text>(daily.gameObject, true)).ToList();
+                Child<EmailBonusView>(root, false);
             });
             Scene<LoadingControllers>("Loading", true, null);
-            Scene<GamePlayControllers>("GamePlay", false, root => Child<TopBar>(root, true));
-            Scene<StoreControllers>("Store", true, null);
-            Scene<PromoteController>("Promote", true, null);
+            Scene<GamePlayControllers>("GamePlay", false, root =>
+            {
+                var game = root.GetComponent<GamePlayControllers>();
+                game.Bg = Node(root, "Bg");
+                game.Bg.AddComponent<SlotBgController>();
+                game.Middle = Node(root, "Middle");
+                game.Bottom = Node(root, "Bottom");
+                var bar = Child<BottomBar>(Node(game.Bottom, "BottomBarSlot"), true);
+                game.BottomBar = bar.gameObject;
+                bar.SpinEffect = Node(bar.gameObject, "SpinEffect");
+                bar.SpinEffect.AddComponent<Animator>();
+                game.Top = Node(root, "Top");
+                Child<TopBar>(game.Top, true);
+                game.Front = Node(root, "Front");
+                Node(game.Front, "FrontEffect");
+                Child<BankruptBonus>(root, false);
+                Child<KeepOnSpinningView>(root, false);
+            });
+            Scene<StoreControllers>("Store", true, root =>
+            {
+                // The shop's item slots, listed in its manager's serialized list.
+                var slots = Child<StoreItemManageBe>(root, true);
+                var list = (System.Collections.Generic.List<StoreItemBe>)typeof(StoreItemManageBe)
+                    .GetField("storeItemBeList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(slots);
+                for (int i = 0; i < 6; i++) list.Add(Child<StoreItemBe>(slots.gameObject, true));
+                Child<PurchaseSuccessful>(root, false);
+                Child<PurchaseFailedView>(root, false);
+                Child<RePurchaseView>(root, false);
+                Child<RePurchaseQuitView>(root, false);
+            });
+            Scene<PromoteController>("Promote", true, root =>
+            {
+                // The offers' backgrounds are images the views change.
+                var special = Child<SpecialOfferView>(root, false);
+                special.ImageBg = Child<UnityEngine.UI.Image>(special.gameObject, true).gameObject;
+                var removeAds = Child<RemoveAdsView>(root, false);
+                removeAds.ImageBg = Child<UnityEngine.UI.Image>(removeAds.gameObject, true).gameObject;
+                var pick = Child<LoginPickSaleView>(root, false);
+                pick.ImageBg = Child<UnityEngine.UI.Image>(pick.gameObject, true).gameObject;
+                Child<FullCourtPromotionView>(root, false);
+                Child<FestivalSaleView>(root, false);
+                Child<MachineSaleView>(root, false);
+            });
             Scene<RewardAdController>("RewardAd", true, null);
             Scene<RateControllers>("Rate", true, null);
             Host.EmptyFields.Add("SlotMachineItem.ABSlotMachineItem_N");
+            // A symbol's effects are made at run time; the snow marker is only in the machines that show it.
+            foreach (var field in "SymbolWildGetEffect SymbolScaterGetEffect SymbolScaterGetEffectExtra SymbolStickyEffect SymbolEffect SymbolFrameEffect SnowIcon".Split(' '))
+                Host.EmptyFields.Add("SymbolController." + field);
+            // The machines' effect art is not here: their optional effect prefabs stay empty.
+            foreach (var field in "WildGetPrefab ScaterGetPrefab ScaterGetExtraPrefab SymbolRewardFrameEffect".Split(' '))
+                Host.EmptyFields.Add("ABSlotEffectPrefab." + field);
             RegisterPrefabs(XDocument.Load(Path.Combine(serverData, "machines.xml")));
 
             Host.RegisterScene("Boot", () =>
@@ -94,22 +147,42 @@ namespace Player
             return go.AddComponent<T>();
         }
 
+        static System.Collections.Generic.List<Sprite> Sprites(string name)
+        {
+            return new System.Collections.Generic.List<Sprite> { new Sprite { name = name } };
+        }
+
+        static GameObject Node(GameObject parent, string name)
+        {
+            var go = new GameObject(name);
+            go.transform.SetParent(parent.transform, false);
+            return go;
+        }
+
         static void RegisterPrefabs(XDocument machines)
         {
             foreach (var machine in machines.Root.Elements("Machine"))
             {
                 string code = (string)machine.Attribute("code");
                 Type controller = typeof(MainController).Assembly.GetType((string)machine.Attribute("controller"));
+                Type symbol = typeof(MainController).Assembly.GetType("SymbolController_" + machine.Attribute("name")) ?? typeof(SymbolController);
+                Host.RegisterPrefab("SlotMachines/Symbol_" + code, go => go.AddComponent(symbol));
                 Host.RegisterPrefab("SlotMachines/SlotMachine_" + code, go =>
                 {
                     go.name = "SlotMachine_" + code;
                     go.AddComponent<RectTransform>();
                     go.AddComponent<ABSlotData>().SlotData = Resources.Load<TextAsset>("SlotData/SlotData_" + code);
-                    go.AddComponent<ABSlotSprite>();
+                    var art = go.AddComponent<ABSlotSprite>();
+                    art.BgSprite = Sprites("bg"); art.FrameBgSprite = Sprites("frame_bg"); art.FrameSprite = Sprites("frame");
+                    art.BgFreeSprite = Sprites("bg_free"); art.FrameFreeBgSprite = Sprites("frame_free_bg"); art.FrameFreeSprite = Sprites("frame_free");
                     go.AddComponent<ABSlotSound>();
-                    go.AddComponent<ABSlotSymbolPrefab>();
+                    go.AddComponent<ABSlotSymbolPrefab>().Symbol = Resources.Load<GameObject>("SlotMachines/Symbol_" + code);
                     go.AddComponent<ABSlotEffectPrefab>();
-                    go.AddComponent(controller);
+                    Node(go, "Reels").AddComponent<SlotReelsController>();
+                    if (LineMachines.Contains(code)) Node(go, "LineContainer").AddComponent<LineContainer>();
+                    var win = Node(go, "WinEffect");
+                    win.SetActive(false);
+                    ((SlotMachineController)go.AddComponent(controller)).WinEffectList = new System.Collections.Generic.List<Spine.Unity.SkeletonGraphic> { win.AddComponent<Spine.Unity.SkeletonGraphic>() };
                 });
                 Host.RegisterPrefab("SlotMachines/SlotMachineItem_" + code, go =>
                 {

@@ -33,6 +33,9 @@ namespace GameServer
             handlers["dailyBonus"] = DailyBonus;
             handlers["dailyBonusCollect"] = DailyBonusCollect;
             handlers["hourlyBonus"] = HourlyBonus;
+            handlers["emailBonus"] = EmailBonus;
+            handlers["claimVideoBonus"] = VideoBonus;
+            handlers["userBroken"] = UserBroken;
             RegisterGameHandlers();
         }
 
@@ -49,7 +52,9 @@ namespace GameServer
                 hourly_bonus_left_time = LeftMs(p.HourlyReadyAt),
                 winner_challenge_left_time = LeftMs(p.WinnerChallengeEnd), challenge_left_time = LeftMs(p.ChallengeEnd),
                 tournament_left_time = p.Tournaments.Count > 0 ? LeftMs(p.Tournaments.Values.Max(t => t.End)) : 0,
-                broken_left = int.Parse(Settings.Attr("brokenLeft")), guide_machine_id = Machines[0].Code, sys_version = 120
+                email = p.Email, email_bonus = int.Parse(Settings.Attr("emailBonus")),
+                vedio_bonus = int.Parse(Settings.Attr("videoBonus")), vedio_bonus_left_count = p.VideoBonusLeft,
+                broken_left = p.BrokenLeft, guide_machine_id = Machines[0].Code, sys_version = 120
             };
             r.daily_bonus.AddRange(Settings.DailyBonus);
             r.hourly_bonus_list.AddRange(Settings.HourlyBonusList);
@@ -222,6 +227,44 @@ namespace GameServer
             AddChips("hourlyBonus", Settings.HourlyBonus);
             Player.HourlyCount = Player.HourlyCount >= 4 ? 0 : Player.HourlyCount + 1;
             Send("hourlyBonus", new HourlyBonusResp { left_time = LeftMs(Player.HourlyReadyAt) });
+        }
+
+        /// <summary>The first e-mail address left pays the e-mail bonus (the client reads the updatechips push).</summary>
+        void EmailBonus(ISFSObject prm)
+        {
+            EmailBonusReq q = Read<EmailBonusReq>(prm);
+            if (q == null || string.IsNullOrEmpty(q.email) || Player.Email != string.Empty)
+            {
+                SendError("emailBonus", "no e-mail bonus");
+                return;
+            }
+            Player.Email = q.email;
+            AddChips("emailBonus", int.Parse(Settings.Attr("emailBonus")));
+        }
+
+        /// <summary>A watched video pays the video bonus while the player has some left.</summary>
+        void VideoBonus(ISFSObject prm)
+        {
+            if (Player.VideoBonusLeft <= 0)
+            {
+                SendError("claimVideoBonus", "no video bonus left");
+                return;
+            }
+            Player.VideoBonusLeft--;
+            AddChips("claimVideoBonus", int.Parse(Settings.Attr("videoBonus")));
+        }
+
+        /// <summary>A player who cannot cover the bet gets the bankrupt bonus (a number of such bets) while claims are left.</summary>
+        void UserBroken(ISFSObject prm)
+        {
+            UserBrokenReq q = Read<UserBrokenReq>(prm);
+            if (q == null || q.bet <= 0 || Player.BrokenLeft <= 0 || Player.Chips >= q.bet)
+            {
+                SendError("userBroken", "no bankrupt bonus");
+                return;
+            }
+            Player.BrokenLeft--;
+            AddChips("userBroken", (long)q.bet * int.Parse(Settings.Attr("brokenBets")));
         }
     }
 }

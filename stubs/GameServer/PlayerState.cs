@@ -16,6 +16,8 @@ namespace GameServer
         public string DeviceId;
         public string FacebookId;
         public string Name = string.Empty, Avatar = "1", About = string.Empty;
+        public string Email = string.Empty;   // left for the e-mail bonus
+        public int VideoBonusLeft, BrokenLeft;
         public bool IsNew = true;
         public long Chips;
         public int Exp, NeedExp, Level;
