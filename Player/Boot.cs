@@ -65,6 +65,8 @@ namespace Player
                 var daily = Child<BonusDaily>(root, false);
                 daily.BonusTexList = Enumerable.Range(0, 12).Select(i => Child<UnityEngine.UI.Text>(daily.gameObject, true)).ToList();
                 Child<EmailBonusView>(root, false);
+                Child<InboxView>(root, false).InboxItemView = Resources.Load<GameObject>("Home/InboxItemView");
+                Child<ProfileIcon>(root, false).HeadIcon = Resources.Load<UnityEngine.UI.Button>("Home/ProfileHeadIcon");
             });
             Scene<LoadingControllers>("Loading", true, null);
             Scene<GamePlayControllers>("GamePlay", false, root =>
@@ -78,6 +80,10 @@ namespace Player
                 game.BottomBar = bar.gameObject;
                 bar.SpinEffect = Node(bar.gameObject, "SpinEffect");
                 bar.SpinEffect.AddComponent<Animator>();
+                bar.WinAnimationSprite = Node(bar.gameObject, "WinAnimationSprite").AddComponent<UnityEngine.UI.Image>();
+                bar.WinAnimationSprite.gameObject.AddComponent<Animator>();
+                Set(bar, "winAuList", Clips(4));    // one per win tier
+                Set(bar, "betAuList", Clips(10));   // one per bet level
                 game.Top = Node(root, "Top");
                 Child<TopBar>(game.Top, true);
                 game.Front = Node(root, "Front");
@@ -89,13 +95,14 @@ namespace Player
             {
                 // The shop's item slots, listed in its manager's serialized list.
                 var slots = Child<StoreItemManageBe>(root, true);
-                var list = (System.Collections.Generic.List<StoreItemBe>)typeof(StoreItemManageBe)
-                    .GetField("storeItemBeList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(slots);
-                for (int i = 0; i < 6; i++) list.Add(Child<StoreItemBe>(slots.gameObject, true));
+                Set(slots, "storeItemBeList", Enumerable.Range(0, 6).Select(i => Child<StoreItemBe>(slots.gameObject, true)).ToList());
                 Child<PurchaseSuccessful>(root, false);
                 Child<PurchaseFailedView>(root, false);
                 Child<RePurchaseView>(root, false);
                 Child<RePurchaseQuitView>(root, false);
+                // The "waiting for purchase" panel, shown while a purchase is under way.
+                root.GetComponent<StoreControllers>().LoadingPanel = Node(root, "LoadingPanel");
+                root.GetComponent<StoreControllers>().LoadingPanel.SetActive(false);
             });
             Scene<PromoteController>("Promote", true, root =>
             {
@@ -109,6 +116,8 @@ namespace Player
                 Child<FullCourtPromotionView>(root, false);
                 Child<FestivalSaleView>(root, false);
                 Child<MachineSaleView>(root, false);
+                root.GetComponent<PromoteController>().LoadingPanel = Node(root, "LoadingPanel");
+                root.GetComponent<PromoteController>().LoadingPanel.SetActive(false);
             });
             Scene<RewardAdController>("RewardAd", true, null);
             Scene<RateControllers>("Rate", true, null);
@@ -152,6 +161,17 @@ namespace Player
             return new System.Collections.Generic.List<Sprite> { new Sprite { name = name } };
         }
 
+        static System.Collections.Generic.List<AudioClip> Clips(int count)
+        {
+            return Enumerable.Range(0, count).Select(i => new AudioClip { name = "clip" + i }).ToList();
+        }
+
+        /// <summary>Sets a private serialized field, as the scene file does.</summary>
+        static void Set(object target, string field, object value)
+        {
+            target.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(target, value);
+        }
+
         static GameObject Node(GameObject parent, string name)
         {
             var go = new GameObject(name);
@@ -165,7 +185,7 @@ namespace Player
             {
                 string code = (string)machine.Attribute("code");
                 Type controller = typeof(MainController).Assembly.GetType((string)machine.Attribute("controller"));
-                Type symbol = typeof(MainController).Assembly.GetType("SymbolController_" + machine.Attribute("name")) ?? typeof(SymbolController);
+                Type symbol = typeof(MainController).Assembly.GetType("SymbolController_" + (string)machine.Attribute("name")) ?? typeof(SymbolController);
                 Host.RegisterPrefab("SlotMachines/Symbol_" + code, go => go.AddComponent(symbol));
                 Host.RegisterPrefab("SlotMachines/SlotMachine_" + code, go =>
                 {
@@ -195,6 +215,18 @@ namespace Player
                 });
             }
             Host.RegisterPrefab("Home/SlotMachineItem", go => go.AddComponent<SlotMachineItem>());
+            Host.RegisterPrefab("Home/ProfileHeadIcon", go =>
+            {
+                go.AddComponent<UnityEngine.UI.Image>();
+                go.AddComponent<UnityEngine.UI.Button>();
+                Node(go, "SelectFrame").SetActive(false);
+            });
+            Host.RegisterPrefab("Home/InboxItemView", go =>
+            {
+                var card = Child<UnityEngine.UI.Image>(go, true);   // the mail's card: its picture, tapped as a button
+                card.gameObject.AddComponent<UnityEngine.UI.Button>();
+                Set(go.AddComponent<InboxItemView>(), "inboxItemTransform", card.transform);
+            });
             Host.RegisterPrefab("OneShotPrefabs/WelcomeBonus", go => go.AddComponent<WelcomeBonus>());
             Host.RegisterPrefab("OneShotPrefabs/TryToFacebookLogin", go => go.AddComponent<TryToFBLoginView>());
             Host.RegisterPrefab("OneShotPrefabs/FacebookLoginBonus", go => go.AddComponent<FBLoginBonusView>());

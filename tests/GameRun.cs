@@ -17,10 +17,20 @@ public static class GameRun
         {
             foreach (var f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
                 if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-            if (type.TypeInitializer != null) type.TypeInitializer.Invoke(null, null);
+            if (type.TypeInitializer != null) Rerun(type.TypeInitializer);
         }
         Environment.SetEnvironmentVariable("UNITY_DATA_DIR", Path.Combine(Path.GetTempPath(), "slots-test-" + Guid.NewGuid().ToString("N")));
         Player.Boot.Start(Player.Boot.FindRoot());
+    }
+
+    /// <summary>Runs a static initializer again: reflection's Invoke leaves one that already ran alone.</summary>
+    static void Rerun(ConstructorInfo init)
+    {
+        var method = new System.Reflection.Emit.DynamicMethod("init", null, Type.EmptyTypes, init.Module, true);
+        var il = method.GetILGenerator();
+        il.Emit(System.Reflection.Emit.OpCodes.Call, init);
+        il.Emit(System.Reflection.Emit.OpCodes.Ret);
+        method.Invoke(null, null);
     }
 
     /// <summary>Boots and runs until the lobby is up with the loading screen gone.</summary>

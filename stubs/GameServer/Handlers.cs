@@ -169,6 +169,9 @@ namespace GameServer
         ClaimInboxResp Inbox()
         {
             var r = new ClaimInboxResp();
+            Player.Inbox.RemoveAll(i => LeftMs(Player.InboxEnds[i.inbox_id]) == 0);
+            foreach (InboxInfo i in Player.Inbox)
+                i.left_time = LeftMs(Player.InboxEnds[i.inbox_id]) / 1000;   // the inbox counts down in seconds
             r.inboxInfo.AddRange(Player.Inbox);
             return r;
         }

@@ -32,6 +32,7 @@ namespace GameServer
         public Dictionary<int, int> MachineSpins = new Dictionary<int, int>();
         public int Machine;              // code of the machine room joined, 0 in the lobby
         public List<InboxInfo> Inbox = new List<InboxInfo>();
+        public Dictionary<int, DateTime> InboxEnds = new Dictionary<int, DateTime>();   // inbox id -> when the mail expires
         public List<WinnerChallenge> WinnerChallenges = new List<WinnerChallenge>();
         public List<UserChallenge> Challenges = new List<UserChallenge>();
         public Dictionary<int, TournamentRun> Tournaments = new Dictionary<int, TournamentRun>();

@@ -136,7 +136,10 @@ namespace GameServer
                 foreach (XElement w in Settings.Root.Elements("WinnerChallenge"))
                     p.WinnerChallenges.Add(new WinnerChallenge { id = (int)w.Attribute("id"), need_chip = (int)w.Attribute("needChip"), reward = (long)w.Attribute("reward") });
                 foreach (XElement i in Settings.Root.Elements("Inbox"))
-                    p.Inbox.Add(new InboxInfo { inbox_id = (int)i.Attribute("id"), type = (int)i.Attribute("type"), desc = (string)i.Attribute("desc"), reward = (int)i.Attribute("reward"), left_time = (long)TimeSpan.FromHours((double)i.Attribute("hours")).TotalMilliseconds });
+                {
+                    p.Inbox.Add(new InboxInfo { inbox_id = (int)i.Attribute("id"), type = (int)i.Attribute("type"), desc = (string)i.Attribute("desc"), reward = (int)i.Attribute("reward") });
+                    p.InboxEnds[(int)i.Attribute("id")] = now.AddHours((double)i.Attribute("hours"));
+                }
                 Accounts[key] = p;
             }
             Player = p;

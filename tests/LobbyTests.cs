@@ -1,0 +1,51 @@
+// Jobs of the lobby: the inbox and the player's profile.
+using System.Linq;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+
+public class LobbyTests
+{
+    [Fact]
+    public void InboxListsTheWelcomeGiftAndCollectingItPaysItsChips()
+    {
+        GameRun.ToLobby();
+        var player = Player.Boot.Server.Player;
+        var gift = player.Inbox.Single();
+        long chips = player.Chips;
+        GameRun.Active<BottomBarHome>().OnInboxButtonClicked();
+        GameRun.Until(() => GameRun.Active<InboxItemView>() != null);
+        var item = GameRun.Active<InboxItemView>();
+        Assert.Equal(gift.inbox_id, item.InboxId);
+        Assert.Equal("COLLECT", GameRun.Texts("buttonText").Single());
+        item.OnButtonClicked();
+        GameRun.Until(() => GameRun.Active<InboxItemView>() == null && GameRun.Texts("emptyTipText").Any());
+        Assert.Empty(player.Inbox);
+        Assert.Equal(chips + gift.reward, player.Chips);
+        var coins = GameRun.Active<TopBar>().CoinNumberStep;
+        GameRun.Until(() => coins.CurNumber == player.Chips);
+    }
+
+    [Fact]
+    public void ProfileComesFromTheServerAndTheAvatarPickerEditsIt()
+    {
+        GameRun.ToLobby();
+        var player = Player.Boot.Server.Player;
+        GameRun.Until(() => ClientBase.GetUserProfileResp_N != null);
+        Assert.Equal(player.Registered.ToString("yyyy-MM-dd"), ClientBase.GetUserProfileResp_N.start_date);
+        Assert.Equal(player.Name, ClientBase.JoinZoneResp_N.user_info.name);
+
+        // The avatar picker: a tap on the third icon, then OK.
+        var picker = Host.AllObjects.Select(g => g.GetComponent<ProfileIcon>()).Single(p => p != null);
+        picker.onShowView();
+        var third = picker.HeadIconBg.transform.GetChild(2).gameObject;
+        EventSystem.current.SetSelectedGameObject(third);
+        third.GetComponent<Button>().onClick.Invoke();
+        picker.onClickOK();
+        GameRun.Until(() => ClientBase.JoinZoneResp_N.user_info.avatar == "3");
+        Assert.Equal("3", player.Avatar);
+        Assert.Equal("Guest" + UserModel.Instance.UserID, player.Name);
+        Assert.Equal(player.Name, ClientBase.JoinZoneResp_N.user_info.name);
+    }
+}

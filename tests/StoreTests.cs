@@ -1,0 +1,62 @@
+// Jobs of the store: the lobby's store lists the server's items; the billing declines a purchase, or a test approves it.
+using System.Linq;
+using UnityEngine.Purchasing;
+using Xunit;
+
+public class StoreTests
+{
+    static void OpenStore()
+    {
+        GameRun.ToLobby();
+        GameRun.Active<TopBar>().OnBuyCoins();
+        GameRun.Until(() => GameRun.IsOpen("Store") && GameRun.Texts("PriceTex").All(t => t != ""));
+    }
+
+    [Fact]
+    public void StoreListsTheServerItemsAndADeclinedPurchaseShowsFailed()
+    {
+        OpenStore();
+        var server = Player.Boot.Server;
+        Assert.Equal(server.Settings.Items.Take(6).Select(i => "$" + i.price.ToString("N2")), GameRun.Texts("PriceTex"));
+        long chips = server.Player.Chips;
+        GameRun.Active<StoreItemBe>().OnBuy();
+        GameRun.Until(() => GameRun.Active<PurchaseFailedView>() != null);
+        GameRun.Active<PurchaseFailedView>().onCloseView();
+        GameRun.Until(() => GameRun.Active<PurchaseFailedView>() == null);
+
+        // The first-buy offer (the lobby's first-buy button) buys the same way.
+        HomeControllers.Instance.firstBuyButton.OnClickButton();
+        var offer = GameRun.Active<SpecialOfferView>();
+        Assert.Equal("FOR ONLY $" + server.Settings.Items.Single(i => i.show_type == 2).price.ToString("N2"), offer.PriceText.text);
+        offer.OnBuyClick();
+        GameRun.Until(() => GameRun.Active<PurchaseFailedView>() != null);
+        Assert.False(PromoteController.Instance.LoadingPanel.activeSelf);
+        GameRun.Run(30);
+        Assert.Null(GameRun.Active<PurchaseSuccessful>());
+        Assert.Equal(0, server.Player.PayTimes);
+        Assert.Equal(chips, server.Player.Chips);
+        Assert.Equal(chips, ClientBase.JoinZoneResp_N.chips);
+    }
+
+    [Fact]
+    public void AnApprovedPurchaseIsOrderedAndTheChipsFollow()
+    {
+        OpenStore();
+        var player = Player.Boot.Server.Player;
+        long chips = player.Chips;
+        var item = Player.Boot.Server.Settings.Items[0];
+        StandInBilling.Approve = p => p.Id == item.id.ToString();
+        try
+        {
+            GameRun.Active<StoreItemBe>().OnBuy();
+            GameRun.Until(() => GameRun.Active<PurchaseSuccessful>() != null);
+        }
+        finally { StandInBilling.Approve = null; }
+        Assert.Equal(chips + item.amount, player.Chips);
+        Assert.Equal(item.amount.ToString("N0"), GameRun.Active<PurchaseSuccessful>().ChipsNumberText.text);
+        GameRun.Until(() => ClientBase.GetUserProfileResp_N.pay_times == 1);
+        GameRun.Active<PurchaseSuccessful>().OnOKBtnClick();
+        var coins = GameRun.Active<TopBar>().CoinNumberStep;
+        GameRun.Until(() => coins.CurNumber == player.Chips);
+    }
+}
