@@ -501,6 +501,9 @@ namespace UnityEngine
                 if (concrete == null || depth >= MaxDepth || IsBase(ft)) return null;
                 var child = NewChild(name, owner);
                 var comp = child.AddComponent(concrete);
+                // A control made in the editor comes with its graphic (an input field also with its placeholder text).
+                if (comp is UI.Selectable && child.GetComponent<UI.Graphic>() == null) child.AddComponent<UI.Image>();
+                if (comp is UI.InputField) ((UI.InputField)comp).placeholder = NewChild("Placeholder", child).AddComponent<UI.Text>();
                 foreach (var c in child.m_Components) queue.Enqueue(new KeyValuePair<Component, int>(c, depth + 1));
                 return comp;
             }
