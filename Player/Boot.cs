@@ -76,7 +76,9 @@ namespace Player
                 game.Bg.AddComponent<SlotBgController>();
                 game.Middle = Node(root, "Middle");
                 game.Bottom = Node(root, "Bottom");
-                var bar = Child<BottomBar>(Node(game.Bottom, "BottomBarSlot"), true);
+                var slot = Node(game.Bottom, "BottomBarSlot");
+                Set(game, "winBar", Node(slot, "WinBar").transform);
+                var bar = Child<BottomBar>(slot, true);
                 game.BottomBar = bar.gameObject;
                 bar.SpinEffect = Node(bar.gameObject, "SpinEffect");
                 bar.SpinEffect.AddComponent<Animator>();
