@@ -88,6 +88,7 @@ namespace Player
                 Set(bar, "betAuList", Clips(10));   // one per bet level
                 game.Top = Node(root, "Top");
                 Child<TopBar>(game.Top, true);
+                Child<RedeemView>(Child<SettingsView>(root, false).gameObject, false);
                 game.Front = Node(root, "Front");
                 Node(game.Front, "FrontEffect");
                 Child<BankruptBonus>(root, false);
@@ -95,8 +96,10 @@ namespace Player
             });
             Scene<StoreControllers>("Store", true, root =>
             {
-                // The shop's item slots, listed in its manager's serialized list.
-                var slots = Child<StoreItemManageBe>(root, true);
+                // The shop's view, hidden until opened, with the item slots listed in its manager's serialized list.
+                var store = root.GetComponent<StoreControllers>().StoreView = Node(root, "StoreView");
+                store.SetActive(false);
+                var slots = Child<StoreItemManageBe>(store, true);
                 Set(slots, "storeItemBeList", Enumerable.Range(0, 6).Select(i => Child<StoreItemBe>(slots.gameObject, true)).ToList());
                 Child<PurchaseSuccessful>(root, false);
                 Child<PurchaseFailedView>(root, false);
