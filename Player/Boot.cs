@@ -55,7 +55,8 @@ namespace Player
             {
                 Child<TopBar>(root, true);
                 Child<SlotMachineItemManager>(root, true).ItemGo = Resources.Load<GameObject>("Home/SlotMachineItem");
-                Child<RedeemView>(Child<SettingsView>(root, false).gameObject, false);
+                Child<SettingsView>(root, false);
+                Child<RedeemView>(root, false);   // a sibling: the settings view hides itself, then opens it
                 Child<TournamentAdView>(root, false);
                 Child<UpdateNotificationView>(root, false);
                 Child<WelcomeBackBonusView>(root, false);
@@ -67,6 +68,10 @@ namespace Player
                 Child<EmailBonusView>(root, false);
                 Child<InboxView>(root, false).InboxItemView = Resources.Load<GameObject>("Home/InboxItemView");
                 Child<ProfileIcon>(root, false).HeadIcon = Resources.Load<UnityEngine.UI.Button>("Home/ProfileHeadIcon");
+                // The hourly bonus's video button: shown while the hourly timer runs and a video can play.
+                var video = Child<ShowRewardedVideo>(root, true);
+                video.CurPlace = RewardAdManager.RewardAdPlace.rewarded_hourly;
+                video.CurEntrance = DataAnalysisManager.POSITION_TYPE.lobby_bottom;
             });
             Scene<LoadingControllers>("Loading", true, null);
             Scene<GamePlayControllers>("GamePlay", false, root =>
@@ -88,11 +93,19 @@ namespace Player
                 Set(bar, "betAuList", Clips(10));   // one per bet level
                 game.Top = Node(root, "Top");
                 Child<TopBar>(game.Top, true);
-                Child<RedeemView>(Child<SettingsView>(root, false).gameObject, false);
+                Child<SettingsView>(root, false);
+                Child<RedeemView>(root, false);   // a sibling: the settings view hides itself, then opens it
                 game.Front = Node(root, "Front");
                 Node(game.Front, "FrontEffect");
                 Child<BankruptBonus>(root, false);
-                Child<KeepOnSpinningView>(root, false);
+                // The out-of-chips offers: three price/chips/old-chips labels.
+                var keep = Child<KeepOnSpinningView>(root, false);
+                keep.PrizeText = Labels(keep.gameObject, 3); keep.ChipsText = Labels(keep.gameObject, 3); keep.OldChipsText = Labels(keep.gameObject, 3);
+                // The free-coins video button that slides in over the machine while a video can play.
+                var video = Child<ShowRewardedVideo>(game.Front, true);
+                video.CurPlace = RewardAdManager.RewardAdPlace.rewarded_freecoins;
+                video.CurEntrance = DataAnalysisManager.POSITION_TYPE.slotRoom;
+                game.VideoButton = video.gameObject;
             });
             Scene<StoreControllers>("Store", true, root =>
             {
@@ -103,7 +116,8 @@ namespace Player
                 Set(slots, "storeItemBeList", Enumerable.Range(0, 6).Select(i => Child<StoreItemBe>(slots.gameObject, true)).ToList());
                 Child<PurchaseSuccessful>(root, false);
                 Child<PurchaseFailedView>(root, false);
-                Child<RePurchaseView>(root, false);
+                var rebuy = Child<RePurchaseView>(root, false);
+                Set(rebuy, "wheelPanelTextList", Labels(rebuy.gameObject, 16));   // the rebuy wheel's 16 multiples
                 Child<RePurchaseQuitView>(root, false);
                 // The "waiting for purchase" panel, shown while a purchase is under way.
                 root.GetComponent<StoreControllers>().LoadingPanel = Node(root, "LoadingPanel");
@@ -124,8 +138,9 @@ namespace Player
                 root.GetComponent<PromoteController>().LoadingPanel = Node(root, "LoadingPanel");
                 root.GetComponent<PromoteController>().LoadingPanel.SetActive(false);
             });
-            Scene<RewardAdController>("RewardAd", true, null);
-            Scene<RateControllers>("Rate", true, null);
+            Scene<RewardAdController>("RewardAd", true, root => root.GetComponent<RewardAdController>().RewardAdView = Child<RewardAdView>(root, false));
+            Scene<RateControllers>("Rate", true, root => Set(root.GetComponent<RateControllers>(), "starsImageList",
+                Enumerable.Range(0, 5).Select(i => Child<UnityEngine.UI.Image>(root, true)).ToList()));   // the five rating stars
             Host.EmptyFields.Add("SlotMachineItem.ABSlotMachineItem_N");
             // A symbol's effects are made at run time; the snow marker is only in the machines that show it.
             foreach (var field in "SymbolWildGetEffect SymbolScaterGetEffect SymbolScaterGetEffectExtra SymbolStickyEffect SymbolEffect SymbolFrameEffect SnowIcon".Split(' '))
@@ -159,6 +174,11 @@ namespace Player
             go.transform.SetParent(parent.transform, false);
             go.SetActive(active);
             return go.AddComponent<T>();
+        }
+
+        static System.Collections.Generic.List<UnityEngine.UI.Text> Labels(GameObject parent, int count)
+        {
+            return Enumerable.Range(0, count).Select(i => Child<UnityEngine.UI.Text>(parent, true)).ToList();
         }
 
         static System.Collections.Generic.List<Sprite> Sprites(string name)

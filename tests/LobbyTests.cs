@@ -48,4 +48,32 @@ public class LobbyTests
         Assert.Equal("Guest" + UserModel.Instance.UserID, player.Name);
         Assert.Equal(player.Name, ClientBase.JoinZoneResp_N.user_info.name);
     }
+
+    [Fact]
+    public void ARedeemCodeFromTheSettingsPaysAndAWrongOneShowsTheServersReason()
+    {
+        GameRun.ToLobby();
+        var player = Player.Boot.Server.Player;
+        var redeem = Player.Boot.Server.Settings.Root.Element("Redeem");
+        long reward = (long)redeem.Attribute("reward"), chips = player.Chips;
+        GameRun.Active<TopBar>().OnShowSettingsView();
+        Assert.True(GameRun.Active<SettingsView>().RedeemButton.gameObject.activeSelf);
+        GameRun.Active<SettingsView>().OnRedeem();
+        GameRun.Until(() => GameRun.Active<RedeemView>() != null && GameRun.Active<SettingsView>() == null);
+        var view = GameRun.Active<RedeemView>();
+        var input = view.GetComponentInChildren<InputField>();
+        input.text = "NOCODE";
+        view.OnRedeemButtonClicked();
+        GameRun.Until(() => GameRun.Texts("redeemFailText").Single() != "");
+        Assert.Equal("This code is not valid.", GameRun.Texts("redeemFailText").Single());
+        view.OnOKButtonClicked();
+        input.text = (string)redeem.Attribute("code");
+        view.OnRedeemButtonClicked();
+        GameRun.Until(() => GameRun.Texts("redeemSuccessText").Single() != "");
+        Assert.Equal(UIExtension.NormalNumberString(reward), GameRun.Texts("redeemSuccessText").Single());
+        Assert.Equal(chips + reward, player.Chips);
+        view.OnCollectButtonClicked();
+        var coins = GameRun.Active<TopBar>().CoinNumberStep;
+        GameRun.Until(() => coins.CurNumber == player.Chips && GameRun.Active<RedeemView>() == null);
+    }
 }

@@ -37,6 +37,7 @@ namespace GameServer
             handlers["claimVideoBonus"] = VideoBonus;
             handlers["userBroken"] = UserBroken;
             RegisterGameHandlers();
+            RegisterExtraHandlers();
         }
 
         void JoinZone()
@@ -54,7 +55,7 @@ namespace GameServer
                 tournament_left_time = p.Tournaments.Count > 0 ? LeftMs(p.Tournaments.Values.Max(t => t.End)) : 0,
                 email = p.Email, email_bonus = int.Parse(Settings.Attr("emailBonus")),
                 vedio_bonus = int.Parse(Settings.Attr("videoBonus")), vedio_bonus_left_count = p.VideoBonusLeft,
-                broken_left = p.BrokenLeft, guide_machine_id = Machines[0].Code, sys_version = 120
+                broken_left = p.BrokenLeft, isRedeem = Settings.Root.Elements("Redeem").Any(), guide_machine_id = Machines[0].Code, sys_version = 120
             };
             r.daily_bonus.AddRange(Settings.DailyBonus);
             r.hourly_bonus_list.AddRange(Settings.HourlyBonusList);
@@ -248,7 +249,7 @@ namespace GameServer
         /// <summary>A watched video pays the video bonus while the player has some left.</summary>
         void VideoBonus(ISFSObject prm)
         {
-            if (Player.VideoBonusLeft <= 0)
+            if (Player.VideoBonusLeft <= 0 || Player.Level < (int)Settings.Root.Element("AdvConfig").Attribute("open_level1"))
             {
                 SendError("claimVideoBonus", "no video bonus left");
                 return;

@@ -27,7 +27,8 @@ namespace GameServer
         public DateTime LastDailyCollect;
         public int SpinTimes;
         public long GreatestWin;
-        public int PayTimes;
+        public int PayTimes, RebuysPlayed;
+        public List<string> Redeemed = new List<string>();   // redeem codes used
         public double PayTotal, MaxPay;
         public Dictionary<int, int> MachineSpins = new Dictionary<int, int>();
         public int Machine;              // code of the machine room joined, 0 in the lobby
