@@ -26,7 +26,6 @@ namespace GameServer
             handlers["wordPuzzleCollected"] = p => Send("wordPuzzleCollected", new WordPuzzleCollected { min_bet = int.Parse(Settings.Attr("wordPuzzleMinBet")), max_bet = int.Parse(Settings.Attr("wordPuzzleMaxBet")) });
             handlers["claimUserWinnerChallenge"] = p => Send("claimUserWinnerChallenge", WinnerChallenges());
             handlers["claimWinnerChallengePrize"] = ClaimWinnerChallengePrize;
-            handlers["claimUserChallenge"] = p => Send("claimUserChallenge", Challenges());
             handlers["claimInbox"] = p => Send("claimInbox", Inbox());
             handlers["readInbox"] = ReadInbox;
             handlers["bonusLeftTime"] = p => Send("bonusLeftTime", new BonusLeftTimeResp { daily_left_time = LeftMs(Player.DailyReadyAt), hourly_left_time = LeftMs(Player.HourlyReadyAt) });
@@ -38,6 +37,7 @@ namespace GameServer
             handlers["userBroken"] = UserBroken;
             RegisterGameHandlers();
             RegisterExtraHandlers();
+            RegisterEventHandlers();
         }
 
         void JoinZone()
@@ -52,7 +52,7 @@ namespace GameServer
                 hourly_bonus = Settings.HourlyBonus, hourly_bonus_count = p.HourlyCount, hourly_bonus_cycle = Settings.HourlyMinutes * 60,
                 hourly_bonus_left_time = LeftMs(p.HourlyReadyAt),
                 winner_challenge_left_time = LeftMs(p.WinnerChallengeEnd), challenge_left_time = LeftMs(p.ChallengeEnd),
-                tournament_left_time = p.Tournaments.Count > 0 ? LeftMs(p.Tournaments.Values.Max(t => t.End)) : 0,
+                tournament_left_time = LeftMs(EventEnd("tournament")),
                 email = p.Email, email_bonus = int.Parse(Settings.Attr("emailBonus")),
                 vedio_bonus = int.Parse(Settings.Attr("videoBonus")), vedio_bonus_left_count = p.VideoBonusLeft,
                 broken_left = p.BrokenLeft, isRedeem = Settings.Root.Elements("Redeem").Any(), guide_machine_id = Machines[0].Code, sys_version = 120
@@ -157,14 +157,6 @@ namespace GameServer
             w.is_finish = true;
             AddChips("claimWinnerChallengePrize", w.reward);
             Send("claimWinnerChallengePrize", new ClaimWinnerChallengePrizeResp { id = w.id, reward = w.reward });
-        }
-
-        ClaimUserChallengeResp Challenges()
-        {
-            var r = new ClaimUserChallengeResp();
-            if (LeftMs(Player.ChallengeEnd) > 0)
-                r.challenge.AddRange(Player.Challenges);
-            return r;
         }
 
         ClaimInboxResp Inbox()

@@ -179,6 +179,7 @@ namespace GameServer
                 w.chip = (int)Math.Min(w.need_chip, w.chip + win);
                 Send("updatewinnerchallenge", new UpdateWinnerChallengeResp { chip = (int)Math.Min(int.MaxValue, win), final_chip = w.chip });
             }
+            SpinEvents(free ? 0 : q.bet, win);
         }
 
         Tournament TournamentMsg(TournamentRun t)
