@@ -28,6 +28,37 @@ namespace Player
         /// <summary>Machines whose prefab draws the pay lines (a LineContainer).</summary>
         static readonly string[] LineMachines = { "1", "3", "9", "11", "13", "19", "21" };
 
+        /// <summary>What a machine's prefab holds beyond the common parts: the lists and children its controller reads.</summary>
+        static readonly System.Collections.Generic.Dictionary<string, Action<GameObject, SlotMachineController>> MachineExtras =
+            new System.Collections.Generic.Dictionary<string, Action<GameObject, SlotMachineController>>
+        {
+            // BeadDash: nine one-symbol reels, each with its own symbol parent; reels 4..8 have an anticipation effect.
+            { "2", (go, slot) =>
+                {
+                    Set(slot, "curSlotReelParentList", Enumerable.Range(0, 9).Select(i => Node(go.transform.Find("Reels").gameObject, "Reel" + i).transform).ToList());
+                    Set(slot, "nervousSpinEffectList", Enumerable.Range(0, 5).Select(i => Child<Spine.Unity.SkeletonGraphic>(go, false)).ToList());
+                } },
+            // Diamond: the three bonus symbols its fake reel shows.
+            { "7", (go, slot) => ((SlotMachineController_Diamond)slot).SymbolNumberForFake = new System.Collections.Generic.List<int> { 3, 4, 5 } },
+            // ReelVegas: a jackpot odd picture and arrow per odd tier (0..2).
+            { "22", (go, slot) =>
+                {
+                    Set(slot, "jackpotOddSpriteList", Enumerable.Range(0, 3).Select(i => new Sprite { name = "jackpot_odd" + i }).ToList());
+                    Set(slot, "jackpotArrowSpriteList", Enumerable.Range(0, 3).Select(i => new Sprite { name = "jackpot_arrow" + i }).ToList());
+                } },
+            // IceRiches: the ice panel with six icons/panels/effects, five multiplier columns of three and the total.
+            { "13", (go, slot) =>
+                {
+                    var ice = Child<SlotsIceRichesPanel>(go, true);
+                    ((SlotMachineController_IceRiches)slot).SlotsIceRichesPanel_N = ice;
+                    ice.IceRichesIconList = Enumerable.Range(0, 6).Select(i => Child<UnityEngine.UI.Image>(ice.gameObject, true)).ToList();
+                    ice.IceRichesPanelList = Enumerable.Range(0, 6).Select(i => Child<UnityEngine.UI.Image>(ice.gameObject, true)).ToList();
+                    ice.IceRichesPanelEffectList = Enumerable.Range(0, 6).Select(i => Child<Animator>(ice.gameObject, false)).ToList();
+                    ice.IceRichesTextList1 = Labels(ice.gameObject, 3); ice.IceRichesTextList2 = Labels(ice.gameObject, 3); ice.IceRichesTextList3 = Labels(ice.gameObject, 3);
+                    ice.IceRichesTextList4 = Labels(ice.gameObject, 3); ice.IceRichesTextList5 = Labels(ice.gameObject, 3);
+                } },
+        };
+
         /// <summary>The folder holding Slots.sln, found upwards from the working folder or the program.</summary>
         public static string FindRoot()
         {
@@ -98,12 +129,6 @@ namespace Player
                 game.Front = Node(root, "Front");
                 Node(game.Front, "FrontEffect");
                 Child<BankruptBonus>(root, false);
-                Child<SlotsTournamentWinner>(root, false);
-                // The tournament panel starts on no tier: the first bet picks one and asks for its round.
-                game.SlotsTournamentPanel_N = Child<SlotsTournamentPanel>(root, true);
-                game.SlotsTournamentPanel_N.TournamentLevel = 0;
-                game.SlotsTournamentPanel_N.PlayerItem = Child<SlotsTournamentPlayerItem>(game.SlotsTournamentPanel_N.gameObject, false);   // the row template, on its background
-                game.SlotsTournamentPanel_N.PlayerItem.gameObject.AddComponent<UnityEngine.UI.Image>();
                 // The out-of-chips offers: three price/chips/old-chips labels.
                 var keep = Child<KeepOnSpinningView>(root, false);
                 keep.PrizeText = Labels(keep.gameObject, 3); keep.ChipsText = Labels(keep.gameObject, 3); keep.OldChipsText = Labels(keep.gameObject, 3);
@@ -182,13 +207,6 @@ namespace Player
             return go.AddComponent<T>();
         }
 
-        static T Named<T>(GameObject parent, string name, bool active) where T : Component
-        {
-            var c = Child<T>(parent, active);
-            c.gameObject.name = name;
-            return c;
-        }
-
         static System.Collections.Generic.List<UnityEngine.UI.Text> Labels(GameObject parent, int count)
         {
             return Enumerable.Range(0, count).Select(i => Child<UnityEngine.UI.Text>(parent, true)).ToList();
@@ -240,7 +258,14 @@ namespace Player
                     if (LineMachines.Contains(code)) Node(go, "LineContainer").AddComponent<LineContainer>();
                     var win = Node(go, "WinEffect");
                     win.SetActive(false);
-                    ((SlotMachineController)go.AddComponent(controller)).WinEffectList = new System.Collections.Generic.List<Spine.Unity.SkeletonGraphic> { win.AddComponent<Spine.Unity.SkeletonGraphic>() };
+                    var slot = (SlotMachineController)go.AddComponent(controller);
+                    slot.WinEffectList = new System.Collections.Generic.List<Spine.Unity.SkeletonGraphic> { win.AddComponent<Spine.Unity.SkeletonGraphic>() };
+                    // The free-spin tips, held hidden, each with its view.
+                    slot.FreeSpinStartStartTip = Child<TipFreeSpinStartStart>(go, false).gameObject;
+                    slot.FreeSpinEndStartTip = Child<TipFreeSpinEndStart>(go, false).gameObject;
+                    go.GetComponent<ABSlotSound>().BonusStopAuList = Clips(5);   // a bonus stop sound per reel
+                    Action<GameObject, SlotMachineController> extra;
+                    if (MachineExtras.TryGetValue(code, out extra)) extra(go, slot);
                 });
                 Host.RegisterPrefab("SlotMachines/SlotMachineItem_" + code, go =>
                 {
@@ -268,33 +293,6 @@ namespace Player
             Host.RegisterPrefab("OneShotPrefabs/WelcomeBonus", go => go.AddComponent<WelcomeBonus>());
             Host.RegisterPrefab("OneShotPrefabs/TryToFacebookLogin", go => go.AddComponent<TryToFBLoginView>());
             Host.RegisterPrefab("OneShotPrefabs/FacebookLoginBonus", go => go.AddComponent<FBLoginBonusView>());
-            // The event add-ons ResourceDownloadManager loads: the main view on the root, the named parts the game finds, popups held hidden.
-            Host.RegisterPrefab("Activity/WinnerChallenge", go =>
-            {
-                var main = go.AddComponent<WinnerChallengeMainController>();
-                Named<WinnerChallengeProgressView>(go, "WinnerChallengeProgressPanel", true);
-                main.WinnerChallengeView_N = Named<WinnerChallengeView>(go, "WinnerChallengeView", false);
-                main.WinnerChallengeView_N.ProgressItemList = Enumerable.Range(0, 3).Select(i => Child<WinnerChallengeProgressItem>(main.WinnerChallengeView_N.gameObject, true)).ToList();
-                main.WinnerChallengeRewardView_N = Child<WinnerChallengeRewardView>(go, false);
-                main.WinnerChallengeAdView_N = Child<WinnerChallengeAdView>(go, false);
-            });
-            Host.RegisterPrefab("Activity/QuestChallenge", go =>
-            {
-                var view = Named<QuestChallengeView>(go, "QuestChallengeView", false);
-                Named<QuestChallengeProgressView>(go, "QuestChallengeProgressPanel", true).QuestChallengeView_N = view;
-                // The route's task points, its light line (a share per point) and the prize icons, tapped as buttons.
-                view.RouteItemList = Enumerable.Range(0, 4).Select(i => Child<UnityEngine.UI.Image>(view.gameObject, true)).ToList();
-                var light = Child<QuestChallengeRouteItem>(view.gameObject, true);
-                light.gameObject.AddComponent<UnityEngine.UI.Image>();
-                light.ItemPercentList = new System.Collections.Generic.List<float> { 0.25f, 0.5f, 0.75f, 1f };
-                view.RouteLightList = new System.Collections.Generic.List<QuestChallengeRouteItem> { light };
-                view.BigRewardItem = Child<UnityEngine.UI.Image>(view.gameObject, false);
-                Named<UnityEngine.UI.Text>(view.BigRewardItem.gameObject, "Text", true);
-                view.FinalRewardItem = Child<UnityEngine.UI.Image>(view.gameObject, true);
-                view.StartBtn = Child<UnityEngine.UI.Image>(view.gameObject, true).gameObject;
-                foreach (var button in new[] { view.BigRewardItem.gameObject, view.FinalRewardItem.gameObject, view.StartBtn }) button.AddComponent<UnityEngine.UI.Button>();
-                view.QuestFinalPrizeView_N = Child<QuestFinalPrizeView>(view.gameObject, false);
-            });
         }
     }
 }

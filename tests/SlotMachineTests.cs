@@ -1,5 +1,7 @@
 // Jobs of a slot machine: enter it from a lobby tile, spin from the bottom bar, the server takes the bet and pays.
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -27,23 +29,66 @@ public class SlotMachineTests
         Assert.IsType<SlotMachineController_GoldDiggin>(SlotMachineController.Instance);
     }
 
+    /// <summary>Every machine's code from the server's machine table, but those still waiting for a server answer (below).</summary>
+    public static IEnumerable<object[]> Machines()
+    {
+        var table = System.Xml.Linq.XDocument.Load(Path.Combine(Player.Boot.FindRoot(), "stubs", "GameServer", "Data", "machines.xml"));
+        return table.Root.Elements("Machine")
+            .Select(m => (int)m.Attribute("code")).Where(code => !WaitingForServer.Contains(code)).Select(code => new object[] { code });
+    }
+
+    [Theory, MemberData(nameof(Machines))]
+    public void EveryMachineSpinsRepeatedlyWithoutAnException(int code)
+    {
+        GameRun.ToLobby();   // the boot's own faults (the top bar's first start) are not the machine's
+        Player.Boot.Server.Random = new System.Random(code);
+        var log = new StringWriter();
+        var output = Console.Out;
+        Console.SetOut(log);
+        try
+        {
+            var bar = Enter(code);
+            var server = Player.Boot.Server;
+            for (int spin = 1; spin <= 5; spin++)
+            {
+                // The player taps spin until the spin starts (a tap may first end a win show) and answers the free-spin tips.
+                GameRun.Until(() =>
+                {
+                    if (server.Player.SpinTimes < spin && !bar.IsSpining) bar.OnSpin();
+                    Tap<TipFreeSpinStartStart>(t => t.OnOk());
+                    Tap<TipFreeSpinEndStart>(t => t.OnBackToGame());
+                    var gold = SlotMachineController.Instance as SlotMachineController_GoldDiggin;   // its own start views
+                    if (gold != null && gold.FreespinStartView.gameObject.activeInHierarchy) gold.OnClickFreespinStart();
+                    if (gold != null && gold.ChipBonusStartView.gameObject.activeInHierarchy) gold.OnClickChipBonusStart();
+                    return server.Player.SpinTimes >= spin && !bar.IsSpining;
+                });
+            }
+            Assert.Equal(server.Player.Chips, ClientBase.JoinZoneResp_N.chips);
+        }
+        finally { Console.SetOut(output); }
+        Assert.Empty(log.ToString().Split('\n').Where(line => line.Contains("Exception:") || line.Contains("StackTrace:")));
+    }
+
+    /// <summary>Machines whose run needs a server stand-in answer still to come: 12 the room's jackpot info, 21 free-spin strips, 22 jackpot odds per bet.</summary>
+    static readonly int[] WaitingForServer = { 12, 21, 22 };
+
+    [Theory(Skip = "waiting for the server stand-in's answers (see WaitingForServer)"), InlineData(12), InlineData(21), InlineData(22)]
+    public void MachinesWaitingForServerAnswersSpinRepeatedly(int code) { EveryMachineSpinsRepeatedlyWithoutAnException(code); }
+
+    static void Tap<T>(Action<T> tap) where T : Component
+    {
+        var shown = GameRun.Active<T>();
+        if (shown != null) tap(shown);
+    }
+
     /// <summary>Taps the machine's lobby tile (twice for a machine still to download), spins once and checks the chips.</summary>
     static ProtoMessage.SpinResp EnterAndSpinOnce(int code)
     {
         GameRun.ToLobby();
         var server = Player.Boot.Server;
         server.Random = new System.Random(8);   // a first spin with a line win on machines 1 and 21
-        var tile = Host.AllObjects.Select(g => g.GetComponent<SlotMachineItem>()).First(t => t != null && t.MachineInfo_N != null && t.MachineInfo_N.code == code);
-        tile.OnClick();
-        GameRun.Until(() => tile.SlotMachineData_N.MachineDownloadVersion == tile.SlotMachineConfig_N.MachineDownloadVersion);
-        if (!tile.SlotMachineData_N.IsLocal)
-            tile.OnClick();
-        GameRun.Until(() => GamePlayControllers.IsGameStartComplete && !GameRun.IsOpen("Loading"));
-        Assert.Equal(code, server.Player.Machine);
-        GameRun.Run(60);
-
+        var bar = Enter(code);
         long before = server.Player.Chips;
-        var bar = GameRun.Active<BottomBar>();
         bar.OnSpin();
         GameRun.Until(() => server.Player.SpinTimes == 1 && !bar.IsSpining);
         var reply = ClientBase.Svr_SpinEventData_N.SpinResp_N;
@@ -52,5 +97,20 @@ public class SlotMachineTests
         Assert.Equal(server.Player.Chips, ClientBase.JoinZoneResp_N.chips);
         GameRun.Until(() => GameRun.Active<TopBar>().CoinNumberStep.CurNumber == server.Player.Chips);
         return reply;
+    }
+
+    /// <summary>Taps the machine's lobby tile (twice for a machine still to download) and waits for its game to start.</summary>
+    static BottomBar Enter(int code)
+    {
+        var server = Player.Boot.Server;
+        var tile = Host.AllObjects.Select(g => g.GetComponent<SlotMachineItem>()).First(t => t != null && t.MachineInfo_N != null && t.MachineInfo_N.code == code);
+        tile.OnClick();
+        GameRun.Until(() => tile.SlotMachineData_N.IsLocal || tile.SlotMachineData_N.MachineDownloadVersion == tile.SlotMachineConfig_N.MachineDownloadVersion);
+        if (!tile.SlotMachineData_N.IsLocal)
+            tile.OnClick();
+        GameRun.Until(() => GamePlayControllers.IsGameStartComplete && !GameRun.IsOpen("Loading"));
+        Assert.Equal(code, server.Player.Machine);
+        GameRun.Run(60);
+        return GameRun.Active<BottomBar>();
     }
 }
