@@ -129,6 +129,12 @@ namespace Player
                 game.Front = Node(root, "Front");
                 Node(game.Front, "FrontEffect");
                 Child<BankruptBonus>(root, false);
+                Child<SlotsTournamentWinner>(root, false);
+                // The tournament panel starts on no tier: the first bet picks one and asks for its round.
+                game.SlotsTournamentPanel_N = Child<SlotsTournamentPanel>(root, true);
+                game.SlotsTournamentPanel_N.TournamentLevel = 0;
+                game.SlotsTournamentPanel_N.PlayerItem = Child<SlotsTournamentPlayerItem>(game.SlotsTournamentPanel_N.gameObject, false);   // the row template, on its background
+                game.SlotsTournamentPanel_N.PlayerItem.gameObject.AddComponent<UnityEngine.UI.Image>();
                 // The out-of-chips offers: three price/chips/old-chips labels.
                 var keep = Child<KeepOnSpinningView>(root, false);
                 keep.PrizeText = Labels(keep.gameObject, 3); keep.ChipsText = Labels(keep.gameObject, 3); keep.OldChipsText = Labels(keep.gameObject, 3);
@@ -205,6 +211,13 @@ namespace Player
             go.transform.SetParent(parent.transform, false);
             go.SetActive(active);
             return go.AddComponent<T>();
+        }
+
+        static T Named<T>(GameObject parent, string name, bool active) where T : Component
+        {
+            var c = Child<T>(parent, active);
+            c.gameObject.name = name;
+            return c;
         }
 
         static System.Collections.Generic.List<UnityEngine.UI.Text> Labels(GameObject parent, int count)
@@ -293,6 +306,33 @@ namespace Player
             Host.RegisterPrefab("OneShotPrefabs/WelcomeBonus", go => go.AddComponent<WelcomeBonus>());
             Host.RegisterPrefab("OneShotPrefabs/TryToFacebookLogin", go => go.AddComponent<TryToFBLoginView>());
             Host.RegisterPrefab("OneShotPrefabs/FacebookLoginBonus", go => go.AddComponent<FBLoginBonusView>());
+            // The event add-ons ResourceDownloadManager loads: the main view on the root, the named parts the game finds, popups held hidden.
+            Host.RegisterPrefab("Activity/WinnerChallenge", go =>
+            {
+                var main = go.AddComponent<WinnerChallengeMainController>();
+                Named<WinnerChallengeProgressView>(go, "WinnerChallengeProgressPanel", true);
+                main.WinnerChallengeView_N = Named<WinnerChallengeView>(go, "WinnerChallengeView", false);
+                main.WinnerChallengeView_N.ProgressItemList = Enumerable.Range(0, 3).Select(i => Child<WinnerChallengeProgressItem>(main.WinnerChallengeView_N.gameObject, true)).ToList();
+                main.WinnerChallengeRewardView_N = Child<WinnerChallengeRewardView>(go, false);
+                main.WinnerChallengeAdView_N = Child<WinnerChallengeAdView>(go, false);
+            });
+            Host.RegisterPrefab("Activity/QuestChallenge", go =>
+            {
+                var view = Named<QuestChallengeView>(go, "QuestChallengeView", false);
+                Named<QuestChallengeProgressView>(go, "QuestChallengeProgressPanel", true).QuestChallengeView_N = view;
+                // The route's task points, its light line (a share per point) and the prize icons, tapped as buttons.
+                view.RouteItemList = Enumerable.Range(0, 4).Select(i => Child<UnityEngine.UI.Image>(view.gameObject, true)).ToList();
+                var light = Child<QuestChallengeRouteItem>(view.gameObject, true);
+                light.gameObject.AddComponent<UnityEngine.UI.Image>();
+                light.ItemPercentList = new System.Collections.Generic.List<float> { 0.25f, 0.5f, 0.75f, 1f };
+                view.RouteLightList = new System.Collections.Generic.List<QuestChallengeRouteItem> { light };
+                view.BigRewardItem = Child<UnityEngine.UI.Image>(view.gameObject, false);
+                Named<UnityEngine.UI.Text>(view.BigRewardItem.gameObject, "Text", true);
+                view.FinalRewardItem = Child<UnityEngine.UI.Image>(view.gameObject, true);
+                view.StartBtn = Child<UnityEngine.UI.Image>(view.gameObject, true).gameObject;
+                foreach (var button in new[] { view.BigRewardItem.gameObject, view.FinalRewardItem.gameObject, view.StartBtn }) button.AddComponent<UnityEngine.UI.Button>();
+                view.QuestFinalPrizeView_N = Child<QuestFinalPrizeView>(view.gameObject, false);
+            });
         }
     }
 }
