@@ -10,9 +10,6 @@ namespace GameServer
 {
     public partial class SlotServer
     {
-        /// <summary>Free spins won and not yet played, per machine code.</summary>
-        public readonly Dictionary<int, int> FreeSpins = new Dictionary<int, int>();
-
         void RegisterGameHandlers()
         {
             handlers["joinRoom"] = JoinRoom;
@@ -34,6 +31,8 @@ namespace GameServer
                 Send("claimUserTournament", r);
             };
             handlers["claimTournamentPrize"] = ClaimTournamentPrize;
+            // The bankruptcy log is answered with its command and an empty body (the client only needs a reply).
+            handlers["bankrupt"] = p => Client.Enqueue(Sfs2X.Core.SFSEvent.EXTENSION_RESPONSE, new Dictionary<string, object> { { "cmd", "bankrupt" }, { "params", new SFSObject() } });
         }
 
         List<long> Pools(int code) { List<long> l; return Jackpots.TryGetValue(code, out l) ? l : new List<long>(); }
@@ -44,14 +43,14 @@ namespace GameServer
             return j == null ? new List<long>() : ((string)j.Attribute("init")).Split(',').Select(long.Parse).ToList();
         }
 
-        /// <summary>Jackpot levels of a machine: the pool's start as the base, what it gathered since as the win, and a multiplier per bet.</summary>
+        /// <summary>Jackpot levels of a machine: the pool's start as the base, what it gathered since as the win, and a multiplier per bet (the game shows the pool times it).</summary>
         ClaimJackpotResp ClaimJackpot(int code)
         {
             var r = new ClaimJackpotResp { room_id = code };
             List<long> pools = Pools(code), inits = Inits(code);
             for (int k = 0; k < pools.Count; k++)
             {
-                var t = new JackpotType { type = k + 1, basics_mul = (int)(inits[k] / 100), jackpot_win = pools[k] - inits[k] };
+                var t = new JackpotType { type = k + 1, basics_mul = (int)inits[k], jackpot_win = pools[k] - inits[k] };
                 for (int b = 0; b < Settings.Bets.Count; b++)
                     t.jackpotConfig.Add(new JackpotConfig { bet = Settings.Bets[b], unlock_level = Settings.BetLevels[b], mul = Math.Max(1, Settings.Bets[b] / 100) });
                 r.jackpotType.Add(t);
@@ -69,16 +68,48 @@ namespace GameServer
                 return;
             }
             JoinRoomEvent(m);
-            var r = new JoinRoomResp { bet_config = new BetConfig { default_bet = int.Parse(Settings.Attr("defaultBet")) }, line = m.Lines, left_free_spin_number = FreeSpinsOf(m.Code) };
-            for (int b = 0; b < Settings.Bets.Count; b++)
-                r.bet_config.bet_option.Add(new BetOption { bet = Settings.Bets[b], level = Settings.BetLevels[b] });
+            // Free spins left from an earlier visit go on with their bet, mode and win so far.
+            FreeSpinRun run = FreeRun(m.Code);
+            List<int> bets = BetsOf(m), levels = m.BetLevels ?? Settings.BetLevels;
+            var r = new JoinRoomResp
+            {
+                bet_config = new BetConfig { default_bet = int.Parse(Settings.Attr("defaultBet")) }, line = m.Lines, left_free_spin_number = run.Left,
+                already_free_spin_number = run.Played, feature_mode = run.Mode, win_sum = run.Win, bet_index = Math.Max(0, bets.IndexOf(run.Bet))
+            };
+            for (int b = 0; b < bets.Count; b++)
+                r.bet_config.bet_option.Add(new BetOption { bet = bets[b], level = levels[b] });
+            // strip_info[0]: the base strips, [1]: the free-spin strips of a machine that has them.
             var strips = new StripInfo();
             strips.strip.AddRange(m.StripTexts);
             r.strip_info.Add(strips);
+            if (m.FreeStrips.Count == m.Strips.Count)
+            {
+                strips = new StripInfo();
+                strips.strip.AddRange(m.FreeStripTexts);
+                r.strip_info.Add(strips);
+            }
+            r.jackpot_info = JackpotInfoOf(m.Code);
             Send("joinRoom", r);
         }
 
-        int FreeSpinsOf(int code) { int n; return FreeSpins.TryGetValue(code, out n) ? n : 0; }
+        List<int> BetsOf(MachineDef m) { return m.Bets ?? Settings.Bets; }
+
+        FreeSpinRun FreeRun(int code)
+        {
+            FreeSpinRun run;
+            if (!Player.FreeSpins.TryGetValue(code, out run))
+                Player.FreeSpins[code] = run = new FreeSpinRun();
+            return run;
+        }
+
+        /// <summary>A machine with one pool shown as pool + bet * betMul (from minBet up): its jackpot_info, else null.</summary>
+        JackpotInfo JackpotInfoOf(int code)
+        {
+            XElement j = Settings.Root.Elements("Jackpot").FirstOrDefault(x => (int)x.Attribute("code") == code && x.Attribute("minBet") != null);
+            if (j == null)
+                return null;
+            return new JackpotInfo { init = (int)j.Attribute("betMul"), max = (int)j.Attribute("max"), value = Pools(code)[0], minBet = (int)j.Attribute("minBet") };
+        }
 
         /// <summary>
         /// Takes the bet (not on a free spin), stops each reel at random on its strip, pays every
@@ -89,19 +120,23 @@ namespace GameServer
         {
             SpinReq q = Read<SpinReq>(prm);
             MachineDef m = Machine(Player.Machine);
-            int betIndex = q == null ? -1 : Settings.Bets.IndexOf(q.bet);
-            bool free = m != null && q != null && q.feature_mode > 0 && FreeSpinsOf(m.Code) > 0;
-            if (m == null || betIndex < 0 || Settings.BetLevels[betIndex] > Player.Level || (!free && Player.Chips < q.bet))
+            // A spin while free spins are left is one of them (played at the bet that won them), whatever mode the client names.
+            FreeSpinRun run = m == null ? null : FreeRun(m.Code);
+            bool free = run != null && run.Left > 0 && q != null;
+            if (free)
+                q.bet = run.Bet;
+            int betIndex = q == null || m == null ? -1 : BetsOf(m).IndexOf(q.bet);
+            if (m == null || betIndex < 0 || (m.BetLevels ?? Settings.BetLevels)[betIndex] > Player.Level || (!free && Player.Chips < q.bet))
             {
                 SendError("spin", m == null ? "no machine joined" : "bet not allowed");
                 return;
             }
             int reels = m.Strips.Count;
             var grid = new int[reels, m.Rows];
-            var r = new SpinResp { feature_mode = free ? q.feature_mode : 0 };
+            var r = new SpinResp { feature_mode = free ? run.Mode : 0 };
             for (int i = 0; i < reels; i++)
             {
-                int[] strip = m.Strips[i];
+                int[] strip = free && m.FreeStrips.Count == reels ? m.FreeStrips[i] : m.Strips[i];
                 int stop = Random.Next(strip.Length);
                 r.strip_start_indexes.Add(stop + 1);
                 for (int row = 0; row < m.Rows; row++)
@@ -112,6 +147,7 @@ namespace GameServer
                     r.element.Add(grid[i, row]);
 
             long win = 0;
+            bool jackpotHit = false;
             int lines = Math.Min(m.LineRows.Count, q.line > 0 ? q.line : m.Lines);
             for (int li = 0; li < lines; li++)
             {
@@ -121,7 +157,7 @@ namespace GameServer
                 {
                     int s = grid[i, rows[i]];
                     int type = m.SymbolType[s];
-                    if (type == 2)
+                    if (type == 2 || type == -1)   // a scatter or a blank ends the line
                         break;
                     bool wild = type == 1 || type == 12;
                     if (!wild && sym == 0)
@@ -133,6 +169,7 @@ namespace GameServer
                 int amount;
                 if (sym == 0 || !m.Pays[sym].TryGetValue(count, out amount))
                     continue;
+                jackpotHit |= sym == m.TopSymbol && count == reels;
                 long lineWin = (long)amount * q.bet / m.BaseBet;
                 win += lineWin;
                 r.line_pay.Add(new LinePay { type = sym, value = lineWin, index = li });
@@ -141,26 +178,40 @@ namespace GameServer
             foreach (int s in grid)
                 if (m.SymbolType[s] == 2)
                     scatters++;
+            if (free)
+            {
+                run.Left--;
+                run.Played++;
+                run.Win += win;
+            }
             if (scatters >= m.FreeSpinMinCount && m.ScatterFreeSpins.Count > 0)
             {
                 r.free_spin_num = m.ScatterFreeSpins[Math.Min(scatters, m.ScatterFreeSpins.Keys.Max())];
                 r.feature_mode = 1;
-                FreeSpins[m.Code] = FreeSpinsOf(m.Code) + r.free_spin_num;
+                if (!free)
+                {
+                    run.Played = 0;
+                    run.Win = 0;
+                    run.Bet = q.bet;
+                    run.Mode = 1;
+                }
+                run.Left += r.free_spin_num;
             }
-            if (free)
-                FreeSpins[m.Code] = FreeSpinsOf(m.Code) - 1;
-            r.left_free_spin_num = FreeSpinsOf(m.Code);
+            r.left_free_spin_num = run.Left;
             r.win_sum = win;
             r.big_win = win >= 50L * q.bet ? 3 : win >= 25L * q.bet ? 2 : win >= 10L * q.bet ? 1 : 0;
 
-            Player.SpinTimes++;
-            int n;
-            Player.MachineSpins[m.Code] = (Player.MachineSpins.TryGetValue(m.Code, out n) ? n : 0) + 1;
-            Player.GreatestWin = Math.Max(Player.GreatestWin, win);
             List<long> pools;
             if (!free && Jackpots.TryGetValue(m.Code, out pools))
                 for (int k = 0; k < pools.Count; k++)
                     pools[k] += (long)(q.bet * double.Parse(Settings.Attr("jackpotShare"), System.Globalization.CultureInfo.InvariantCulture));
+            long jackpotWin = Jackpot(m, q.bet, jackpotHit, r);
+            if (jackpotWin > 0 && r.jackpot_type == 0)
+                win = r.win_sum = jackpotWin;   // a one-pool jackpot is the spin's whole win
+            Player.SpinTimes++;
+            int n;
+            Player.MachineSpins[m.Code] = (Player.MachineSpins.TryGetValue(m.Code, out n) ? n : 0) + 1;
+            Player.GreatestWin = Math.Max(Player.GreatestWin, win);
             foreach (TournamentRun t in Player.Tournaments.Values)
                 if (t.End > Clock())
                 {
@@ -172,6 +223,11 @@ namespace GameServer
             if (!free)
                 AddExp(Math.Max(1, (int)(q.bet * Settings.ExpPerBet)));
             Send("spin", r);
+            if (jackpotWin > 0 && r.jackpot_type > 0)
+            {
+                Send("updateJackpotBonus", new UpdateJackpotResp { jackpot_type = r.jackpot_type, win = jackpotWin });
+                AddChips("updateJackpotBonus", jackpotWin);
+            }
 
             WinnerChallenge w = Player.WinnerChallenges.Where(x => !x.is_finish).OrderBy(x => x.id).FirstOrDefault();
             if (w != null && win > 0 && LeftMs(Player.WinnerChallengeEnd) > 0)
@@ -180,6 +236,36 @@ namespace GameServer
                 Send("updatewinnerchallenge", new UpdateWinnerChallengeResp { chip = (int)Math.Min(int.MaxValue, win), final_chip = w.chip });
             }
             SpinEvents(free ? 0 : q.bet, win);
+        }
+
+        /// <summary>
+        /// A line of the machine's top symbol on every reel wins its jackpot (the game's own rule is in features
+        /// not played here): a machine with one pool (jackpot_info) pays pool + bet * betMul from minBet up as a
+        /// win without lines; a machine with levels pays its top level's pool times the bet multiplier, pushed as
+        /// updateJackpotBonus. The pool starts again; a one-pool machine's reply carries its pool.
+        /// </summary>
+        long Jackpot(MachineDef m, int bet, bool hit, SpinResp r)
+        {
+            List<long> pools = Pools(m.Code), inits = Inits(m.Code);
+            JackpotInfo info = JackpotInfoOf(m.Code);
+            long won = 0;
+            if (hit && info != null && bet >= info.minBet)
+            {
+                won = pools[0] + (long)bet * info.init;
+                r.line_pay.Clear();
+                pools[0] = inits[0];
+            }
+            else if (hit && info == null && pools.Count > 0)
+            {
+                int k = pools.Count - 1;
+                won = pools[k] * Math.Max(1, bet / 100);
+                r.jackpot_type = k + 1;
+                r.jackpot_value.Add(won);
+                pools[k] = inits[k];
+            }
+            if (info != null)
+                r.jackpot_value.Add(pools[0]);
+            return won;
         }
 
         Tournament TournamentMsg(TournamentRun t)

@@ -37,6 +37,14 @@ namespace GameServer
         public List<WinnerChallenge> WinnerChallenges = new List<WinnerChallenge>();
         public List<UserChallenge> Challenges = new List<UserChallenge>();
         public Dictionary<int, TournamentRun> Tournaments = new Dictionary<int, TournamentRun>();
+        public Dictionary<int, FreeSpinRun> FreeSpins = new Dictionary<int, FreeSpinRun>();   // machine code -> free spins won and not yet played
+    }
+
+    /// <summary>A machine's free spins: left to play, played, their win so far, and the bet and mode that won them.</summary>
+    public class FreeSpinRun
+    {
+        public int Left, Played, Bet, Mode;
+        public long Win;
     }
 
     public class TournamentRun
@@ -51,9 +59,12 @@ namespace GameServer
     {
         public int Code;
         public string Name, Controller;
-        public int Rows, BaseBet, Lines, FreeSpinMinCount;
+        public int Rows, BaseBet, Lines, FreeSpinMinCount, TopSymbol;   // TopSymbol: the best paying symbol
         public List<int[]> Strips = new List<int[]>();
         public List<string> StripTexts = new List<string>();
+        public List<int[]> FreeStrips = new List<int[]>();                                                  // free-spin strips (ValueFreeSpin), if any
+        public List<string> FreeStripTexts = new List<string>();
+        public List<int> Bets, BetLevels;                                                                   // the machine's own bets, else the settings'
         public Dictionary<int, int> SymbolType = new Dictionary<int, int>();
         public Dictionary<int, Dictionary<int, int>> Pays = new Dictionary<int, Dictionary<int, int>>();   // symbol -> count -> amount
         public Dictionary<int, int> ScatterFreeSpins = new Dictionary<int, int>();                         // scatter count -> free spins
@@ -71,6 +82,7 @@ namespace GameServer
                 d.SymbolType[id] = (int)sym.Attribute("Type");
                 d.Pays[id] = sym.Elements("SymbolRewardData").ToDictionary(r => (int)r.Attribute("Count"), r => (int)r.Attribute("BonusAmount"));
             }
+            d.TopSymbol = d.Pays.Where(p => p.Value.Count > 0).OrderByDescending(p => p.Value.Values.Max()).First().Key;
             XElement sc = s.Element("ScatersData");
             d.FreeSpinMinCount = sc == null ? int.MaxValue : (int)sc.Attribute("FreeSpinMinCount");
             if (sc != null)
@@ -81,6 +93,16 @@ namespace GameServer
                 d.Rows = (int)r.Attribute("Count");
                 d.StripTexts.Add((string)r.Attribute("Value"));
                 d.Strips.Add(((string)r.Attribute("Value")).Split('.').Select(int.Parse).ToArray());
+                if (r.Attribute("ValueFreeSpin") != null)
+                {
+                    d.FreeStripTexts.Add((string)r.Attribute("ValueFreeSpin"));
+                    d.FreeStrips.Add(((string)r.Attribute("ValueFreeSpin")).Split('.').Select(int.Parse).ToArray());
+                }
+            }
+            if (m.Attribute("bets") != null)
+            {
+                d.Bets = Settings.Ints((string)m.Attribute("bets"));
+                d.BetLevels = Settings.Ints((string)m.Attribute("betLevels"));
             }
             foreach (XElement r in s.Element("RewardsData").Elements("RewardData"))
                 d.LineRows.Add(((string)r.Attribute("Line")).Split('.').Select(x => int.Parse(x) - 1).ToArray());

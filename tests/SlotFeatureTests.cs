@@ -1,0 +1,69 @@
+// Slot machine features: scatters win free spins that the game plays and the server pays; the jackpots shown follow the server's pools.
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class SlotFeatureTests
+{
+    [Fact]
+    public void ScattersWinFreeSpinsPlayedWithoutBetsAndPaidThenNormalSpinsReturn()
+    {
+        var bar = Enter(1, 9);   // seed 9: the first spin stops three scatters on machine 1
+        var server = Player.Boot.Server;
+        bar.OnSpin();
+        GameRun.Until(() => GameRun.Active<TipFreeSpinStartStart>() != null);
+        var run = server.Player.FreeSpins[1];
+        Assert.Equal(5, run.Left);   // SlotData_1: three scatters give five free spins
+        long chips = server.Player.Chips;
+        GameRun.Active<TipFreeSpinStartStart>().OnOk();
+
+        // The game plays them by itself; the server counts them down and pays each win, taking no bet.
+        GameRun.Until(() => GameRun.Active<TipFreeSpinEndStart>() != null, 6000);
+        Assert.Equal(new[] { 0, 5, 6 }, new[] { run.Left, run.Played, server.Player.SpinTimes });
+        Assert.Equal(chips + run.Win, server.Player.Chips);
+        Assert.Equal(server.Player.Chips, ClientBase.JoinZoneResp_N.chips);
+        var tip = GameRun.Active<TipFreeSpinEndStart>();
+        GameRun.Until(() => { tip.OnBackToGame(); return !tip.gameObject.activeSelf; });
+        Assert.Equal(run.Win.ToString("N0"), tip.WinAmountText.text);
+
+        // Back to normal spins: the next one takes the bet again.
+        chips = server.Player.Chips;
+        bar.OnSpin();
+        GameRun.Until(() => server.Player.SpinTimes == 7 && !bar.IsSpining);
+        Assert.Equal(chips - bar.BetEventData.Bet + ClientBase.Svr_SpinEventData_N.SpinResp_N.win_sum, server.Player.Chips);
+        GameRun.Until(() => GameRun.Active<TopBar>().CoinNumberStep.CurNumber == server.Player.Chips);
+    }
+
+    [Fact]
+    public void TheJackpotsShownFollowTheServersPools()
+    {
+        var bar = Enter(21, 8);
+        var server = Player.Boot.Server;
+        var pools = server.Jackpots[21];
+        long first = pools[3];
+        bar.OnSpin();   // a bet feeds every pool
+        GameRun.Until(() => server.Player.SpinTimes == 1 && !bar.IsSpining);
+        Assert.True(pools[3] > first);
+
+        // The grand jackpot (bet multiplier 1 at this bet) reaches the pool after the next refresh.
+        var grand = ((SlotMachineController_GoldDiggin)SlotMachineController.Instance).JackpotValue4;
+        var text = (UnityEngine.UI.Text)typeof(NumberStepJackpot).GetField("numberText", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(grand);
+        GameRun.Until(() => text.text == pools[3].ToString("N0"), 4000);
+    }
+
+    /// <summary>Taps the machine's lobby tile (twice for a machine still to download), with the server's random numbers seeded.</summary>
+    static BottomBar Enter(int code, int seed)
+    {
+        GameRun.ToLobby();
+        Player.Boot.Server.Random = new System.Random(seed);
+        var tile = Host.AllObjects.Select(g => g.GetComponent<SlotMachineItem>()).First(t => t != null && t.MachineInfo_N != null && t.MachineInfo_N.code == code);
+        tile.OnClick();
+        GameRun.Until(() => tile.SlotMachineData_N.MachineDownloadVersion == tile.SlotMachineConfig_N.MachineDownloadVersion);
+        if (!tile.SlotMachineData_N.IsLocal)
+            tile.OnClick();
+        GameRun.Until(() => GamePlayControllers.IsGameStartComplete && !GameRun.IsOpen("Loading"));
+        GameRun.Run(60);
+        return GameRun.Active<BottomBar>();
+    }
+}
