@@ -52,6 +52,19 @@ public class SlotFeatureTests
         GameRun.Until(() => text.text == pools[3].ToString("N0"), 4000);
     }
 
+    [Fact]
+    public void AOnePoolJackpotShowsThePoolPlusTheQualifyingBet()
+    {
+        var bar = Enter(12, 8);
+        var server = Player.Boot.Server;
+        bar.OnSpin();
+        GameRun.Until(() => server.Player.SpinTimes == 1 && !bar.IsSpining);
+        Assert.Equal(1, server.Jackpots[12][0]);   // a share of the bet
+        // Bets under minBet (1000) count as minBet, times betMul (100), as settings.xml gives them.
+        var shown = ((SlotMachineController_HundredPay)SlotMachineController.Instance).JackpotText;
+        GameRun.Until(() => shown.CurNumber == 1 + 1000 * 100);
+    }
+
     /// <summary>Taps the machine's lobby tile (twice for a machine still to download), with the server's random numbers seeded.</summary>
     static BottomBar Enter(int code, int seed)
     {
