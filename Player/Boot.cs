@@ -129,6 +129,10 @@ namespace Player
                 game.Front = Node(root, "Front");
                 Node(game.Front, "FrontEffect");
                 Child<BankruptBonus>(root, false);
+                // The big-win tip, held hidden with its three tier animations off until a big win plays one.
+                var big = game.TipBigWin_N = Child<TipBigWin>(root, false);
+                big.BigWin_1_Animation = Node(big.gameObject, "BigWin_1_Animation"); big.BigWin_2_Animation = Node(big.gameObject, "BigWin_2_Animation"); big.BigWin_3_Animation = Node(big.gameObject, "BigWin_3_Animation");
+                foreach (var tier in new[] { big.BigWin_1_Animation, big.BigWin_2_Animation, big.BigWin_3_Animation }) tier.SetActive(false);
                 Child<SlotsTournamentWinner>(root, false);
                 // The tournament panel starts on no tier: the first bet picks one and asks for its round.
                 game.SlotsTournamentPanel_N = Child<SlotsTournamentPanel>(root, true);
