@@ -174,7 +174,9 @@ namespace Player
                 var pick = Child<LoginPickSaleView>(root, false);
                 pick.ImageBg = Child<UnityEngine.UI.Image>(pick.gameObject, true).gameObject;
                 Child<FullCourtPromotionView>(root, false);
-                Child<FestivalSaleView>(root, false);
+                var festival = Child<FestivalSaleView>(root, false);   // its art is the lobby's festival add-on
+                festival.MaskLayer = Child<UnityEngine.UI.Image>(festival.gameObject, true);
+                festival.MaskLayer.gameObject.AddComponent<UnityEngine.UI.Button>();   // a tap on the sale buys it
                 Child<MachineSaleView>(root, false);
                 root.GetComponent<PromoteController>().LoadingPanel = Node(root, "LoadingPanel");
                 root.GetComponent<PromoteController>().LoadingPanel.SetActive(false);
@@ -336,6 +338,66 @@ namespace Player
                 view.StartBtn = Child<UnityEngine.UI.Image>(view.gameObject, true).gameObject;
                 foreach (var button in new[] { view.BigRewardItem.gameObject, view.FinalRewardItem.gameObject, view.StartBtn }) button.AddComponent<UnityEngine.UI.Button>();
                 view.QuestFinalPrizeView_N = Child<QuestFinalPrizeView>(view.gameObject, false);
+            });
+            // The word puzzle: the puzzle view (three boards as the pages of its page view, the letter row made from the letter
+            // template, the dragged letter, effects and the guide held hidden), the lobby's button and ad, the machine's progress bar.
+            Host.RegisterPrefab("Activity/WordPuzzle", go =>
+            {
+                var view = Named<WordPuzzleView>(go, "WordPuzzleView", false);
+                view.PuzzlePageView = Child<PageView>(view.gameObject, true);
+                view.PuzzlePageView.Content = view.ContentRectTransform = Node(view.PuzzlePageView.gameObject, "Content").AddComponent<RectTransform>();
+                view.LetterMoveItem = Child<WordLetterMoveItem>(view.gameObject, false);
+                view.PuzzlePanelList = Enumerable.Range(0, 3).Select(i => Child<WordPuzzlePanel>(view.ContentRectTransform.gameObject, true)).ToList();
+                foreach (var panel in view.PuzzlePanelList)
+                {
+                    panel.puzzleItemPrefab = Resources.Load<WordPuzzlePanelItem>("Activity/WordPuzzlePanelItem");
+                    panel.WordMoveItem = view.LetterMoveItem;
+                }
+                view.PageIndexList = Enumerable.Range(0, 3).Select(i => Node(view.gameObject, "PageIndex" + i)).ToList();
+                view.WordLetterItemPrefab = Resources.Load<WordLetterItem>("Activity/WordLetterItem");
+                view.Title = Child<UnityEngine.UI.Image>(view.gameObject, true).gameObject;
+                view.BtnCollect = Child<UnityEngine.UI.Button>(view.gameObject, false);
+                view.BtnCollect.gameObject.AddComponent<UnityEngine.UI.Image>();
+                view.FireWorksSpine = Child<Spine.Unity.SkeletonGraphic>(view.gameObject, false);
+                view.TextExtraReward = Child<UnityEngine.UI.Text>(view.gameObject, false);
+                foreach (var name in "ImageComplete GuideView CompleteBoardAnimation CompleteAnimationTouchPanel".Split(' '))
+                {
+                    var hidden = Node(view.gameObject, name);
+                    hidden.SetActive(false);
+                    view.GetType().GetField(name).SetValue(view, hidden);
+                }
+                view.CoinCollectEffect_WordPuzzle = Child<CoinCollectEffect>(view.gameObject, true);
+                view.CoinCollectEffect_WordPuzzle.CoinItem = Node(view.CoinCollectEffect_WordPuzzle.gameObject, "Coin");
+                view.CoinCollectEffect_WordPuzzle.CoinItem.SetActive(false);
+                Named<UnityEngine.UI.Button>(go, "WordPuzzleButton", true).gameObject.AddComponent<UnityEngine.UI.Image>();
+                Named<WordPuzzleAdView>(go, "WordPuzzleAdView", false);
+                var progress = Named<WordPuzzleProgressView>(go, "WordPuzzleProgressPanel", true);
+                progress.WordPuzzleView_N = view;
+                progress.ReceiveLetterBlock = Node(progress.gameObject, "ReceiveLetterBlock");
+                progress.ReceiveLetterText = Child<UnityEngine.UI.Text>(progress.ReceiveLetterBlock, true);
+                progress.ReceiveLetterBlock.SetActive(false);
+                progress.TouchPanel = Node(progress.gameObject, "TouchPanel");
+                progress.TouchPanel.SetActive(false);
+            });
+            // A board's letter slot (its letter to put, or its letter done) and a tile of the letter row.
+            Host.RegisterPrefab("Activity/WordPuzzlePanelItem", go =>
+            {
+                var item = go.AddComponent<WordPuzzlePanelItem>();
+                item.UndonePanel = Node(go, "UndonePanel");
+                item.TextLetterUndone = Child<UnityEngine.UI.Text>(item.UndonePanel, true);
+                item.DonePanel = Node(go, "DonePanel");
+                item.ImageLetterDone = Child<UnityEngine.UI.Image>(item.DonePanel, true);
+                item.UndonePanel.SetActive(false);
+                item.DonePanel.SetActive(false);
+            });
+            Host.RegisterPrefab("Activity/WordLetterItem", go => go.AddComponent<WordLetterItem>());
+            Host.EmptyFields.Add("WordPuzzlePanelItem.MoveItem");   // the board's dragged letter, set by the board
+            Host.EmptyFields.Add("WordLetterItem.LetterMoveItem");
+            // The festival sale's art, made the sale view's background by the lobby: a picture per offer price, then its close button.
+            Host.RegisterPrefab("Activity/FestivalSale", go =>
+            {
+                for (int i = 0; i < 4; i++) Child<UnityEngine.UI.Image>(go, false);
+                Child<UnityEngine.UI.Button>(go, true).gameObject.AddComponent<UnityEngine.UI.Image>();
             });
         }
     }

@@ -86,4 +86,54 @@ public class EventTests
         Assert.Equal("50", GameRun.Active<SlotsTournamentWinner>().WinText.text);
         Assert.Empty(player.Tournaments);
     }
+
+    [Fact]
+    public void WordPuzzleLetterFromASpinCompletesItsBoardWhichPaysTheReward()
+    {
+        var bar = Enter(s => s.SetAttributeValue("wordPuzzleMaxBet", 100));   // a letter with each spin at the least bet
+        var server = Player.Boot.Server;
+        var board = server.Player.WordPuzzle.puzzles[0];
+        string[] cells = ((string)server.Settings.Root.Element("WordPuzzle").Attribute("letters")).Split(',');
+        int last = Array.FindLastIndex(cells, c => c != "");
+        board.collcted_positions.AddRange(Enumerable.Range(0, last).Where(i => cells[i] != ""));   // all put but the last letter
+        Spin(bar);
+        var progress = GameRun.Active<WordPuzzleProgressView>();
+        GameRun.Until(() => progress.ReceiveLetterText.text == cells[last]);
+        progress.OnWordPuzzleView();
+        var view = progress.WordPuzzleView_N;
+        GameRun.Run(30);   // the view opens on the guide
+        view.OnHideGuide();
+        var letter = view.LetterItemList[0];
+        GameRun.Until(() => letter.LetterString == cells[last] && letter.LetterCount == 1 && view.PuzzlePageView.Content.localPosition.x == 0);
+        var drag = new UnityEngine.EventSystems.PointerEventData();
+        letter.OnBeginDrag(drag);
+        view.PuzzlePanelList[0].GetComponentsInChildren<WordPuzzlePanelItem>()[last].DropAreaItem.OnDrop(drag);
+        letter.OnEndDrag(drag);
+        GameRun.Until(() => view.BtnCollect.gameObject.activeSelf && !view.CompleteAnimationTouchPanel.activeSelf);
+        Assert.Equal(board.reward.ToString("N0"), view.TextReward.text);
+        long chips = server.Player.Chips;
+        view.OnCollectReward();
+        GameRun.Until(() => server.Player.Chips == chips + board.reward && GameRun.Active<TopBar>().CoinNumberStep.CurNumber == server.Player.Chips);
+        Assert.True(board.is_collected);
+        Assert.Equal(0, letter.LetterCount);
+    }
+
+    [Fact]
+    public void FestivalSaleOpensAtLoginAndItsUnpaidPurchaseShowsFailed()
+    {
+        GameRun.Boot();
+        var server = Player.Boot.Server;
+        GameRun.Until(() => server.Player != null);
+        server.Player.IsNew = false;   // a returning player: the lobby's login popups run
+        GameRun.Until(() => GameRun.Active<FestivalSaleView>() != null);
+        var sale = GameRun.Active<FestivalSaleView>();
+        var offer = server.Settings.Items.Where(i => i.show_type == 12).OrderByDescending(i => i.price).First();
+        Assert.True(sale.ImageBg.transform.GetChild(3).gameObject.activeSelf);   // the picture of the dearest offer's price
+        long chips = server.Player.Chips;
+        sale.MaskLayer.GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        GameRun.Until(() => GameRun.Active<PurchaseFailedView>() != null);
+        Assert.Equal(offer.id, ClientBase.OrderReq.item_id);
+        Assert.Equal(0, server.Player.PayTimes);
+        Assert.Equal(chips, server.Player.Chips);
+    }
 }

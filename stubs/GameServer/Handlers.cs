@@ -23,7 +23,6 @@ namespace GameServer
             handlers["androidOrder"] = Order;
             handlers["promoteInfo"] = p => Send("promoteInfo", new PromoteInfoResp());
             handlers["promotionInfo"] = p => Send("promotionInfo", new PromotionInfoResp { type = (Read<PromotionInfoReq>(p) ?? new PromotionInfoReq()).type });
-            handlers["wordPuzzleCollected"] = p => Send("wordPuzzleCollected", new WordPuzzleCollected { min_bet = int.Parse(Settings.Attr("wordPuzzleMinBet")), max_bet = int.Parse(Settings.Attr("wordPuzzleMaxBet")) });
             handlers["claimUserWinnerChallenge"] = p => Send("claimUserWinnerChallenge", WinnerChallenges());
             handlers["claimWinnerChallengePrize"] = ClaimWinnerChallengePrize;
             handlers["claimInbox"] = p => Send("claimInbox", Inbox());
@@ -53,6 +52,8 @@ namespace GameServer
                 hourly_bonus_left_time = LeftMs(p.HourlyReadyAt),
                 winner_challenge_left_time = LeftMs(p.WinnerChallengeEnd), challenge_left_time = LeftMs(p.ChallengeEnd),
                 tournament_left_time = LeftMs(EventEnd("tournament")),
+                word_puzzle_left_time = LeftMs(EventEnd("wordPuzzle")), holiday_gift_left_time = LeftMs(EventEnd("festivalSale")) / 1000, holiday_gift_model = int.Parse(Settings.Attr("holidayGiftModel")),
+                holiday_price = double.Parse(Settings.Attr("holidayPrice"), CultureInfo.InvariantCulture), holiday_interval_days = int.Parse(Settings.Attr("holidayIntervalDays")),
                 email = p.Email, email_bonus = int.Parse(Settings.Attr("emailBonus")),
                 vedio_bonus = int.Parse(Settings.Attr("videoBonus")), vedio_bonus_left_count = p.VideoBonusLeft,
                 broken_left = p.BrokenLeft, isRedeem = Settings.Root.Elements("Redeem").Any(), guide_machine_id = Machines[0].Code, sys_version = 120

@@ -13,6 +13,9 @@ namespace GameServer
         {
             handlers["claimUserChallenge"] = p => Send("claimUserChallenge", Quests());
             handlers["claimChallengePrize"] = ClaimQuestPrize;
+            handlers["wordPuzzleCollected"] = p => Send("wordPuzzleCollected", WordPuzzle());
+            handlers["wordPuzzlePut"] = PutLetter;
+            handlers["wordPuzzleReward"] = ClaimWordPuzzle;
         }
 
         /// <summary>When an event the settings run for a number of hours from the player's start ends ("tournament" -> tournamentHours).</summary>
@@ -41,6 +44,80 @@ namespace GameServer
                         reward1 = task.reward1, reward2 = task.reward2, is_finish = task.is_finish, is_reward = task.is_reward
                     });
                 }
+            }
+            WordPuzzleCollected puzzle = WordPuzzle();
+            if (bet >= puzzle.min_bet && bet > 0 && LeftMs(EventEnd("wordPuzzle")) > 0 && puzzle.puzzles.Any(b => !b.is_collected))
+            {
+                // Each max_bet chips bet deal a letter that the first open board still needs (if it holds all it needs: one of its letters).
+                puzzle.total_bet += (int)bet;
+                string word = string.Empty;
+                if (puzzle.total_bet >= puzzle.max_bet)
+                {
+                    puzzle.total_bet -= puzzle.max_bet;
+                    int board = puzzle.puzzles.FindIndex(b => !b.is_collected);
+                    string[] cells = Letters(board);
+                    var open = Enumerable.Range(0, cells.Length).Where(i => cells[i] != string.Empty && !puzzle.puzzles[board].collcted_positions.Contains(i)).Select(i => cells[i]).ToList();
+                    var needed = open.Where(l => open.Count(x => x == l) > HeldCount(l)).ToList();
+                    word = (needed.Count > 0 ? needed : open)[Random.Next((needed.Count > 0 ? needed : open).Count)];
+                    if (!puzzle.collected_words.Any(x => x.word == word))
+                        puzzle.collected_words.Add(new CollectedWord { word = word });
+                    puzzle.collected_words.First(x => x.word == word).count++;
+                }
+                Send("wordPuzzleProgress", new WordPuzzleProgress { word = word, total_bet = puzzle.total_bet });
+            }
+        }
+
+        /// <summary>The player's word puzzle (boards from settings' WordPuzzle list on first use), with the bets of the settings.</summary>
+        WordPuzzleCollected WordPuzzle()
+        {
+            if (Player.WordPuzzle == null)
+            {
+                Player.WordPuzzle = new WordPuzzleCollected();
+                foreach (XElement b in Settings.Root.Elements("WordPuzzle"))
+                    Player.WordPuzzle.puzzles.Add(new Puzzle { reward = (int)b.Attribute("reward") });
+            }
+            Player.WordPuzzle.min_bet = int.Parse(Settings.Attr("wordPuzzleMinBet"));
+            Player.WordPuzzle.max_bet = int.Parse(Settings.Attr("wordPuzzleMaxBet"));
+            return Player.WordPuzzle;
+        }
+
+        string[] Letters(int board) { return ((string)Settings.Root.Elements("WordPuzzle").ElementAt(board).Attribute("letters")).Split(','); }
+
+        int HeldCount(string letter) { return WordPuzzle().collected_words.Where(x => x.word == letter).Sum(x => x.count); }
+
+        /// <summary>A held letter put on its open position of a board not yet collected (the client waits for no reply).</summary>
+        void PutLetter(ISFSObject prm)
+        {
+            WordPuzzlePut q = Read<WordPuzzlePut>(prm);
+            WordPuzzleCollected puzzle = WordPuzzle();
+            if (q == null || q.puzzle < 0 || q.puzzle >= puzzle.puzzles.Count || puzzle.puzzles[q.puzzle].is_collected || LeftMs(EventEnd("wordPuzzle")) == 0)
+                return;
+            string[] cells = Letters(q.puzzle);
+            Puzzle board = puzzle.puzzles[q.puzzle];
+            if (q.position < 0 || q.position >= cells.Length || cells[q.position] != q.word || board.collcted_positions.Contains(q.position) || HeldCount(q.word) <= 0)
+                return;
+            puzzle.collected_words.First(x => x.word == q.word && x.count > 0).count--;
+            board.collcted_positions.Add(q.position);
+        }
+
+        /// <summary>A board with every letter put pays its reward; the last one also pays the letters left over (updatechips only, as the client reads).</summary>
+        void ClaimWordPuzzle(ISFSObject prm)
+        {
+            WordPuzzleReward q = Read<WordPuzzleReward>(prm);
+            WordPuzzleCollected puzzle = WordPuzzle();
+            if (q == null || q.puzzle < 0 || q.puzzle >= puzzle.puzzles.Count || puzzle.puzzles[q.puzzle].is_collected)
+                return;
+            string[] cells = Letters(q.puzzle);
+            Puzzle board = puzzle.puzzles[q.puzzle];
+            if (Enumerable.Range(0, cells.Length).Any(i => cells[i] != string.Empty && !board.collcted_positions.Contains(i)))
+                return;
+            board.is_collected = true;
+            AddChips("wordPuzzleReward", board.reward);
+            if (puzzle.puzzles.All(b => b.is_collected))
+            {
+                long extra = puzzle.collected_words.Sum(w => (long)w.count) * int.Parse(Settings.Attr("wordPuzzleLetterReward"));
+                puzzle.collected_words.Clear();
+                AddChips("wordPuzzleExtraReward", extra);
             }
         }
 

@@ -36,6 +36,7 @@ namespace GameServer
         public Dictionary<int, DateTime> InboxEnds = new Dictionary<int, DateTime>();   // inbox id -> when the mail expires
         public List<WinnerChallenge> WinnerChallenges = new List<WinnerChallenge>();
         public List<UserChallenge> Challenges = new List<UserChallenge>();
+        public WordPuzzleCollected WordPuzzle;   // the word puzzle's boards, letters held and the bet toward the next letter (made on first use)
         public Dictionary<int, TournamentRun> Tournaments = new Dictionary<int, TournamentRun>();
         public Dictionary<int, FreeSpinRun> FreeSpins = new Dictionary<int, FreeSpinRun>();   // machine code -> free spins won and not yet played
     }
