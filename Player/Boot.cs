@@ -40,6 +40,12 @@ namespace Player
                 } },
             // Diamond: the three bonus symbols its fake reel shows.
             { "7", (go, slot) => ((SlotMachineController_Diamond)slot).SymbolNumberForFake = new System.Collections.Generic.List<int> { 3, 4, 5 } },
+            // GoldDiggin: its free-spin start/end and chip bonus views, held hidden until shown.
+            { "21", (go, slot) =>
+                {
+                    var gold = (SlotMachineController_GoldDiggin)slot;
+                    gold.FreespinStartView = Child<UnityEngine.UI.Image>(go, false); gold.FreespineEndView = Child<UnityEngine.UI.Image>(go, false); gold.ChipBonusStartView = Child<UnityEngine.UI.Image>(go, false);
+                } },
             // ReelVegas: a jackpot odd picture and arrow per odd tier (0..2).
             { "22", (go, slot) =>
                 {

@@ -29,12 +29,11 @@ public class SlotMachineTests
         Assert.IsType<SlotMachineController_GoldDiggin>(SlotMachineController.Instance);
     }
 
-    /// <summary>Every machine's code from the server's machine table, but those still waiting for a server answer (below).</summary>
+    /// <summary>Every machine's code, from the server's machine table.</summary>
     public static IEnumerable<object[]> Machines()
     {
         var table = System.Xml.Linq.XDocument.Load(Path.Combine(Player.Boot.FindRoot(), "stubs", "GameServer", "Data", "machines.xml"));
-        return table.Root.Elements("Machine")
-            .Select(m => (int)m.Attribute("code")).Where(code => !WaitingForServer.Contains(code)).Select(code => new object[] { code });
+        return table.Root.Elements("Machine").Select(m => new object[] { (int)m.Attribute("code") });
     }
 
     [Theory, MemberData(nameof(Machines))]
@@ -57,9 +56,10 @@ public class SlotMachineTests
                     if (server.Player.SpinTimes < spin && !bar.IsSpining) bar.OnSpin();
                     Tap<TipFreeSpinStartStart>(t => t.OnOk());
                     Tap<TipFreeSpinEndStart>(t => t.OnBackToGame());
-                    var gold = SlotMachineController.Instance as SlotMachineController_GoldDiggin;   // its own start views
+                    var gold = SlotMachineController.Instance as SlotMachineController_GoldDiggin;   // its own free-spin and bonus views
                     if (gold != null && gold.FreespinStartView.gameObject.activeInHierarchy) gold.OnClickFreespinStart();
                     if (gold != null && gold.ChipBonusStartView.gameObject.activeInHierarchy) gold.OnClickChipBonusStart();
+                    if (gold != null && gold.FreespineEndView.gameObject.activeInHierarchy) gold.OnClickFreeSpinEnd();
                     return server.Player.SpinTimes >= spin && !bar.IsSpining;
                 });
             }
@@ -68,12 +68,6 @@ public class SlotMachineTests
         finally { Console.SetOut(output); }
         Assert.Empty(log.ToString().Split('\n').Where(line => line.Contains("Exception:") || line.Contains("StackTrace:")));
     }
-
-    /// <summary>Machines whose run needs a server stand-in answer still to come: 12 the room's jackpot info, 21 free-spin strips, 22 jackpot odds per bet.</summary>
-    static readonly int[] WaitingForServer = { 12, 21, 22 };
-
-    [Theory(Skip = "waiting for the server stand-in's answers (see WaitingForServer)"), InlineData(12), InlineData(21), InlineData(22)]
-    public void MachinesWaitingForServerAnswersSpinRepeatedly(int code) { EveryMachineSpinsRepeatedlyWithoutAnException(code); }
 
     static void Tap<T>(Action<T> tap) where T : Component
     {
