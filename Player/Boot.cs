@@ -45,6 +45,15 @@ namespace Player
                 {
                     var gold = (SlotMachineController_GoldDiggin)slot;
                     gold.FreespinStartView = Child<UnityEngine.UI.Image>(go, false); gold.FreespineEndView = Child<UnityEngine.UI.Image>(go, false); gold.ChipBonusStartView = Child<UnityEngine.UI.Image>(go, false);
+                    // Its jackpot win view, hidden with its panel and background, the count-up number on its own text; a label per jackpot level.
+                    var view = gold.JackpotWinView = Child<TipJackpotWin>(go, false);
+                    view.MainPanel = Node(view.gameObject, "MainPanel"); view.MainPanel.SetActive(false);
+                    view.BgImage = Child<UnityEngine.UI.Image>(view.gameObject, false);
+                    view.WinNumberText = Child<NumberStepBigWin>(view.MainPanel, true);
+                    view.WinNumberText.CurText = view.WinNumberText.gameObject.AddComponent<UnityEngine.UI.Text>();
+                    view.CloseButton = Child<UnityEngine.UI.Button>(view.MainPanel, true);
+                    gold.JackpotValue1 = Child<NumberStepJackpot>(go, true); gold.JackpotValue2 = Child<NumberStepJackpot>(go, true);
+                    gold.JackpotValue3 = Child<NumberStepJackpot>(go, true); gold.JackpotValue4 = Child<NumberStepJackpot>(go, true);
                 } },
             // ReelVegas: a jackpot odd picture and arrow per odd tier (0..2).
             { "22", (go, slot) =>

@@ -65,6 +65,29 @@ public class SlotFeatureTests
         GameRun.Until(() => shown.CurNumber == 1 + 1000 * 100);
     }
 
+    [Fact]
+    public void TheTopSymbolOnEveryReelWinsTheGrandJackpotShownInItsView()
+    {
+        var bar = Enter(21, 507);   // seed 507: the first spin stops the top symbol on every reel of a line
+        var server = Player.Boot.Server;
+        long chips = server.Player.Chips, grand = server.Jackpots[21][3] + 1;   // the pool as this spin's bet feeds it
+        bar.OnSpin();
+        var view = ((SlotMachineController_GoldDiggin)SlotMachineController.Instance).JackpotWinView;
+        GameRun.Until(() => view.MainPanel.activeInHierarchy);
+        var reply = ClientBase.Svr_SpinEventData_N.SpinResp_N;
+        Assert.Equal(4, reply.jackpot_type);
+        Assert.Equal(chips - bar.BetEventData.Bet + reply.win_sum + grand, server.Player.Chips);
+        Assert.Equal(5000000, server.Jackpots[21][3]);   // the pool starts again
+
+        // The view counts up to the win; closed, the game's chips are the server's.
+        GameRun.Until(() => view.IsJackpotEnd);
+        Assert.Equal(grand.ToString("N0"), view.WinNumberText.CurText.text);
+        view.OnJackpotEffectEnd();
+        GameRun.Until(() => !view.MainPanel.activeInHierarchy && !bar.IsSpining);
+        Assert.Equal(server.Player.Chips, ClientBase.JoinZoneResp_N.chips);
+        GameRun.Until(() => GameRun.Active<TopBar>().CoinNumberStep.CurNumber == server.Player.Chips);
+    }
+
     /// <summary>Taps the machine's lobby tile (twice for a machine still to download), with the server's random numbers seeded.</summary>
     static BottomBar Enter(int code, int seed)
     {
