@@ -13,6 +13,7 @@ public static class GameRun
     /// <summary>Boots as a new process of the game would: the game's static state back to its first values.</summary>
     public static void Boot()
     {
+        Host.Reset();   // the previous run quits first, with its own state
         foreach (var type in typeof(MainController).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters))
         {
             foreach (var f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
