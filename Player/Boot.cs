@@ -55,6 +55,29 @@ namespace Player
                     gold.JackpotValue1 = Child<NumberStepJackpot>(go, true); gold.JackpotValue2 = Child<NumberStepJackpot>(go, true);
                     gold.JackpotValue3 = Child<NumberStepJackpot>(go, true); gold.JackpotValue4 = Child<NumberStepJackpot>(go, true);
                 } },
+            // PotOfLuck: its pot game (nine pots made from the pot template) and its end view, held hidden; the totals count on their own texts.
+            { "15", (go, slot) =>
+                {
+                    var pot = (SlotMachineController_PotOfLuck)slot;
+                    pot.MiniGameLayer = Child<SlotsMiniGame_PotOfLuck>(go, false);
+                    pot.MiniGameLayer.PotItemPrefab = Resources.Load<SlotsMiniGame_PotOfLuck_Item>("SlotMachines/PotOfLuckItem");
+                    pot.MiniGameLayer.TextTotalWin = Child<NumberStepWin>(pot.MiniGameLayer.gameObject, true);
+                    pot.MiniGameLayer.TextTotalWin.CurText = pot.MiniGameLayer.TextTotalWin.gameObject.AddComponent<UnityEngine.UI.Text>();
+                    pot.MiniGameLayer.EndView = pot.MiniGameEndLayer = Child<SlotsMiniGame_PotOfLuck_End>(go, false);
+                    pot.MiniGameEndLayer.TextTotalWin = Child<NumberStepWin>(pot.MiniGameEndLayer.gameObject, true);
+                    pot.MiniGameEndLayer.TextTotalWin.CurText = pot.MiniGameEndLayer.TextTotalWin.gameObject.AddComponent<UnityEngine.UI.Text>();
+                } },
+            // Christmas: its intro, box game (five boxes with their multiples) and end view, held hidden; the end total counts on its own text.
+            { "6", (go, slot) =>
+                {
+                    var xmas = (SlotMachineController_Christmas)slot;
+                    xmas.MiniGameEnter = Child<SlotsMiniGame_Christmas_Enter>(go, false);
+                    xmas.MiniGameLayer = Child<SlotsMiniGame_Christmas>(go, false);
+                    xmas.MiniGameLayer.BoxList = new[] { 1, 2, 3, 5, 10 }.Select(v => { var box = Child<SlotsMiniGame_ChristmasBox>(xmas.MiniGameLayer.gameObject, true); box.MultValue = v; return box; }).ToList();
+                    xmas.MiniGameLayer.EndView = xmas.MiniGameEndLayer = Child<SlotsMiniGame_Christmas_End>(go, false);
+                    xmas.MiniGameEndLayer.TextTotalWin = Child<NumberStepWin>(xmas.MiniGameEndLayer.gameObject, true);
+                    xmas.MiniGameEndLayer.TextTotalWin.CurText = xmas.MiniGameEndLayer.TextTotalWin.gameObject.AddComponent<UnityEngine.UI.Text>();
+                } },
             // ReelVegas: a jackpot odd picture and arrow per odd tier (0..2).
             { "22", (go, slot) =>
                 {
@@ -312,6 +335,8 @@ namespace Player
                 });
             }
             Host.RegisterPrefab("Home/SlotMachineItem", go => go.AddComponent<SlotMachineItem>());
+            // PotOfLuck's pot, tapped as a button.
+            Host.RegisterPrefab("SlotMachines/PotOfLuckItem", go => go.AddComponent<SlotsMiniGame_PotOfLuck_Item>().ItemButton = go.AddComponent<UnityEngine.UI.Button>());
             Host.RegisterPrefab("Home/ProfileHeadIcon", go =>
             {
                 go.AddComponent<UnityEngine.UI.Image>();

@@ -88,6 +88,62 @@ public class SlotFeatureTests
         GameRun.Until(() => GameRun.Active<TopBar>().CoinNumberStep.CurNumber == server.Player.Chips);
     }
 
+    [Fact]
+    public void PotsOnTheMiddleRowOpenThePotGameWhosePicksThePlayerCollects()
+    {
+        var bar = Enter(15, 705);   // seed 705: the first spin stops three pot symbols on the middle row
+        var server = Player.Boot.Server;
+        long chips = server.Player.Chips;
+        bar.OnSpin();
+        var pots = ((SlotMachineController_PotOfLuck)SlotMachineController.Instance).MiniGameLayer;
+        GameRun.Until(() => pots.gameObject.activeInHierarchy);
+        var game = server.Player.Bonus;
+        Assert.Equal(game.Prizes, ClientBase.Svr_SpinEventData_N.SpinResp_N.sticky_list);
+
+        // The player taps three pots: each shows the next prize dealt, the server notes the pot.
+        var items = Host.AllObjects.Select(g => g.GetComponent<SlotsMiniGame_PotOfLuck_Item>()).Where(i => i != null).ToList();
+        foreach (int pick in new[] { 4, 0, 7 })
+        {
+            UnityEngine.EventSystems.EventSystem.current.SetSelectedGameObject(items[pick].gameObject);
+            items[pick].ItemButton.onClick.Invoke();
+        }
+        GameRun.Until(() => pots.EndView.gameObject.activeInHierarchy && pots.EndView.TextTotalWin.CurNumber == game.Reward);
+        Assert.Equal(new[] { 4, 0, 7 }, game.Positions);
+        Assert.Equal((bar.BetEventData.Bet * game.Prizes[1]).NormalNumberString(10), items[0].TextChecked.text);
+
+        // Collected, the server pays the pots; the game's chips are the server's.
+        pots.EndView.OnGetCredits();
+        GameRun.Until(() => !pots.EndView.gameObject.activeInHierarchy && !bar.IsSpining);
+        Assert.Null(server.Player.Bonus);
+        Assert.Equal(chips - bar.BetEventData.Bet + ClientBase.Svr_SpinEventData_N.SpinResp_N.win_sum + game.Reward, server.Player.Chips);
+        GameRun.Until(() => GameRun.Active<TopBar>().CoinNumberStep.CurNumber == server.Player.Chips);
+    }
+
+    [Fact]
+    public void ChristmasBoxesOpenTheServersMultiplesAgainOnATryAndTheLastPlayIsCollected()
+    {
+        var bar = Enter(6, 337);   // seed 337: the first spin stops three bonus symbols on the middle row
+        var server = Player.Boot.Server;
+        long chips = server.Player.Chips;
+        bar.OnSpin();
+        var boxes = ((SlotMachineController_Christmas)SlotMachineController.Instance).MiniGameLayer;
+        GameRun.Until(() => boxes.gameObject.activeInHierarchy && boxes.TryAgainBtn.interactable);
+        var game = server.Player.Bonus;
+        Assert.Equal(new[] { "x" + game.Prizes.Sum(), "2" }, new[] { boxes.TextCurrentOffer.text, boxes.TextOfferLeft.text });
+
+        // Another try deals again; collected, its reward is shown and then paid by the server.
+        boxes.OnRetry();
+        GameRun.Until(() => boxes.TryAgainBtn.interactable);
+        Assert.Equal(new[] { "x" + game.Prizes.Sum(), "1" }, new[] { boxes.TextCurrentOffer.text, boxes.TextOfferLeft.text });
+        boxes.OnCollect();
+        GameRun.Until(() => game.Ended && boxes.EndView.TextTotalWin.CurNumber == game.Reward);
+        Assert.Equal(game.Prizes.Sum() * game.Mul * bar.BetEventData.Bet, game.Reward);
+        boxes.EndView.OnGetCredits();
+        GameRun.Until(() => !boxes.EndView.gameObject.activeInHierarchy && !bar.IsSpining);
+        Assert.Equal(chips - bar.BetEventData.Bet + ClientBase.Svr_SpinEventData_N.SpinResp_N.win_sum + game.Reward, server.Player.Chips);
+        GameRun.Until(() => GameRun.Active<TopBar>().CoinNumberStep.CurNumber == server.Player.Chips);
+    }
+
     /// <summary>Taps the machine's lobby tile (twice for a machine still to download), with the server's random numbers seeded.</summary>
     static BottomBar Enter(int code, int seed)
     {

@@ -37,6 +37,7 @@ namespace GameServer
             RegisterGameHandlers();
             RegisterExtraHandlers();
             RegisterEventHandlers();
+            RegisterBonusHandlers();
         }
 
         void JoinZone()

@@ -89,6 +89,7 @@ namespace GameServer
                 r.strip_info.Add(strips);
             }
             r.jackpot_info = JackpotInfoOf(m.Code);
+            JoinBonus(m.Code, r);
             Send("joinRoom", r);
         }
 
@@ -198,6 +199,8 @@ namespace GameServer
                 run.Left += r.free_spin_num;
             }
             r.left_free_spin_num = run.Left;
+            if (!free)
+                SpinBonus(m, grid, q.bet, r);
             r.win_sum = win;
             r.big_win = win >= 50L * q.bet ? 3 : win >= 25L * q.bet ? 2 : win >= 10L * q.bet ? 1 : 0;
 

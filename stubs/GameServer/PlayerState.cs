@@ -38,6 +38,7 @@ namespace GameServer
         public List<UserChallenge> Challenges = new List<UserChallenge>();
         public WordPuzzleCollected WordPuzzle;   // the word puzzle's boards, letters held and the bet toward the next letter (made on first use)
         public Dictionary<int, TournamentRun> Tournaments = new Dictionary<int, TournamentRun>();
+        public BonusGame Bonus;          // a machine's bonus game won and not yet collected
         public Dictionary<int, FreeSpinRun> FreeSpins = new Dictionary<int, FreeSpinRun>();   // machine code -> free spins won and not yet played
     }
 

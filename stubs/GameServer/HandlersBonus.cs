@@ -1,0 +1,124 @@
+// Stand-in for the game's server (written for this project): the machines' own bonus games (PotOfLuck's pots, Christmas's boxes).
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Linq;
+using ProtoMessage;
+using Sfs2X.Entities.Data;
+
+namespace GameServer
+{
+    /// <summary>A bonus game won on a spin: its machine and bet, the prizes dealt (multiples of the bet), the pots picked, tries left and the reward.</summary>
+    public class BonusGame
+    {
+        public int Machine, Bet, Mul = 1, Surplus;
+        public List<int> Prizes = new List<int>(), Positions = new List<int>();
+        public long Reward;
+        public bool Ended;
+    }
+
+    public partial class SlotServer
+    {
+        void RegisterBonusHandlers()
+        {
+            handlers["playBonus"] = PlayBonus;
+            handlers["playChristmasBonus"] = p => PlayChristmasBonus();
+            handlers["endChristmasBonus"] = p => { if (Player.Bonus != null && Player.Bonus.Machine == 6) Player.Bonus.Ended = true; };
+        }
+
+        /// <summary>settings.xml's Bonus of a machine: its symbol, how many on the middle row start it, the prizes in multiples of the bet.</summary>
+        XElement BonusDef(int code) { return Settings.Root.Elements("Bonus").FirstOrDefault(x => (int)x.Attribute("code") == code); }
+
+        /// <summary>
+        /// On a paid spin, the machine's bonus symbol on the middle row at least minCount times starts its bonus game:
+        /// PotOfLuck deals one prize per symbol from its pots (sticky_list), Christmas opens its boxes (bonus).
+        /// </summary>
+        void SpinBonus(MachineDef m, int[,] grid, int bet, SpinResp r)
+        {
+            XElement d = BonusDef(m.Code);
+            if (d == null || m.Rows < 3)
+                return;
+            int count = Enumerable.Range(0, m.Strips.Count).Count(i => grid[i, m.Rows / 2] == (int)d.Attribute("symbol"));
+            if (count < (int)d.Attribute("minCount"))
+                return;
+            var game = Player.Bonus = new BonusGame { Machine = m.Code, Bet = bet, Surplus = (int?)d.Attribute("tries") ?? 0 };
+            if (m.Code == 15)
+            {
+                List<int> pots = Settings.Ints((string)d.Attribute("multiples"));
+                for (int k = 0; k < count; k++)
+                {
+                    int i = Random.Next(pots.Count);
+                    game.Prizes.Add(pots[i]);
+                    pots.RemoveAt(i);
+                }
+                game.Reward = game.Prizes.Sum() * (long)bet;
+                r.sticky_list.AddRange(game.Prizes);
+            }
+            else
+                r.bonus = count;
+        }
+
+        /// <summary>The machine's pot prizes, and a bonus game left unfinished there: its prizes and picks, or its last play.</summary>
+        void JoinBonus(int code, JoinRoomResp r)
+        {
+            XElement d = BonusDef(code);
+            if (d != null)
+                r.bonus_multiple = (string)d.Attribute("multiples");
+            BonusGame game = Player.Bonus;
+            if (game == null || game.Machine != code)
+                return;
+            r.sticky_list.AddRange(game.Prizes);
+            r.postion_list.AddRange(game.Positions);
+            r.mul = game.Mul;
+            r.reward = game.Reward;
+            r.surplus = game.Surplus;
+        }
+
+        /// <summary>A pot picked (its prize is the next one dealt), or the bonus collected (is_reward): its reward paid by updatechips.</summary>
+        void PlayBonus(ISFSObject prm)
+        {
+            PlayBonusReq q = Read<PlayBonusReq>(prm) ?? new PlayBonusReq();
+            BonusGame game = Player.Bonus;
+            if (game == null || game.Machine != Player.Machine)
+                return;
+            if (!q.is_reward)
+            {
+                if (game.Positions.Count < game.Prizes.Count && !game.Positions.Contains(q.position))
+                    game.Positions.Add(q.position);
+                Send("playBonus", new PlayBonusResp { reward_chips = game.Reward });
+                return;
+            }
+            if (game.Machine == 15 ? game.Positions.Count < game.Prizes.Count : !game.Ended)
+                return;
+            Player.Bonus = null;
+            var r = new PlayBonusResp { reward_chips = game.Reward };
+            foreach (TournamentRun t in Player.Tournaments.Values)
+                if (t.End > Clock())
+                    r.tournament_win = t.WinSum += game.Reward;
+            Send("playBonus", r);
+            AddChips("playBonus", game.Reward);
+        }
+
+        /// <summary>Christmas: each play opens boxes (one to three of the box values), sometimes doubled (mul 2); a try is used each time and the last play's reward counts.</summary>
+        void PlayChristmasBonus()
+        {
+            BonusGame game = Player.Bonus;
+            if (game == null || game.Machine != 6 || game.Ended || game.Surplus <= 0)
+                return;
+            XElement d = BonusDef(6);
+            List<int> boxes = Settings.Ints((string)d.Attribute("multiples"));
+            game.Surplus--;
+            game.Prizes.Clear();
+            for (int k = Random.Next(1, 4); k > 0; k--)
+            {
+                int i = Random.Next(boxes.Count);
+                game.Prizes.Add(boxes[i]);
+                boxes.RemoveAt(i);
+            }
+            game.Mul = Random.Next(4) == 0 ? 2 : 1;
+            game.Reward = game.Prizes.Sum() * game.Mul * (long)game.Bet;
+            var r = new PlayChristmasBonusResp { mul = game.Mul, reward = game.Reward, surplus = game.Surplus };
+            r.stick_list.AddRange(game.Prizes);
+            Send("playChristmasBonus", r);
+        }
+    }
+}
