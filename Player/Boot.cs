@@ -78,6 +78,21 @@ namespace Player
                     xmas.MiniGameEndLayer.TextTotalWin = Child<NumberStepWin>(xmas.MiniGameEndLayer.gameObject, true);
                     xmas.MiniGameEndLayer.TextTotalWin.CurText = xmas.MiniGameEndLayer.TextTotalWin.gameObject.AddComponent<UnityEngine.UI.Text>();
                 } },
+            // Mammoth: its wheel game in place of the free-spin start tip, its wheel tip and free-spin start tip, and the jackpot win view they share, held hidden.
+            { "24", (go, slot) =>
+                {
+                    var mammoth = (SlotMachineController_Mammoth)slot;
+                    var wheel = Child<SlotsMiniGame_Mammoth>(go, false);
+                    slot.FreeSpinStartStartTip = wheel.gameObject;
+                    wheel.Wheel1Bg = Child<UnityEngine.UI.Image>(wheel.gameObject, true).gameObject; wheel.Wheel1Bg.AddComponent<RectTransform>();
+                    wheel.Wheel2Bg = Child<UnityEngine.UI.Image>(wheel.gameObject, true).gameObject; wheel.Wheel2Bg.AddComponent<RectTransform>();
+                    var view = wheel.JackpotWinView = mammoth.JackpotWinView = Child<TipJackpotWin_Mammoth>(go, false);
+                    view.MainPanel = Node(view.gameObject, "MainPanel"); view.MainPanel.SetActive(false);
+                    view.WinNumberText = Child<NumberStepBigWin>(view.MainPanel, true);
+                    view.WinNumberText.CurText = view.WinNumberText.gameObject.AddComponent<UnityEngine.UI.Text>();
+                    mammoth.FreeSpinWheelStartTip = Node(go, "FreeSpinWheelStartTip"); mammoth.FreeSpinWheelStartTip.SetActive(false);
+                    mammoth.FreeSpinWithMultTip = Child<TipFreeSpinStartStart>(go, false).gameObject;
+                } },
             // ReelVegas: a jackpot odd picture and arrow per odd tier (0..2).
             { "22", (go, slot) =>
                 {

@@ -144,6 +144,31 @@ public class SlotFeatureTests
         GameRun.Until(() => GameRun.Active<TopBar>().CoinNumberStep.CurNumber == server.Player.Chips);
     }
 
+    [Fact]
+    public void MammothScattersOpenItsWheelWhoseFreeSpinsTheServerPlays()
+    {
+        var bar = Enter(24, 61);   // seed 61: three scatters on the first spin, then the wheel stops on free spins (stop 13)
+        var server = Player.Boot.Server;
+        var mammoth = (SlotMachineController_Mammoth)SlotMachineController.Instance;
+        var wheel = mammoth.FreeSpinStartStartTip.GetComponent<SlotsMiniGame_Mammoth>();
+        bar.OnSpin();
+        GameRun.Until(() => mammoth.FreeSpinWheelStartTip.activeInHierarchy);
+        Assert.Equal(3, server.Player.Bonus.Surplus);
+        GameRun.Until(() => { mammoth.OnOpenWheelTip(); return wheel.gameObject.activeInHierarchy; });
+        GameRun.Until(() => wheel.SpinButton1.interactable);
+        wheel.OnSpin();
+
+        // The wheel stops where the server says: eight free spins for three scatters, which the game then plays without bets.
+        GameRun.Until(() => mammoth.FreeSpinWithMultTip.activeInHierarchy && mammoth.FreeSpinWithMultTipText.color.a >= 0.9f);
+        var run = server.Player.FreeSpins[24];
+        Assert.Equal(new[] { 13, 8, 8 }, new[] { ClientBase.MammothMiniGameResp_N.index, run.Left, wheel.SpinEventDataN.FreeSpinCount });
+        long chips = server.Player.Chips;
+        mammoth.OnClickFreeSpinStartView();
+        GameRun.Until(() => run.Left == 0 && GameRun.Active<TipFreeSpinEndStart>() != null, 8000);
+        Assert.Equal(new[] { 8, 9 }, new[] { run.Played, server.Player.SpinTimes });
+        Assert.Equal(chips + run.Win, server.Player.Chips);
+    }
+
     /// <summary>Taps the machine's lobby tile (twice for a machine still to download), with the server's random numbers seeded.</summary>
     static BottomBar Enter(int code, int seed)
     {

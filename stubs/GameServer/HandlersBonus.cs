@@ -22,6 +22,7 @@ namespace GameServer
         {
             handlers["playBonus"] = PlayBonus;
             handlers["playChristmasBonus"] = p => PlayChristmasBonus();
+            handlers["mammothMiniGame"] = p => MammothWheel();
             handlers["endChristmasBonus"] = p => { if (Player.Bonus != null && Player.Bonus.Machine == 6) Player.Bonus.Ended = true; };
         }
 
@@ -35,7 +36,7 @@ namespace GameServer
         void SpinBonus(MachineDef m, int[,] grid, int bet, SpinResp r)
         {
             XElement d = BonusDef(m.Code);
-            if (d == null || m.Rows < 3)
+            if (d == null || d.Attribute("symbol") == null || m.Rows < 3)
                 return;
             int count = Enumerable.Range(0, m.Strips.Count).Count(i => grid[i, m.Rows / 2] == (int)d.Attribute("symbol"));
             if (count < (int)d.Attribute("minCount"))
@@ -66,6 +67,11 @@ namespace GameServer
             BonusGame game = Player.Bonus;
             if (game == null || game.Machine != code)
                 return;
+            if (code == 24)
+            {
+                r.mammoth_mini_game_resp = new MammothMiniGameResp { index = game.Mul == 0 ? game.Positions[0] : -1, scatter_num = game.Surplus, jackpot = game.Reward };
+                return;
+            }
             r.sticky_list.AddRange(game.Prizes);
             r.postion_list.AddRange(game.Positions);
             r.mul = game.Mul;
@@ -96,6 +102,66 @@ namespace GameServer
                     r.tournament_win = t.WinSum += game.Reward;
             Send("playBonus", r);
             AddChips("playBonus", game.Reward);
+        }
+
+        /// <summary>
+        /// Mammoth: scatters on a paid spin start its wheel instead of free spins (Surplus keeps the scatter count). The first wheel stops at
+        /// 0..4 (a jackpot pool, the grand one only from grandBet), 5..8 (a pool kept for the second wheel's multiple) or 9..14 (free spins by
+        /// the scatter count); jackpots are paid by updatechips mammothJackpot and the pool starts again.
+        /// </summary>
+        bool MammothTrigger(MachineDef m, bool free, int bet, int scatters)
+        {
+            if (m.Code != 24 || free)
+                return false;
+            Player.Bonus = new BonusGame { Machine = 24, Bet = bet, Surplus = scatters };
+            return true;
+        }
+
+        void MammothWheel()
+        {
+            BonusGame game = Player.Bonus;
+            if (game == null || game.Machine != 24 || Player.Machine != 24)
+                return;
+            XElement d = BonusDef(24);
+            var r = new MammothMiniGameResp { scatter_num = game.Surplus };
+            List<long> pools = Pools(24), inits = Inits(24);
+            if (game.Mul == 0)
+            {
+                // The second wheel: a multiple of the pool kept from the first.
+                r.index = Random.Next(15);
+                r.jackpot = game.Reward;
+                Player.Bonus = null;
+                Send("mammothMiniGame", r);
+                AddChips("mammothJackpot", game.Reward * Settings.Ints((string)d.Attribute("wheelMults"))[r.index]);
+                return;
+            }
+            r.index = Random.Next(game.Bet >= (int)d.Attribute("grandBet") ? 0 : 1, 15);
+            if (r.index >= 9)
+            {
+                FreeSpinRun run = FreeRun(24);
+                run.Left = Settings.Ints((string)d.Attribute("freeSpins" + System.Math.Min(game.Surplus, 5)))[r.index - 9];
+                run.Played = 0;
+                run.Win = 0;
+                run.Bet = game.Bet;
+                run.Mode = 1;
+                Player.Bonus = null;
+                Send("mammothMiniGame", r);
+                return;
+            }
+            int type = r.index < 5 ? 4 - r.index : 4 - (r.index - 4);
+            r.jackpot = game.Reward = pools[type];
+            pools[type] = inits[type];
+            Send("mammothMiniGame", r);
+            if (r.index < 5)
+            {
+                Player.Bonus = null;
+                AddChips("mammothJackpot", r.jackpot);
+            }
+            else
+            {
+                game.Mul = 0;
+                game.Positions.Add(r.index);
+            }
         }
 
         /// <summary>Christmas: each play opens boxes (one to three of the box values), sometimes doubled (mul 2); a try is used each time and the last play's reward counts.</summary>

@@ -185,7 +185,7 @@ namespace GameServer
                 run.Played++;
                 run.Win += win;
             }
-            if (scatters >= m.FreeSpinMinCount && m.ScatterFreeSpins.Count > 0)
+            if (scatters >= m.FreeSpinMinCount && m.ScatterFreeSpins.Count > 0 && !MammothTrigger(m, free, q.bet, scatters))
             {
                 r.free_spin_num = m.ScatterFreeSpins[Math.Min(scatters, m.ScatterFreeSpins.Keys.Max())];
                 r.feature_mode = 1;
