@@ -1,4 +1,4 @@
-// Stand-in for the game's server (written for this project): the machines' own bonus games (PotOfLuck's pots, Christmas's boxes).
+// Stand-in for the game's server (written for this project): the machines' own bonus games (PotOfLuck's pots, Christmas's boxes, Mammoth's wheel).
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
