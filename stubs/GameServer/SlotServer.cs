@@ -174,17 +174,14 @@ namespace GameServer
         }
 
         /// <summary>Sends an extension response (a reply or a push) with the message under "b".</summary>
-        public void Send(string cmd, object msg)
-        {
-            SFSObject o = new SFSObject();
-            o.PutByteArray("b", new ByteArray(Bytes(msg)));
-            Client.Enqueue(SFSEvent.EXTENSION_RESPONSE, new Dictionary<string, object> { { "cmd", cmd }, { "params", o } });
-        }
+        public void Send(string cmd, object msg) { Send(cmd, "b", msg); }
 
-        public void SendError(string cmd, string message)
+        public void SendError(string cmd, string message) { Send(cmd, "e", new Error { message = message }); }
+
+        void Send(string cmd, string key, object msg)
         {
             SFSObject o = new SFSObject();
-            o.PutByteArray("e", new ByteArray(Bytes(new Error { message = message })));
+            o.PutByteArray(key, new ByteArray(Bytes(msg)));
             Client.Enqueue(SFSEvent.EXTENSION_RESPONSE, new Dictionary<string, object> { { "cmd", cmd }, { "params", o } });
         }
 
