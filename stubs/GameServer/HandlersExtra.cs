@@ -1,6 +1,5 @@
 // Stand-in for the game's server (written for this project): video-ad bonuses, the rebuy wheel and redeem codes.
 using System;
-using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
 using ProtoMessage;
@@ -49,12 +48,11 @@ namespace GameServer
                 return;
             }
             Player.RebuysPlayed++;
-            var positions = Settings.Ints(Settings.Attr("rebuyPositions"));
-            var multiples = Settings.Attr("rebuyMultiples").Split(',').Select(x => double.Parse(x, CultureInfo.InvariantCulture)).ToList();
-            int k = Random.Next(positions.Count);
-            long win = (long)(q.chips * multiples[k]);
+            GetRebuyConfigResp wheel = RebuyConfig();
+            int k = Random.Next(wheel.positions.Count);
+            long win = (long)(q.chips * wheel.multiples[k]);
             AddChips("playRebuy", win);
-            Send("playRebuy", new PlayRebuyResp { mul = multiples[k], position = positions[k], win = win });
+            Send("playRebuy", new PlayRebuyResp { mul = wheel.multiples[k], position = wheel.positions[k], win = win });
         }
 
         /// <summary>A code of the settings' Redeem list pays its reward once per player; any other code is refused with a reason.</summary>
