@@ -39,7 +39,7 @@ namespace GameServer
                 Machines.Add(MachineDef.Load(m, slotDataDir));
             Settings = Settings.Load(Path.Combine(dataDir, "settings.xml"));
             foreach (XElement j in Settings.Root.Elements("Jackpot"))
-                Jackpots[(int)j.Attribute("code")] = ((string)j.Attribute("init")).Split(',').Select(long.Parse).ToList();
+                Jackpots[(int)j.Attribute("code")] = Inits((int)j.Attribute("code"));
             RegisterHandlers();
         }
 
