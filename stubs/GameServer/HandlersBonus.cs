@@ -44,18 +44,23 @@ namespace GameServer
             var game = Player.Bonus = new BonusGame { Machine = m.Code, Bet = bet, Surplus = (int?)d.Attribute("tries") ?? 0 };
             if (m.Code == 15)
             {
-                List<int> pots = Settings.Ints((string)d.Attribute("multiples"));
-                for (int k = 0; k < count; k++)
-                {
-                    int i = Random.Next(pots.Count);
-                    game.Prizes.Add(pots[i]);
-                    pots.RemoveAt(i);
-                }
+                Deal(Settings.Ints((string)d.Attribute("multiples")), count, game.Prizes);
                 game.Reward = game.Prizes.Sum() * (long)bet;
                 r.sticky_list.AddRange(game.Prizes);
             }
             else
                 r.bonus = count;
+        }
+
+        /// <summary>Deals count values drawn at random from values (each drawn once) into dealt.</summary>
+        void Deal(List<int> values, int count, List<int> dealt)
+        {
+            for (int k = 0; k < count; k++)
+            {
+                int i = Random.Next(values.Count);
+                dealt.Add(values[i]);
+                values.RemoveAt(i);
+            }
         }
 
         /// <summary>The machine's pot prizes, and a bonus game left unfinished there: its prizes and picks, or its last play.</summary>
@@ -171,15 +176,9 @@ namespace GameServer
             if (game == null || game.Machine != 6 || game.Ended || game.Surplus <= 0)
                 return;
             XElement d = BonusDef(6);
-            List<int> boxes = Settings.Ints((string)d.Attribute("multiples"));
             game.Surplus--;
             game.Prizes.Clear();
-            for (int k = Random.Next(1, 4); k > 0; k--)
-            {
-                int i = Random.Next(boxes.Count);
-                game.Prizes.Add(boxes[i]);
-                boxes.RemoveAt(i);
-            }
+            Deal(Settings.Ints((string)d.Attribute("multiples")), Random.Next(1, 4), game.Prizes);
             game.Mul = Random.Next(4) == 0 ? 2 : 1;
             game.Reward = game.Prizes.Sum() * game.Mul * (long)game.Bet;
             var r = new PlayChristmasBonusResp { mul = game.Mul, reward = game.Reward, surplus = game.Surplus };
