@@ -343,8 +343,7 @@ namespace Player
                 {
                     go.name = "SlotMachineItem_" + code;
                     go.AddComponent<RectTransform>();
-                    var banner = new GameObject("BannerItemAnimation");
-                    banner.transform.SetParent(go.transform, false);
+                    var banner = Node(go, "BannerItemAnimation");
                     banner.AddComponent<Spine.Unity.SkeletonGraphic>();
                     go.AddComponent<ABSlotMachineItem>().BannerItemAnimation = banner;
                 });
