@@ -102,9 +102,7 @@ namespace GameServer
                 return;
             Player.Bonus = null;
             var r = new PlayBonusResp { reward_chips = game.Reward };
-            foreach (TournamentRun t in Player.Tournaments.Values)
-                if (t.End > Clock())
-                    r.tournament_win = t.WinSum += game.Reward;
+            r.tournament_win = AddTournamentWin(game.Reward);
             Send("playBonus", r);
             AddChips("playBonus", game.Reward);
         }

@@ -215,12 +215,7 @@ namespace GameServer
             int n;
             Player.MachineSpins[m.Code] = (Player.MachineSpins.TryGetValue(m.Code, out n) ? n : 0) + 1;
             Player.GreatestWin = Math.Max(Player.GreatestWin, win);
-            foreach (TournamentRun t in Player.Tournaments.Values)
-                if (t.End > Clock())
-                {
-                    t.WinSum += win;
-                    r.tournament_win = t.WinSum;
-                }
+            r.tournament_win = AddTournamentWin(win);
 
             AddChips("spin", win - (free ? 0 : q.bet));
             if (!free)
@@ -274,6 +269,16 @@ namespace GameServer
         Tournament TournamentMsg(TournamentRun t)
         {
             return new Tournament { tournament_id = t.Id, end_time = (long)(t.End - Clock()).TotalSeconds, win_sum = t.WinSum, tournament_jackpot = t.Jackpot };
+        }
+
+        /// <summary>Adds a win to each running tournament; returns the last one's sum for the reply (0 when none runs).</summary>
+        long AddTournamentWin(long win)
+        {
+            long sum = 0;
+            foreach (TournamentRun t in Player.Tournaments.Values)
+                if (t.End > Clock())
+                    sum = t.WinSum += win;
+            return sum;
         }
 
         void StartTournament(ISFSObject prm)
