@@ -143,10 +143,7 @@ namespace GameServer
             {
                 FreeSpinRun run = FreeRun(24);
                 run.Left = Settings.Ints((string)d.Attribute("freeSpins" + System.Math.Min(game.Surplus, 5)))[r.index - 9];
-                run.Played = 0;
-                run.Win = 0;
-                run.Bet = game.Bet;
-                run.Mode = 1;
+                run.Start(game.Bet);
                 Player.Bonus = null;
                 Send("mammothMiniGame", r);
                 return;

@@ -190,12 +190,7 @@ namespace GameServer
                 r.free_spin_num = m.ScatterFreeSpins[Math.Min(scatters, m.ScatterFreeSpins.Keys.Max())];
                 r.feature_mode = 1;
                 if (!free)
-                {
-                    run.Played = 0;
-                    run.Win = 0;
-                    run.Bet = q.bet;
-                    run.Mode = 1;
-                }
+                    run.Start(q.bet);
                 run.Left += r.free_spin_num;
             }
             r.left_free_spin_num = run.Left;

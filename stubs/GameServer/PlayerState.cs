@@ -47,6 +47,15 @@ namespace GameServer
     {
         public int Left, Played, Bet, Mode;
         public long Win;
+
+        /// <summary>A new run won at this bet: nothing played or won yet, in free-spin mode.</summary>
+        public void Start(int bet)
+        {
+            Played = 0;
+            Win = 0;
+            Bet = bet;
+            Mode = 1;
+        }
     }
 
     public class TournamentRun
