@@ -100,7 +100,7 @@ public class AdTests
         GameRun.Until(() => GameRun.Active<PurchaseFailedView>() == null);
 
         // Paid (the test approves this one): the chips, then the rebuy wheel offer of the same price, which the billing declines.
-        StandInBilling.Approve = p => p.Id == offers[2].id.ToString();
+        StandInBilling.Approve = p => p.definition.id == offers[2].id.ToString();
         try
         {
             keep.OnKeepSpinningBuy(2);

@@ -12,6 +12,18 @@ public class StoreTests
         GameRun.Until(() => GameRun.IsOpen("Store") && GameRun.Texts("PriceTex").All(t => t != ""));
     }
 
+    /// <summary>Buys with the billing approving that item only, until done.</summary>
+    static void BuyApproved(int itemId, System.Action buy, System.Func<bool> done)
+    {
+        StandInBilling.Approve = p => p.definition.id == itemId.ToString();
+        try
+        {
+            buy();
+            GameRun.Until(done);
+        }
+        finally { StandInBilling.Approve = null; }
+    }
+
     [Fact]
     public void StoreListsTheServerItemsAndADeclinedPurchaseShowsFailed()
     {
@@ -45,18 +57,45 @@ public class StoreTests
         var player = Player.Boot.Server.Player;
         long chips = player.Chips;
         var item = Player.Boot.Server.Settings.Items[0];
-        StandInBilling.Approve = p => p.Id == item.id.ToString();
-        try
-        {
-            GameRun.Active<StoreItemBe>().OnBuy();
-            GameRun.Until(() => GameRun.Active<PurchaseSuccessful>() != null);
-        }
-        finally { StandInBilling.Approve = null; }
+        BuyApproved(item.id, GameRun.Active<StoreItemBe>().OnBuy, () => GameRun.Active<PurchaseSuccessful>() != null);
         Assert.Equal(chips + item.amount, player.Chips);
         Assert.Equal(item.amount.ToString("N0"), GameRun.Active<PurchaseSuccessful>().ChipsNumberText.text);
         GameRun.Until(() => ClientBase.GetUserProfileResp_N.pay_times == 1);
         GameRun.Active<PurchaseSuccessful>().OnOKBtnClick();
         var coins = GameRun.Active<TopBar>().CoinNumberStep;
         GameRun.Until(() => coins.CurNumber == player.Chips);
+    }
+
+    [Fact]
+    public void TheServerPaysAnOrderOnlyForATransactionTheBillingIssuedForThatItemAndOnce()
+    {
+        OpenStore();
+        var player = Player.Boot.Server.Player;
+        long chips = player.Chips;
+        var item = Player.Boot.Server.Settings.Items[0];
+        // An order the billing never approved (the client's own order, a made-up id) pays nothing.
+        ClientBase.OrderReq = new ProtoMessage.OrderReq { item_id = item.id, order_id = "GPA.made-up" };
+        ClientGameSlot.Instance.Store_Order();
+        GameRun.Run(10);
+        Assert.Equal(chips, player.Chips);
+
+        BuyApproved(item.id, GameRun.Active<StoreItemBe>().OnBuy, () => player.Chips == chips + item.amount);
+        // The approved id sent again, or for another item, pays no more.
+        ClientGameSlot.Instance.Store_Order();
+        ClientBase.OrderReq.item_id = Player.Boot.Server.Settings.Items[5].id;
+        ClientGameSlot.Instance.Store_Order();
+        // The rebuy wheel is not played without its own paid order, whatever chips the client names.
+        ClientGameSlot.Instance.PlayRebuy(1000000);
+        GameRun.Run(10);
+        Assert.Equal(chips + item.amount, player.Chips);
+        Assert.Equal(1, player.PayTimes);
+
+        // Its paid order spins the wheel once: the chips of the order it followed, held by the server, times the multiple.
+        GameRun.Active<PurchaseSuccessful>().OnOKBtnClick();
+        GameRun.Until(() => GameRun.Active<RePurchaseView>() != null);
+        var wheel = Player.Boot.Server.Settings.Items.Single(i => i.show_type == 6 && i.price == item.price);
+        BuyApproved(wheel.id, GameRun.Active<RePurchaseView>().OnBuyButtonClicked, () => ClientBase.PlayRebuyResp != null);
+        Assert.Equal((long)(item.amount * ClientBase.PlayRebuyResp.mul), ClientBase.PlayRebuyResp.win);
+        Assert.Equal(chips + item.amount + wheel.amount + ClientBase.PlayRebuyResp.win, player.Chips);
     }
 }

@@ -125,13 +125,25 @@ namespace GameServer
             return r;
         }
 
-        /// <summary>A purchase the billing stand-in reported paid: the item's chips, then the order reply.</summary>
+        /// <summary>
+        /// A purchase the billing stand-in paid: the item's chips, then the order reply. The order's id must be a
+        /// transaction the billing issued for that item's product, and is paid once.
+        /// </summary>
         void Order(ISFSObject prm)
         {
             OrderReq q = Read<OrderReq>(prm);
             Item item = q == null ? null : Settings.Items.FirstOrDefault(i => i.id == q.item_id);
             if (item == null)
                 return;
+            if (!UnityEngine.Purchasing.StandInBilling.Issued(q.order_id, item.id.ToString()) || !PaidOrders.Add(q.order_id))
+            {
+                SendError("androidOrder", "order not paid");
+                return;
+            }
+            if (item.show_type == RebuyShowType)
+                Player.RebuysPaid++;
+            else
+                Player.LastOrderChips = item.amount;
             Player.PayTimes++;
             Player.PayTotal += item.price;
             Player.MaxPay = Math.Max(Player.MaxPay, item.price);

@@ -38,11 +38,16 @@ namespace GameServer
             Send("claimVideoOtherBonus", new ClaimVideoOtherBonusResp { other_win = win });
         }
 
-        /// <summary>The rebuy wheel after a paid rebuy offer: one spin per paid order, the chips bought times the multiple it stops on.</summary>
+        /// <summary>Show type of the rebuy wheel's own items (the offer after a purchase).</summary>
+        const int RebuyShowType = 6;
+
+        /// <summary>
+        /// The rebuy wheel after a paid rebuy offer: one spin per paid wheel order, the chips of the last paid order the
+        /// offer followed (held by the server, not the chips the client sends) times the multiple it stops on.
+        /// </summary>
         void PlayRebuy(ISFSObject prm)
         {
-            PlayRebuyReq q = Read<PlayRebuyReq>(prm);
-            if (q == null || q.chips <= 0 || Player.RebuysPlayed >= Player.PayTimes)
+            if (Player.LastOrderChips <= 0 || Player.RebuysPlayed >= Player.RebuysPaid)
             {
                 SendError("playRebuy", "no rebuy to play");
                 return;
@@ -50,7 +55,7 @@ namespace GameServer
             Player.RebuysPlayed++;
             GetRebuyConfigResp wheel = RebuyConfig();
             int k = Random.Next(wheel.positions.Count);
-            long win = (long)(q.chips * wheel.multiples[k]);
+            long win = (long)(Player.LastOrderChips * wheel.multiples[k]);
             AddChips("playRebuy", win);
             Send("playRebuy", new PlayRebuyResp { mul = wheel.multiples[k], position = wheel.positions[k], win = win });
         }

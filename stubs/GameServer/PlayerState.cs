@@ -27,7 +27,8 @@ namespace GameServer
         public DateTime LastDailyCollect;
         public int SpinTimes;
         public long GreatestWin;
-        public int PayTimes, RebuysPlayed;
+        public int PayTimes, RebuysPaid, RebuysPlayed;   // RebuysPaid: paid rebuy wheel orders, one spin each
+        public long LastOrderChips;      // chips of the last paid order other than a rebuy wheel's, which the wheel multiplies
         public List<string> Redeemed = new List<string>();   // redeem codes used
         public double PayTotal, MaxPay;
         public Dictionary<int, int> MachineSpins = new Dictionary<int, int>();

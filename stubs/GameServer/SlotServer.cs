@@ -21,6 +21,8 @@ namespace GameServer
         /// <summary>Accounts by login key ("guest:device" / "fb:id"); Player is the one logged in.</summary>
         public readonly Dictionary<string, PlayerState> Accounts = new Dictionary<string, PlayerState>();
         public PlayerState Player;
+        /// <summary>Billing transaction ids already paid as orders.</summary>
+        public HashSet<string> PaidOrders = new HashSet<string>();
         public SmartFox Client;
         /// <summary>Jackpot pools per machine code.</summary>
         public readonly Dictionary<int, List<long>> Jackpots = new Dictionary<int, List<long>>();

@@ -7,13 +7,14 @@ using UnityEngine.Purchasing;
 namespace UnityUtilities
 {
     /// <summary>
-    /// In-app purchasing. Initialize registers the server's items as store products, keyed by the
-    /// item id as text. A purchase goes to the store's billing and answers a frame later: a paid
-    /// one is reported to the game server as an order (ClientBase.Store_Order, with the order
-    /// fields the caller set in ClientBase.OrderReq) and then raised as OnProcessPurchase; anything
-    /// else is raised as OnPurchaseFailed.
+    /// In-app purchasing through Unity IAP. Initialize registers the server's items as store products,
+    /// keyed by the item id as text, and sets up the store (UnityPurchasing.Initialize). A purchase goes
+    /// to the store (IStoreController.InitiatePurchase), which answers later: a paid one
+    /// (ProcessPurchase) is reported to the game server as an order (ClientBase.Store_Order, with the
+    /// order fields the caller set in ClientBase.OrderReq) and then raised as OnProcessPurchase;
+    /// anything else is raised as OnPurchaseFailed.
     /// </summary>
-    public class IAPManager : MonoBehaviour
+    public class IAPManager : MonoBehaviour, IStoreListener
     {
         public static IAPManager Instance { get; private set; }
 
@@ -22,7 +23,7 @@ namespace UnityUtilities
         public event Action OnPurchasingDisabled;
 
         private IAPSettings settings;
-        private readonly Dictionary<string, Product> products = new Dictionary<string, Product>();
+        private IStoreController controller;
 
         /// <summary>
         /// Replaces any earlier manager, so handlers attached to the old one are dropped with it.
@@ -39,24 +40,25 @@ namespace UnityUtilities
             Instance = managerObject.AddComponent<IAPManager>();
             Instance.settings = settings;
 
+            ConfigurationBuilder builder = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance());
+            HashSet<string> ids = new HashSet<string>();
             if (settings != null && settings.Products != null)
             {
                 foreach (MarketProduct marketProduct in settings.Products)
                 {
                     string id = marketProduct.Id.ToString();
-                    if (!Instance.products.ContainsKey(id))
+                    if (ids.Add(id))
                     {
-                        Instance.products.Add(id, new Product(id, marketProduct.Type));
+                        builder.AddProduct(id, marketProduct.Type);
                     }
                 }
             }
+            UnityPurchasing.Initialize(Instance, builder);
         }
 
         public Product GetProduct(string productId)
         {
-            Product product;
-            products.TryGetValue(productId, out product);
-            return product;
+            return controller == null ? null : controller.products.WithID(productId);
         }
 
         public void Purchase(string productId)
@@ -66,48 +68,53 @@ namespace UnityUtilities
 
         public void Purchase(string productId, string payload)
         {
-            StartCoroutine(PurchaseProcess(GetProduct(productId)));
+            StartCoroutine(PurchaseProcess(productId));
         }
 
-        private IEnumerator PurchaseProcess(Product product)
+        private IEnumerator PurchaseProcess(string productId)
         {
             // The store answers after the caller has shown its waiting state.
             yield return null;
 
-            // With nothing registered the store is not set up: purchasing is off.
-            if (products.Count == 0)
+            // With the store not set up, purchasing is off.
+            if (controller == null)
             {
                 if (OnPurchasingDisabled != null)
                 {
                     OnPurchasingDisabled();
                 }
-                RaiseFailed(product, PurchaseFailureReason.PurchasingUnavailable);
+                RaiseFailed(null, PurchaseFailureReason.PurchasingUnavailable);
                 yield break;
             }
 
-            PurchaseFailureReason reason;
-            PurchaseEventArgs args = StandInBilling.Purchase(product, out reason);
-
-            if (args == null)
-            {
-                RaiseFailed(product, reason);
-                yield break;
-            }
-
-            ProcessPurchase(args);
+            controller.InitiatePurchase(productId);
         }
 
-        private void ProcessPurchase(PurchaseEventArgs args)
+        public void OnInitialized(IStoreController controller, IExtensionProvider extensions)
         {
-            Product product = args.PurchasedProduct;
-            Debug.Log(string.Format("IAPManager: ProcessPurchase {0} ({1})", product.Id, product.TransactionId));
+            this.controller = controller;
+        }
+
+        public void OnInitializeFailed(InitializationFailureReason error)
+        {
+            Debug.Log("IAPManager: OnInitializeFailed " + error);
+            if (OnPurchasingDisabled != null)
+            {
+                OnPurchasingDisabled();
+            }
+        }
+
+        public PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs args)
+        {
+            Product product = args.purchasedProduct;
+            Debug.Log(string.Format("IAPManager: ProcessPurchase {0} ({1})", product.definition.id, product.transactionID));
 
             if (ClientBase.OrderReq == null)
             {
                 ClientBase.OrderReq = new ProtoMessage.OrderReq();
             }
-            ClientBase.OrderReq.order_id = product.TransactionId;
-            ClientBase.OrderReq.data = string.Format("{{\"orderId\":\"{0}\",\"productId\":\"{1}\"}}", product.TransactionId, product.Id);
+            ClientBase.OrderReq.order_id = product.transactionID;
+            ClientBase.OrderReq.data = string.Format("{{\"orderId\":\"{0}\",\"productId\":\"{1}\"}}", product.transactionID, product.definition.id);
             ClientBase.OrderReq.return_time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             ClientBase.OrderReq.is_test = settings != null && settings.SandboxEnabled;
             if (ClientGameSlot.Instance != null)
@@ -119,6 +126,12 @@ namespace UnityUtilities
             {
                 OnProcessPurchase(args);
             }
+            return PurchaseProcessingResult.Complete;
+        }
+
+        void IStoreListener.OnPurchaseFailed(Product product, PurchaseFailureReason reason)
+        {
+            RaiseFailed(product, reason);
         }
 
         private void RaiseFailed(Product product, PurchaseFailureReason reason)
