@@ -130,7 +130,7 @@ namespace Player
             Host.DataPath = Environment.GetEnvironmentVariable("UNITY_DATA_DIR") ?? Path.Combine(root, "Player", "data");
             Host.ResourcesRoot = Environment.GetEnvironmentVariable("UNITY_RESOURCES_DIR") ?? Path.Combine(game, "Resources");
             string serverData = Path.Combine(root, "stubs", "GameServer", "Data");
-            Server = new SlotServer(serverData);
+            Server = new SlotServer(serverData, Host.DataPath);
             SmartFox.ServerLink = Server;
 
             // What each scene file holds: its root named after the scene with its controller (popups open over the

@@ -38,12 +38,27 @@ public class ConnectionTests
     }
 
     [Fact]
-    public void FacebookLoginReconnectsAsTheSignedInUser()
+    public void FacebookLoginBindsTheGuestAccountAndPaysTheBindingBonusOnce()
     {
-        var zone = ToLobbyAgain(FacebookLoginFromSettings("4242"));
-        Assert.Equal("4242", Player.Boot.Server.Player.FacebookId);
+        var guestZone = FacebookLoginFromSettings("4242");
+        var guest = Player.Boot.Server.Player;
+        long chips = guest.Chips;
+        var zone = ToLobbyAgain(guestZone);
+        Assert.Same(guest, Player.Boot.Server.Player);
+        Assert.Equal("4242", guest.FacebookId);
         Assert.Equal("4242", zone.sns_user_id);
         Assert.Equal("4242", UserModel.Instance.FacebookUserId);
+        Assert.True(zone.facebook_binding_bonus > 0);
+        Assert.Equal(chips + zone.facebook_binding_bonus, guest.Chips);
+        GameRun.Until(() => GameRun.Active<FBLoginBonusView>() != null);
+
+        // The next Facebook login reaches the same account, with no second bonus.
+        Player.Boot.Server.DropLink();
+        GameRun.Until(() => LoadingControllers.Instance.LoginLostGo.activeInHierarchy);
+        LoadingControllers.Instance.OnReConnectBtn();
+        ToLobbyAgain(zone);
+        Assert.Same(guest, Player.Boot.Server.Player);
+        Assert.Equal(chips + zone.facebook_binding_bonus, guest.Chips);
         FB.LogOut();   // the SDK's sign-in outlives a boot: leave none for the next test
         FB.StandInUserId = null;
     }

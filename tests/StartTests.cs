@@ -1,4 +1,4 @@
-// Jobs of the start: boot to the lobby, the server clock.
+// Jobs of the start: boot to the lobby, a restart on the same save folder, welcome back, the server clock.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -23,6 +23,62 @@ public class StartTests
         GameRun.Active<WelcomeBonus>().OnCollect();
         GameRun.Until(() => coins.CurNumber == server.Chips);
         Assert.Equal(server.Chips.ToString("N0"), coins.CurText.text);
+    }
+
+    [Fact]
+    public void ARestartOnTheSameFolderLogsTheSamePlayerBackIn()
+    {
+        GameRun.ToLobby();
+        var first = Player.Boot.Server.Player;
+        GameRun.Until(() => GameRun.Active<WelcomeBonus>() != null);
+        GameRun.Active<WelcomeBonus>().OnCollect();
+        var bar = GameRun.Active<BottomBarHome>();
+        GameRun.Until(() => bar.ReadyBH.activeSelf);
+        bar.OnBonusHourlyCollect();   // play that changes the chips
+        GameRun.Until(() => first.Chips > Player.Boot.Server.Settings.StartChips);
+        GameRun.Active<TopBar>().OnShowSettingsView();
+        Assert.Equal("USER ID: " + first.Id, GameRun.Texts("UIDValueTex").Single());   // the server's user name is the id
+
+        GameRun.ToLobby(Host.DataPath);
+        var again = Player.Boot.Server.Player;
+        Assert.Equal(first.Id, again.Id);
+        Assert.Equal(first.Chips, ClientBase.JoinZoneResp_N.chips);
+        Assert.False(ClientBase.JoinZoneResp_N.is_new_user);
+        GameRun.Run(300);
+        Assert.Null(GameRun.Active<WelcomeBonus>());
+        Assert.Null(GameRun.Active<WelcomeBackBonusView>());
+    }
+
+    [Fact]
+    public void AfterTheSettingsDaysAwayALoginPaysWelcomeBackAndTheAddReward()
+    {
+        GameRun.ToLobby();
+        var settings = Player.Boot.Server.Settings;
+        int days = int.Parse(settings.Attr("welcomeBackDays"));
+        var add = settings.Root.Element("AddReward");
+        long chips = Player.Boot.Server.Player.Chips;
+
+        GameRun.Boot(Host.DataPath);
+        var server = Player.Boot.Server;
+        server.Clock = () => DateTime.UtcNow.AddDays(days + 1);
+        GameRun.Until(() => GameRun.Active<WelcomeBackBonusView>() != null);
+        Assert.Equal((days + 1).ToString(), GameRun.Texts("TextDays").Single());
+        long bonus = long.Parse(settings.Attr("welcomeBackBonus"));
+        Assert.Equal(chips + bonus + (int)add.Attribute("num"), server.Player.Chips);
+        GameRun.Active<WelcomeBackBonusView>().OnCollectClick();
+        GameRun.Until(() => GameRun.Active<ReceiveAddRewardView>() != null);
+        Assert.Equal(((int)add.Attribute("num")).ToString("N0"), GameRun.Texts("TextBonus").Single());
+        GameRun.Active<ReceiveAddRewardView>().OnCollectClick();
+        var coins = GameRun.Active<TopBar>().CoinNumberStep;
+        GameRun.Until(() => coins.CurNumber == server.Player.Chips);
+
+        // Back a day later: neither again.
+        GameRun.Boot(Host.DataPath);
+        Player.Boot.Server.Clock = () => DateTime.UtcNow.AddDays(days + 2);
+        GameRun.Until(() => ClientBase.JoinZoneResp_N != null);
+        GameRun.Run(300);
+        Assert.Null(GameRun.Active<WelcomeBackBonusView>());
+        Assert.Equal(chips + bonus + (int)add.Attribute("num"), Player.Boot.Server.Player.Chips);
     }
 
     [Fact]

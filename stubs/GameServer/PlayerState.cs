@@ -8,11 +8,11 @@ using ProtoMessage;
 
 namespace GameServer
 {
-    /// <summary>One player's state, kept in memory only.</summary>
+    /// <summary>One player's state, kept in memory and in the save folder's accounts file.</summary>
     public class PlayerState
     {
         public int Id;
-        public string UserName;          // the id the client saves as UserModel.UserID
+        public string UserName;          // the numeric id as text: the SmartFox user name the client saves as UserModel.UserID
         public string DeviceId;
         public string FacebookId;
         public string Name = string.Empty, Avatar = "1", About = string.Empty;
@@ -25,6 +25,8 @@ namespace GameServer
         public int DailyIndex = -1;      // wheel slot of the pending daily bonus, -1 when none was spun
         public int ContinueDays, HourlyCount;
         public DateTime LastDailyCollect;
+        public DateTime LastSeen;        // the last request heard, on the server's clock
+        public List<int> AddRewards = new List<int>();   // ids of the settings' add-rewards pushed
         public int SpinTimes;
         public long GreatestWin;
         public int PayTimes, RebuysPaid, RebuysPlayed;   // RebuysPaid: paid rebuy wheel orders, one spin each

@@ -33,7 +33,8 @@ namespace GameServer
         readonly Dictionary<string, Action<ISFSObject>> handlers = new Dictionary<string, Action<ISFSObject>>();
         readonly ProtoMessageSerializer serializer = new ProtoMessageSerializer();
 
-        public SlotServer(string dataDir)
+        /// <summary>The server of the machines and settings in dataDir; with a saveDir, its accounts are kept there.</summary>
+        public SlotServer(string dataDir, string saveDir = null)
         {
             XElement table = XDocument.Load(Path.Combine(dataDir, "machines.xml")).Root;
             string slotDataDir = Path.Combine(dataDir, (string)table.Attribute("slotDataDir"));
@@ -43,6 +44,8 @@ namespace GameServer
             foreach (XElement j in Settings.Root.Elements("Jackpot"))
                 Jackpots[(int)j.Attribute("code")] = Inits((int)j.Attribute("code"));
             RegisterHandlers();
+            if (saveDir != null)
+                KeepAccountsIn(saveDir);
         }
 
         public MachineDef Machine(int code) { return Machines.FirstOrDefault(m => m.Code == code); }
@@ -112,6 +115,11 @@ namespace GameServer
                 if (handlers.TryGetValue(ext.Command, out handler))
                     handler(ext.Params);
             }
+            if (Player != null)
+            {
+                Player.LastSeen = Clock();
+                SaveAccounts();
+            }
         }
 
         void Login(LoginRequest req)
@@ -119,8 +127,8 @@ namespace GameServer
             LoginReq login = Read<LoginReq>(req.Params) ?? new LoginReq();
             bool facebook = login.user_type == 1 && !string.IsNullOrEmpty(login.sns_user_id);
             string key = facebook ? "fb:" + login.sns_user_id : "guest:" + login.device_id;
-            PlayerState p;
-            if (!Accounts.TryGetValue(key, out p))
+            PlayerState p = ExistingAccount(key, login);
+            if (p == null)
             {
                 DateTime now = Clock();
                 p = new PlayerState
@@ -131,7 +139,7 @@ namespace GameServer
                     DailyReadyAt = now, HourlyReadyAt = now, WinnerChallengeEnd = now.AddHours(double.Parse(Settings.Attr("winnerChallengeHours"))),
                     ChallengeEnd = now.AddHours(double.Parse(Settings.Attr("challengeHours")))
                 };
-                p.UserName = (facebook ? "fb_" : "guest_") + p.Id;
+                p.UserName = p.Id.ToString();
                 p.Name = facebook && !string.IsNullOrEmpty(login.name) ? login.name : "Guest " + p.Id;
                 if (facebook && !string.IsNullOrEmpty(login.avatar))
                     p.Avatar = login.avatar;
