@@ -1,12 +1,14 @@
 // Stand-in for the Heyzap ads SDK (namespace Heyzap), written for this project from the game's calls, not the vendor's code.
+using System;
+
 namespace Heyzap
 {
     public static class HeyzapAds
     {
         public const int FLAG_NO_OPTIONS = 0;
 
-        /// <summary>Whether an ad is available to show; false unless a test's own call sets it.</summary>
-        public static bool StandInAvailable { get; set; }
+        /// <summary>Whether an ad is available to show: when the environment variable ADS_AVAILABLE is 1, or a test's own call sets it.</summary>
+        public static bool StandInAvailable { get; set; } = Environment.GetEnvironmentVariable("ADS_AVAILABLE") == "1";
 
         public static bool IsStarted { get; private set; }
         public static bool GdprConsent { get; private set; }
