@@ -70,6 +70,25 @@ public class AdTests
         finally { HeyzapAds.StandInAvailable = false; }
     }
     [Fact]
+    public void InAMachineTheVideoButtonPaysTheVideoBonus()
+    {
+        HeyzapAds.StandInAvailable = true;
+        try
+        {
+            var player = LobbyAfterHourly(3);
+            GameRun.Active<SlotMachineItem>().OnClick();
+            GameRun.Until(() => GameRun.Active<GamePlayControllers>() != null);
+            var video = GameRun.Active<GamePlayControllers>().VideoButton.GetComponent<ShowRewardedVideo>();
+            GameRun.Until(() => video.BonusVideoBtn.activeSelf);
+            long chips = player.Chips;
+            video.OnPlayVideoBonus();
+            GameRun.Until(() => player.Chips != chips);
+            Assert.Equal(chips + int.Parse(Player.Boot.Server.Settings.Attr("videoBonus")), player.Chips);
+        }
+        finally { HeyzapAds.StandInAvailable = false; }
+    }
+
+    [Fact]
     public void OutOfChipsTheKeepSpinningOffersBuyThroughTheBillingAndThenOfferTheRebuyWheel()
     {
         GameRun.Boot();
