@@ -15,7 +15,7 @@ public class RateTests
         GameRun.Until(() => GamePlayControllers.IsGameStartComplete && !GameRun.IsOpen("Loading"));
         GameRun.Run(60);
         var bar = GameRun.Active<BottomBar>();
-        server.Random = new Random(339);   // machine 1's reels stop on a win of 11x the bet: a big win
+        server.Random = new Random(60);   // machine 1's reels stop on a win of 16x the bet: a big win (BIG)
         bar.OnSpin();
         GameRun.Until(() => GameRun.IsOpen("Rate"));
         Assert.Equal(1, ClientBase.Svr_SpinEventData_N.SpinResp_N.big_win);

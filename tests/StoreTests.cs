@@ -52,8 +52,9 @@ public class StoreTests
             GameRun.Until(() => GameRun.Active<PurchaseSuccessful>() != null);
         }
         finally { StandInBilling.Approve = null; }
-        Assert.Equal(chips + item.amount, player.Chips);
-        Assert.Equal(item.amount.ToString("N0"), GameRun.Active<PurchaseSuccessful>().ChipsNumberText.text);
+        long paid = (long)(item.amount * PromoteController.Instance.GetFullCourtPromotionInfo().multiple);   // the shop's items are on the full-court promotion
+        Assert.Equal(chips + paid, player.Chips);
+        Assert.Equal(paid.ToString("N0"), GameRun.Active<PurchaseSuccessful>().ChipsNumberText.text);
         GameRun.Until(() => ClientBase.GetUserProfileResp_N.pay_times == 1);
         GameRun.Active<PurchaseSuccessful>().OnOKBtnClick();
         var coins = GameRun.Active<TopBar>().CoinNumberStep;

@@ -21,8 +21,8 @@ namespace GameServer
             handlers["getRebuyConfig"] = p => Send("getRebuyConfig", RebuyConfig());
             handlers["items"] = p => Send("items", Items());
             handlers["androidOrder"] = Order;
-            handlers["promoteInfo"] = p => Send("promoteInfo", new PromoteInfoResp());
-            handlers["promotionInfo"] = p => Send("promotionInfo", new PromotionInfoResp { type = (Read<PromotionInfoReq>(p) ?? new PromotionInfoReq()).type });
+            handlers["promoteInfo"] = PromoteInfoReply;
+            handlers["promotionInfo"] = PromotionInfoReply;
             handlers["claimUserWinnerChallenge"] = p => Send("claimUserWinnerChallenge", WinnerChallenges());
             handlers["claimWinnerChallengePrize"] = ClaimWinnerChallengePrize;
             handlers["claimInbox"] = p => Send("claimInbox", Inbox());
@@ -61,6 +61,7 @@ namespace GameServer
             };
             r.daily_bonus.AddRange(Settings.DailyBonus);
             r.hourly_bonus_list.AddRange(Settings.HourlyBonusList);
+            r.banner_info.AddRange(Banners());
             foreach (MachineDef m in Machines)
                 r.machine_info.Add(new MachineInfo { id = m.Code, code = m.Code, name = m.Name, status = 0 });
             p.IsNew = false;
@@ -135,8 +136,9 @@ namespace GameServer
             Player.PayTimes++;
             Player.PayTotal += item.price;
             Player.MaxPay = Math.Max(Player.MaxPay, item.price);
-            AddChips("androidOrder", item.amount);
+            AddChips("androidOrder", OrderChips(q, item));
             Send("androidOrder", new OrderResp { item_id = item.id });
+            FortuneBoosterOrder(item);
         }
 
         ClaimUserWinnerChallengeResp WinnerChallenges()

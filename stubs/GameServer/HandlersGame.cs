@@ -43,7 +43,14 @@ namespace GameServer
             return j == null ? new List<long>() : ((string)j.Attribute("init")).Split(',').Select(long.Parse).ToList();
         }
 
-        /// <summary>Jackpot levels of a machine: the pool's start as the base, what it gathered since as the win, and a multiplier per bet (the game shows the pool times it).</summary>
+        /// <summary>The bet from which a machine's jackpot level (0-based) is won: its Jackpot's levelMinBets, else any bet.</summary>
+        int LevelMinBet(int code, int k)
+        {
+            XElement j = Settings.Root.Elements("Jackpot").FirstOrDefault(x => (int)x.Attribute("code") == code && x.Attribute("levelMinBets") != null);
+            return j == null ? 0 : Settings.Ints((string)j.Attribute("levelMinBets"))[k];
+        }
+
+        /// <summary>Jackpot levels of a machine: the pool's start as the base, what it gathered since as the win, and a multiplier per bet (the game shows the pool times it; 0 below the level's bet).</summary>
         ClaimJackpotResp ClaimJackpot(int code)
         {
             var r = new ClaimJackpotResp { room_id = code };
@@ -52,7 +59,7 @@ namespace GameServer
             {
                 var t = new JackpotType { type = k + 1, basics_mul = (int)inits[k], jackpot_win = pools[k] - inits[k] };
                 for (int b = 0; b < Settings.Bets.Count; b++)
-                    t.jackpotConfig.Add(new JackpotConfig { bet = Settings.Bets[b], unlock_level = Settings.BetLevels[b], mul = Math.Max(1, Settings.Bets[b] / 100) });
+                    t.jackpotConfig.Add(new JackpotConfig { bet = Settings.Bets[b], unlock_level = Settings.BetLevels[b], mul = Settings.Bets[b] < LevelMinBet(code, k) ? 0 : Math.Max(1, Settings.Bets[b] / 100) });
                 r.jackpotType.Add(t);
             }
             return r;
@@ -74,6 +81,7 @@ namespace GameServer
             var r = new JoinRoomResp
             {
                 bet_config = new BetConfig { default_bet = int.Parse(Settings.Attr("defaultBet")) }, line = m.Lines, left_free_spin_number = run.Left,
+                pay_table_values = string.Join(",", m.Pays.Values.SelectMany(p => p.Values)),   // each paying symbol's amounts, in the SlotData's order
                 already_free_spin_number = run.Played, feature_mode = run.Mode, win_sum = run.Win, bet_index = Math.Max(0, bets.IndexOf(run.Bet))
             };
             for (int b = 0; b < bets.Count; b++)
@@ -197,7 +205,7 @@ namespace GameServer
             if (!free)
                 SpinBonus(m, grid, q.bet, r);
             r.win_sum = win;
-            r.big_win = win >= 50L * q.bet ? 3 : win >= 25L * q.bet ? 2 : win >= 10L * q.bet ? 1 : 0;
+            r.big_win = win >= 50L * q.bet ? 3 : win >= 30L * q.bet ? 2 : win >= 15L * q.bet ? 1 : 0;   // the game's tiers (BigWinType)
 
             List<long> pools;
             if (!free && Jackpots.TryGetValue(m.Code, out pools))
@@ -216,6 +224,7 @@ namespace GameServer
             if (!free)
                 AddExp(Math.Max(1, (int)(q.bet * Settings.ExpPerBet)));
             Send("spin", r);
+            BigWinPushes(m, q.bet, free, run, win, r.big_win);
             if (jackpotWin > 0 && r.jackpot_type > 0)
             {
                 Send("updateJackpotBonus", new UpdateJackpotResp { jackpot_type = r.jackpot_type, win = jackpotWin });
@@ -234,7 +243,7 @@ namespace GameServer
         /// <summary>
         /// A line of the machine's top symbol on every reel wins its jackpot (the game's own rule is in features
         /// not played here): a machine with one pool (jackpot_info) pays pool + bet * betMul from minBet up as a
-        /// win without lines; a machine with levels pays its top level's pool times the bet multiplier, pushed as
+        /// win without lines; a machine with levels pays its top level's pool times the bet multiplier (from the level's bet), pushed as
         /// updateJackpotBonus. The pool starts again; a one-pool machine's reply carries its pool.
         /// </summary>
         long Jackpot(MachineDef m, int bet, bool hit, SpinResp r)
@@ -248,7 +257,7 @@ namespace GameServer
                 r.line_pay.Clear();
                 pools[0] = inits[0];
             }
-            else if (hit && info == null && pools.Count > 0)
+            else if (hit && info == null && pools.Count > 0 && bet >= LevelMinBet(m.Code, pools.Count - 1))
             {
                 int k = pools.Count - 1;
                 won = pools[k] * Math.Max(1, bet / 100);
@@ -291,13 +300,16 @@ namespace GameServer
             Send("tournamentInfo", r);
         }
 
-        /// <summary>An ended tournament pays by the share of its pool the player won: 10% first, 5% second, 2% third.</summary>
+        /// <summary>An ended tournament pays by the share of its pool the player won: 10% first, 5% second, 2% third; an unknown or running one is answered with rank 0.</summary>
         void ClaimTournamentPrize(ISFSObject prm)
         {
             ClaimTournamentPrizeReq q = Read<ClaimTournamentPrizeReq>(prm) ?? new ClaimTournamentPrizeReq();
             TournamentRun t;
             if (!Player.Tournaments.TryGetValue(q.tournament_id, out t) || t.End > Clock())
+            {
+                Send("claimTournamentPrize", new ClaimTournamentPrizeResp { tournament_id = q.tournament_id });   // no rank yet, nothing paid
                 return;
+            }
             Player.Tournaments.Remove(t.Id);
             int rank = t.WinSum * 10 >= t.Jackpot ? 1 : t.WinSum * 20 >= t.Jackpot ? 2 : t.WinSum * 50 >= t.Jackpot ? 3 : 4;
             long reward = rank == 1 ? t.Jackpot / 2 : rank == 2 ? t.Jackpot / 4 : rank == 3 ? t.Jackpot / 10 : 0;

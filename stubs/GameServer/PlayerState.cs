@@ -27,6 +27,7 @@ namespace GameServer
         public DateTime LastDailyCollect;
         public int SpinTimes;
         public long GreatestWin;
+        public long BoosterWin;          // the big win the fortune booster was offered for, 0 when none
         public int PayTimes, RebuysPlayed;
         public List<string> Redeemed = new List<string>();   // redeem codes used
         public double PayTotal, MaxPay;
