@@ -15,6 +15,7 @@ public class RateTests
         GameRun.Until(() => GamePlayControllers.IsGameStartComplete && !GameRun.IsOpen("Loading"));
         GameRun.Run(60);
         var bar = GameRun.Active<BottomBar>();
+        server.Settings.Root.Element("FortuneBooster").SetAttributeValue("tier", 4);   // no fortune booster offer before the popup
         server.Random = new Random(60);   // machine 1's reels stop on a win of 16x the bet: a big win (BIG)
         bar.OnSpin();
         GameRun.Until(() => GameRun.IsOpen("Rate"));

@@ -94,7 +94,7 @@ public class SlotMachineTests
     }
 
     /// <summary>Taps the machine's lobby tile (twice for a machine still to download) and waits for its game to start.</summary>
-    static BottomBar Enter(int code)
+    internal static BottomBar Enter(int code)
     {
         var server = Player.Boot.Server;
         var tile = Host.AllObjects.Select(g => g.GetComponent<SlotMachineItem>()).First(t => t != null && t.MachineInfo_N != null && t.MachineInfo_N.code == code);

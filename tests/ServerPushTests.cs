@@ -1,0 +1,98 @@
+// Jobs of the server's pushes and replies: big-win broadcast, fortune booster, promotions and banners, jackpot bets, pay table, tournament claim.
+using System.Linq;
+using Xunit;
+
+public class ServerPushTests
+{
+    /// <summary>Enters machine 1 and spins once on reels that stop on a win of 16 times the bet (BIG).</summary>
+    static BottomBar BigWin()
+    {
+        GameRun.ToLobby();
+        var server = Player.Boot.Server;
+        var bar = SlotMachineTests.Enter(1);
+        server.Random = new System.Random(60);
+        bar.OnSpin();
+        GameRun.Until(() => server.Player.SpinTimes == 1 && !bar.IsSpining);
+        Assert.Equal(1, ClientBase.Svr_SpinEventData_N.SpinResp_N.big_win);
+        return bar;
+    }
+
+    [Fact]
+    public void ABigWinIsBroadcastOnTheMachinesLine()
+    {
+        BigWin();
+        long win = ClientBase.Svr_SpinEventData_N.SpinResp_N.win_sum;
+        var line = GameRun.Active<TopBar>().BroadcastPanel_N;
+        GameRun.Until(() => line.Text_Win.text == win.ToString("N0"));
+        Assert.Equal("American", line.Text_Machine.text);
+        Assert.Equal(Player.Boot.Server.Player.Name, ClientBase.BroadcastList.Single().BigWinBroadcastResp_N.user_name);
+    }
+
+    [Fact]
+    public void ABigWinOffersTheFortuneBoosterWhosePurchaseEndsUnpaid()
+    {
+        BigWin();
+        var player = Player.Boot.Server.Player;
+        var item = Player.Boot.Server.Settings.Items.Single(i => i.show_type == 13);
+        var view = GamePlayControllers.Instance.FortuneBoosterView_N;
+        GameRun.Until(() => view.gameObject.activeSelf && view.TextPrice.text == "$" + item.price, 6000);
+        long chips = player.Chips;
+        view.OnBuyClick();
+        GameRun.Until(() => !view.LoadingPanel.activeSelf && view.SpinButtonArea.interactable);
+        Assert.Equal(chips, player.Chips);
+        Assert.Equal(0, player.PayTimes);
+        view.OnCloseButtonClicked();
+        GameRun.Until(() => !view.gameObject.activeSelf && ClientBase.UpdateFortuneBoosterSpinResp_N == null);
+    }
+
+    [Fact]
+    public void PromotionsComeFromTheStoreItemsAndTheBannerHasEntries()
+    {
+        GameRun.ToLobby();
+        var settings = Player.Boot.Server.Settings;
+        GameRun.Until(() => PromoteController.IsFullCourtPromotionOpen);
+        Assert.Equal(settings.Items.Where(i => i.show_type == 1).Select(i => i.id), PromoteController.Instance.GetFullCourtPromotionInfo().item.Select(i => i.id));
+        Assert.Equal(settings.Root.Elements("Banner").Count(), ClientBase.JoinZoneResp_N.banner_info.Count);
+        GameRun.Active<TopBar>().OnBuyCoins();
+        GameRun.Until(() => GameRun.IsOpen("Store") && GameRun.Texts("PlusTex").Count(t => t == "50%") == 6);   // the shop's six items, 1.5 times their chips
+
+        // The login pick sale's dearest offer (the third) is bought: billing declines.
+        PromoteController.ViewType = PromoteController.PROMOTE_VIEW_TYPE.SELECTED_OFFER_SHOP;
+        MainController.Instance.NavigateTo("Promote");
+        GameRun.Until(() => GameRun.Active<LoginPickSaleView>() != null);
+        GameRun.Active<LoginPickSaleView>().OnBuy(2);
+        Assert.Equal(settings.Items.Where(i => i.show_type == 3).Max(i => i.price), settings.Items.Single(i => i.id == ClientBase.OrderReq.item_id).price);
+        GameRun.Until(() => GameRun.Active<PurchaseFailedView>() != null);
+    }
+
+    [Fact]
+    public void GoldDigginsLockTipNamesTheNextLevelsBet()
+    {
+        GameRun.ToLobby();
+        GameRun.Until(() => SlotJackpotManager.ClaimJackpotRespList.ContainsKey(21), 1200);   // the lobby asks for the jackpots after 30 s
+        SlotMachineTests.Enter(21);
+        var gold = (SlotMachineController_GoldDiggin)SlotMachineController.Instance;
+        Assert.Equal(3, SlotJackpotManager.Instance.GetJackpotLevel(21, gold.BetEventDataN.Bet));
+        Assert.Equal("INCREASE BET TO 1,000 OR MORE TO ENABLE", gold.JackpotTipLockText.text);
+    }
+
+    [Fact]
+    public void JoinRoomCarriesTheMachinesPayTable()
+    {
+        GameRun.ToLobby();
+        SlotMachineTests.Enter(1);
+        Assert.StartsWith("20,80,300,15,50,200,", ClientBase.JoinRoomResp_N.pay_table_values);   // SlotData_1's symbols 3 and 4
+    }
+
+    [Fact]
+    public void ClaimingARoundStillRunningIsAnswered()
+    {
+        GameRun.ToLobby();
+        var bar = SlotMachineTests.Enter(1);
+        int level = TournamentModel.Instance.getTournamentLevel(bar.BetEventData.Bet);
+        GameRun.Until(() => TournamentModel.Instance.getTournamentLevelData(level) != null);
+        ClientGameSlot.Instance.EndTournament(level);
+        GameRun.Until(() => TournamentModel.Instance.getTournamentLevelData(level).isRequestEnd);
+        Assert.True(Player.Boot.Server.Player.Tournaments.ContainsKey(level));   // the round goes on at the server
+    }
+}
