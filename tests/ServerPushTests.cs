@@ -4,11 +4,12 @@ using Xunit;
 
 public class ServerPushTests
 {
-    /// <summary>Enters machine 1 and spins once on reels that stop on a win of 16 times the bet (BIG).</summary>
-    static BottomBar BigWin()
+    /// <summary>Enters machine 1 and spins once on reels that stop on a win of 16 times the bet (BIG); the fortune booster is offered from a tier.</summary>
+    static BottomBar BigWin(int boosterTier = 1)
     {
         GameRun.ToLobby();
         var server = Player.Boot.Server;
+        server.Settings.Root.Element("FortuneBooster").SetAttributeValue("tier", boosterTier);
         var bar = SlotMachineTests.Enter(1);
         server.Random = new System.Random(60);
         bar.OnSpin();
@@ -20,7 +21,7 @@ public class ServerPushTests
     [Fact]
     public void ABigWinIsBroadcastOnTheMachinesLine()
     {
-        BigWin();
+        BigWin(4);
         long win = ClientBase.Svr_SpinEventData_N.SpinResp_N.win_sum;
         var line = GameRun.Active<TopBar>().BroadcastPanel_N;
         GameRun.Until(() => line.Text_Win.text == win.ToString("N0"));
