@@ -18,6 +18,17 @@ public class ServerPushTests
         return bar;
     }
 
+    static ProtoMessage.Item Booster() { return Player.Boot.Server.Settings.Items.Single(i => i.show_type == 13); }
+
+    /// <summary>A big win, then the fortune booster's offer with the price of its store item.</summary>
+    static FortuneBoosterView BoosterOffered()
+    {
+        BigWin();
+        var view = GamePlayControllers.Instance.FortuneBoosterView_N;
+        GameRun.Until(() => view.gameObject.activeSelf && view.TextPrice.text == "$" + Booster().price, 6000);
+        return view;
+    }
+
     [Fact]
     public void ABigWinIsBroadcastOnTheMachinesLine()
     {
@@ -32,11 +43,8 @@ public class ServerPushTests
     [Fact]
     public void ABigWinOffersTheFortuneBoosterWhosePurchaseEndsUnpaid()
     {
-        BigWin();
+        var view = BoosterOffered();
         var player = Player.Boot.Server.Player;
-        var item = Player.Boot.Server.Settings.Items.Single(i => i.show_type == 13);
-        var view = GamePlayControllers.Instance.FortuneBoosterView_N;
-        GameRun.Until(() => view.gameObject.activeSelf && view.TextPrice.text == "$" + item.price, 6000);
         long chips = player.Chips;
         view.OnBuyClick();
         GameRun.Until(() => !view.LoadingPanel.activeSelf && view.SpinButtonArea.interactable);
@@ -44,6 +52,29 @@ public class ServerPushTests
         Assert.Equal(0, player.PayTimes);
         view.OnCloseButtonClicked();
         GameRun.Until(() => !view.gameObject.activeSelf && ClientBase.UpdateFortuneBoosterSpinResp_N == null);
+    }
+
+    [Fact]
+    public void AnApprovedFortuneBoosterMultipliesTheBigWinByItsWheelsStop()
+    {
+        var view = BoosterOffered();
+        var player = Player.Boot.Server.Player;
+        var item = Booster();
+        long chips = player.Chips, win = player.BoosterWin;
+        UnityEngine.Purchasing.StandInBilling.Approve = p => p.Id == item.id.ToString();
+        try
+        {
+            view.OnBuyClick();
+            GameRun.Until(() => GameRun.Active<PurchaseSuccessful>() != null);
+        }
+        finally { UnityEngine.Purchasing.StandInBilling.Approve = null; }
+        GameRun.Active<PurchaseSuccessful>().OnOKBtnClick();
+        GameRun.Until(() => !view.gameObject.activeSelf, 6000);   // the wheel stops on the server's multiple, counts the win up and closes
+        long mul = (player.Chips - chips - item.amount) / win + 1;
+        Assert.Contains(mul, new long[] { 2, 3, 5, 8, 10 });   // a stop of the wheel
+        Assert.Equal(chips + item.amount + win * (mul - 1), player.Chips);
+        var coins = GameRun.Active<TopBar>().CoinNumberStep;
+        GameRun.Until(() => coins.CurNumber == player.Chips);
     }
 
     [Fact]
