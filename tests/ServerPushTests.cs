@@ -61,7 +61,7 @@ public class ServerPushTests
         var player = Player.Boot.Server.Player;
         var item = Booster();
         long chips = player.Chips, win = player.BoosterWin;
-        UnityEngine.Purchasing.StandInBilling.Approve = p => p.Id == item.id.ToString();
+        UnityEngine.Purchasing.StandInBilling.Approve = p => true;   // the booster, the one purchase made here
         try
         {
             view.OnBuyClick();

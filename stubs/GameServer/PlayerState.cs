@@ -27,7 +27,6 @@ namespace GameServer
         public DateTime LastDailyCollect;
         public int SpinTimes;
         public long GreatestWin;
-        public long BoosterWin;          // the big win the fortune booster was offered for, 0 when none
         public int PayTimes, RebuysPlayed;
         public List<string> Redeemed = new List<string>();   // redeem codes used
         public double PayTotal, MaxPay;
@@ -40,6 +39,7 @@ namespace GameServer
         public WordPuzzleCollected WordPuzzle;   // the word puzzle's boards, letters held and the bet toward the next letter (made on first use)
         public Dictionary<int, TournamentRun> Tournaments = new Dictionary<int, TournamentRun>();
         public BonusGame Bonus;          // a machine's bonus game won and not yet collected
+        public long BoosterWin;          // the big win the fortune booster was offered for, 0 when none
         public Dictionary<int, FreeSpinRun> FreeSpins = new Dictionary<int, FreeSpinRun>();   // machine code -> free spins won and not yet played
     }
 
