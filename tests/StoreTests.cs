@@ -58,8 +58,9 @@ public class StoreTests
         long chips = player.Chips;
         var item = Player.Boot.Server.Settings.Items[0];
         BuyApproved(item.id, GameRun.Active<StoreItemBe>().OnBuy, () => GameRun.Active<PurchaseSuccessful>() != null);
-        Assert.Equal(chips + item.amount, player.Chips);
-        Assert.Equal(item.amount.ToString("N0"), GameRun.Active<PurchaseSuccessful>().ChipsNumberText.text);
+        long paid = (long)(item.amount * PromoteController.Instance.GetFullCourtPromotionInfo().multiple);   // the shop's items are on the full-court promotion
+        Assert.Equal(chips + paid, player.Chips);
+        Assert.Equal(paid.ToString("N0"), GameRun.Active<PurchaseSuccessful>().ChipsNumberText.text);
         GameRun.Until(() => ClientBase.GetUserProfileResp_N.pay_times == 1);
         GameRun.Active<PurchaseSuccessful>().OnOKBtnClick();
         var coins = GameRun.Active<TopBar>().CoinNumberStep;
@@ -79,7 +80,8 @@ public class StoreTests
         GameRun.Run(10);
         Assert.Equal(chips, player.Chips);
 
-        BuyApproved(item.id, GameRun.Active<StoreItemBe>().OnBuy, () => player.Chips == chips + item.amount);
+        long paid = (long)(item.amount * PromoteController.Instance.GetFullCourtPromotionInfo().multiple);   // the shop's items are on the full-court promotion
+        BuyApproved(item.id, GameRun.Active<StoreItemBe>().OnBuy, () => player.Chips == chips + paid);
         // The approved id sent again, or for another item, pays no more.
         ClientGameSlot.Instance.Store_Order();
         ClientBase.OrderReq.item_id = Player.Boot.Server.Settings.Items[5].id;
@@ -87,7 +89,7 @@ public class StoreTests
         // The rebuy wheel is not played without its own paid order, whatever chips the client names.
         ClientGameSlot.Instance.PlayRebuy(1000000);
         GameRun.Run(10);
-        Assert.Equal(chips + item.amount, player.Chips);
+        Assert.Equal(chips + paid, player.Chips);
         Assert.Equal(1, player.PayTimes);
 
         // Its paid order spins the wheel once: the chips of the order it followed, held by the server, times the multiple.
@@ -96,6 +98,6 @@ public class StoreTests
         var wheel = Player.Boot.Server.Settings.Items.Single(i => i.show_type == 6 && i.price == item.price);
         BuyApproved(wheel.id, GameRun.Active<RePurchaseView>().OnBuyButtonClicked, () => ClientBase.PlayRebuyResp != null);
         Assert.Equal((long)(item.amount * ClientBase.PlayRebuyResp.mul), ClientBase.PlayRebuyResp.win);
-        Assert.Equal(chips + item.amount + wheel.amount + ClientBase.PlayRebuyResp.win, player.Chips);
+        Assert.Equal(chips + paid + wheel.amount + ClientBase.PlayRebuyResp.win, player.Chips);
     }
 }
