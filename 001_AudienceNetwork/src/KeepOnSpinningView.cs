@@ -88,6 +88,7 @@ public class KeepOnSpinningView : MonoBehaviour
                 {
                     betValue = SlotMachineController.Instance.BetEventDataN.Bet;
                 }
+                closeSaleMarketProduct = null;
                 for (int i = 0; i < closeSaleMarketProductList.Count; i++)
                 {
                     // A pack qualifies when its chips exceed 200 bets; with a bet of 5,000 it
@@ -99,8 +100,7 @@ public class KeepOnSpinningView : MonoBehaviour
                         break;
                     }
                 }
-                // The field is never reset here, so a pack chosen on an earlier showing stays
-                // selected; when none qualify the most expensive one is used.
+                // When none qualify the most expensive one is used.
                 if (closeSaleMarketProduct == null)
                 {
                     closeSaleMarketProduct = closeSaleMarketProductList[closeSaleMarketProductList.Count - 1];

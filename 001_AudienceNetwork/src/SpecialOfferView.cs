@@ -118,11 +118,7 @@ public class SpecialOfferView : PromoteBaseView
         }
     }
 
-    /// <summary>
-    /// Declared with "new" semantics rather than override, so the base OnCloseView calls the empty
-    /// base AfterCloseView, not this one.
-    /// </summary>
-    public void AfterCloseView()
+    public override void AfterCloseView()
     {
         if (ViewType == PromoteController.PROMOTE_VIEW_TYPE.SPECIAL_OFFER)
         {

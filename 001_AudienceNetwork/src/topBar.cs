@@ -161,9 +161,7 @@ public class TopBar : MonoBehaviour {
 
 		RefreshStoreButton (null);
 
-		// This reads JoinZoneResp_N without the null check used above, so it must be set before
-		// Start runs.
-		if (ClientBase.JoinZoneResp_N.game_level < 4) {
+		if (ClientBase.JoinZoneResp_N != null && ClientBase.JoinZoneResp_N.game_level < 4) {
 			WebImageManager.Instance.SetAsyncImage (ClientBase.JoinZoneResp_N.guide_machine_url, null);
 		}
 	}
