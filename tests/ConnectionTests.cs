@@ -38,6 +38,22 @@ public class ConnectionTests
     }
 
     [Fact]
+    public void ALinkLostInAMachineReconnectsToTheLobbyWithoutAnException()
+    {
+        GameRun.ToLobby();
+        SlotMachineTests.Enter(1);
+        var zone = ClientBase.JoinZoneResp_N;
+        Assert.Empty(GameRun.Faults(() =>
+        {
+            Player.Boot.Server.DropLink();
+            GameRun.Until(() => GameRun.IsOpen("Loading") && LoadingControllers.Instance.LoginLostGo.activeInHierarchy);
+            LoadingControllers.Instance.OnReConnectBtn();
+            ToLobbyAgain(zone);
+        }));
+        Assert.False(GameRun.IsOpen("GamePlay"));
+    }
+
+    [Fact]
     public void FacebookLoginReconnectsAsTheSignedInUser()
     {
         var zone = ToLobbyAgain(FacebookLoginFromSettings("4242"));

@@ -49,6 +49,17 @@ public static class GameRun
 
     public static void Run(int frames) { Host.Run(frames); }
 
+    /// <summary>Runs part of a job and returns the exceptions that the game logged meanwhile.</summary>
+    public static string[] Faults(Action job)
+    {
+        var log = new StringWriter();
+        var output = Console.Out;
+        Console.SetOut(log);
+        try { job(); }
+        finally { Console.SetOut(output); }
+        return log.ToString().Split('\n').Where(line => line.Contains("Exception:") || line.Contains("StackTrace:")).ToArray();
+    }
+
     public static T Active<T>() where T : Component
     {
         return Host.AllObjects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);

@@ -28,6 +28,21 @@ public class LobbyTests
     }
 
     [Fact]
+    public void ClosingTheLoginOfferOpensTheLobbysNextPopup()
+    {
+        GameRun.Boot();
+        GameRun.Until(() => Player.Boot.Server.Player != null);
+        Player.Boot.Server.Player.IsNew = false;   // a returning player: the lobby's login popups run
+        GameRun.Until(() => GameRun.Active<FestivalSaleView>() != null);
+        GameRun.Active<FestivalSaleView>().OnCloseBtnClick();
+        GameRun.Until(() => GameRun.Active<SpecialOfferView>() != null);
+        Assert.Equal(PromoteController.PROMOTE_VIEW_TYPE.SPECIAL_OFFER_LOGIN, PromoteController.ViewType);
+        GameRun.Active<SpecialOfferView>().OnCloseBtnClick();
+        GameRun.Until(() => GameRun.Active<TournamentAdView>() != null);
+        Assert.Null(GameRun.Active<SpecialOfferView>());
+    }
+
+    [Fact]
     public void ProfileComesFromTheServerAndTheAvatarPickerEditsIt()
     {
         GameRun.ToLobby();

@@ -39,23 +39,34 @@ public class SlotMachineTests
     [Theory, MemberData(nameof(Machines))]
     public void EveryMachineSpinsRepeatedlyWithoutAnException(int code)
     {
-        GameRun.ToLobby();   // the boot's own faults (the top bar's first start) are not the machine's
+        SpinsWithoutAnException(code, 5);
+    }
+
+    [Fact]
+    public void GoldRushSpins200TimesWithoutAnException()
+    {
+        SpinsWithoutAnException(9, 200);   // a wild on a winning line fills the mine cart above its reel
+    }
+
+    static void SpinsWithoutAnException(int code, int spins)
+    {
+        GameRun.ToLobby();
         Player.Boot.Server.Random = new System.Random(code);
-        var log = new StringWriter();
-        var output = Console.Out;
-        Console.SetOut(log);
-        try
+        Assert.Empty(GameRun.Faults(() =>
         {
             var bar = Enter(code);
             var server = Player.Boot.Server;
-            for (int spin = 1; spin <= 5; spin++)
+            for (int spin = 1; spin <= spins; spin++)
             {
-                // The player taps spin until the spin starts (a tap may first end a win show) and answers the free-spin tips.
+                // The player taps spin until the spin starts (a tap may first end a win show) and answers the free-spin tips,
+                // a new level's higher bet and the first big win's Rate popup.
                 GameRun.Until(() =>
                 {
                     if (server.Player.SpinTimes < spin && !bar.IsSpining) bar.OnSpin();
                     Tap<TipFreeSpinStartStart>(t => t.OnOk());
                     Tap<TipFreeSpinEndStart>(t => t.OnBackToGame());
+                    Tap<MaxBetUp>(t => t.OnOK());
+                    Tap<RateControllers>(t => t.OnCloseButtonClicked());
                     var gold = SlotMachineController.Instance as SlotMachineController_GoldDiggin;   // its own free-spin and bonus views
                     if (gold != null && gold.FreespinStartView.gameObject.activeInHierarchy) gold.OnClickFreespinStart();
                     if (gold != null && gold.ChipBonusStartView.gameObject.activeInHierarchy) gold.OnClickChipBonusStart();
@@ -64,9 +75,7 @@ public class SlotMachineTests
                 });
             }
             Assert.Equal(server.Player.Chips, ClientBase.JoinZoneResp_N.chips);
-        }
-        finally { Console.SetOut(output); }
-        Assert.Empty(log.ToString().Split('\n').Where(line => line.Contains("Exception:") || line.Contains("StackTrace:")));
+        }));
     }
 
     static void Tap<T>(Action<T> tap) where T : Component
@@ -94,7 +103,7 @@ public class SlotMachineTests
     }
 
     /// <summary>Taps the machine's lobby tile (twice for a machine still to download) and waits for its game to start.</summary>
-    static BottomBar Enter(int code)
+    internal static BottomBar Enter(int code)
     {
         var server = Player.Boot.Server;
         var tile = Host.AllObjects.Select(g => g.GetComponent<SlotMachineItem>()).First(t => t != null && t.MachineInfo_N != null && t.MachineInfo_N.code == code);

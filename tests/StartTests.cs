@@ -9,7 +9,7 @@ public class StartTests
     [Fact]
     public void BootLogsInAsGuestAndShowsTheLobby()
     {
-        GameRun.ToLobby();
+        Assert.Empty(GameRun.Faults(GameRun.ToLobby));
         var server = Player.Boot.Server.Player;
         var zone = ClientBase.JoinZoneResp_N;
         Assert.Equal(server.Chips, zone.chips);
