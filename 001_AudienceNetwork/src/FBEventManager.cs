@@ -1,10 +1,10 @@
 using System.Collections.Generic;
+using Facebook.Unity;
 using UnityEngine;
 
 /// <summary>
-/// Facebook app events (marketing statistics). They are logged only while the server has turned
-/// them on (JoinZoneResp.FB_event_open sets isFBEventOpen). The Facebook SDK here has no event
-/// logging, so each event is written to the log.
+/// Facebook app events (marketing statistics), sent through the Facebook SDK only while the
+/// server has turned them on (JoinZoneResp.FB_event_open sets isFBEventOpen).
 /// </summary>
 public class FBEventManager : MonoBehaviour
 {
@@ -17,11 +17,6 @@ public class FBEventManager : MonoBehaviour
         Instance = this;
     }
 
-    public void LogAppEvent(string logEvent, Dictionary<string, object> parameters)
-    {
-        LogAppEvent(logEvent, null, parameters);
-    }
-
     /// <summary>
     /// valueToSum is an amount Facebook adds up over the events of this name.
     /// </summary>
@@ -32,18 +27,6 @@ public class FBEventManager : MonoBehaviour
             return;
         }
 
-        string text = "FBEvent: " + logEvent;
-        if (valueToSum.HasValue)
-        {
-            text += " value=" + valueToSum.Value;
-        }
-        if (parameters != null)
-        {
-            foreach (KeyValuePair<string, object> parameter in parameters)
-            {
-                text += " " + parameter.Key + "=" + parameter.Value;
-            }
-        }
-        Debug.Log(text);
+        FB.LogAppEvent(logEvent, valueToSum, parameters);
     }
 }

@@ -34,6 +34,14 @@ namespace Facebook.Unity
         public string UserId { get; private set; }
     }
 
+    /// <summary>An app event as FB.LogAppEvent was given it.</summary>
+    public class LoggedAppEvent
+    {
+        public string Name { get; internal set; }
+        public float? ValueToSum { get; internal set; }
+        public Dictionary<string, object> Parameters { get; internal set; }
+    }
+
     internal class Result : ILoginResult, IGraphResult
     {
         public string Error { get; set; }
@@ -43,11 +51,14 @@ namespace Facebook.Unity
 
     /// <summary>
     /// Signs in the user id named by StandInUserId (default: environment variable FB_USER_ID);
-    /// with none, a login reports Cancelled. Nothing goes on the network.
+    /// with none, a login reports Cancelled. App events are recorded. Nothing goes on the network.
     /// </summary>
     public static class FB
     {
         public static string StandInUserId { get; set; } = Environment.GetEnvironmentVariable("FB_USER_ID");
+
+        /// <summary>The app events logged so far, in order.</summary>
+        public static readonly List<LoggedAppEvent> LoggedAppEvents = new List<LoggedAppEvent>();
 
         public static bool IsInitialized { get; private set; }
 
@@ -79,6 +90,11 @@ namespace Facebook.Unity
         public static void LogOut()
         {
             AccessToken.CurrentAccessToken = null;
+        }
+
+        public static void LogAppEvent(string logEvent, float? valueToSum = null, Dictionary<string, object> parameters = null)
+        {
+            LoggedAppEvents.Add(new LoggedAppEvent { Name = logEvent, ValueToSum = valueToSum, Parameters = parameters });
         }
 
         /// <summary>Answers "/me..." from the signed-in user's id: id and a name made from it.</summary>
