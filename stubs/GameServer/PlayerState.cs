@@ -69,7 +69,7 @@ namespace GameServer
     public class MachineDef
     {
         public int Code;
-        public string Name, Controller;
+        public string Name;
         public int Rows, BaseBet, Lines, FreeSpinMinCount, TopSymbol;   // TopSymbol: the best paying symbol
         public List<int[]> Strips = new List<int[]>();
         public List<string> StripTexts = new List<string>();
@@ -83,7 +83,7 @@ namespace GameServer
 
         public static MachineDef Load(XElement m, string slotDataDir)
         {
-            var d = new MachineDef { Code = (int)m.Attribute("code"), Name = (string)m.Attribute("name"), Controller = (string)m.Attribute("controller") };
+            var d = new MachineDef { Code = (int)m.Attribute("code"), Name = (string)m.Attribute("name") };
             XElement s = XDocument.Load(Path.Combine(slotDataDir, (string)m.Attribute("slotData"))).Root;
             XElement bet = s.Element("BetData");
             d.BaseBet = Math.Max(1, (int)bet.Attribute("BaseBet"));

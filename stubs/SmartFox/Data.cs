@@ -9,10 +9,6 @@ namespace Sfs2X.Entities.Data
         bool ContainsKey(string key);
         void PutByteArray(string key, ByteArray value);
         ByteArray GetByteArray(string key);
-        void PutUtfString(string key, string value);
-        string GetUtfString(string key);
-        void PutInt(string key, int value);
-        int GetInt(string key);
     }
 
     /// <summary>Typed values by key.</summary>
@@ -29,12 +25,6 @@ namespace Sfs2X.Entities.Data
 
         public void PutByteArray(string key, ByteArray value) { values[key] = value; }
         public ByteArray GetByteArray(string key) { return Get<ByteArray>(key); }
-
-        public void PutUtfString(string key, string value) { values[key] = value; }
-        public string GetUtfString(string key) { return Get<string>(key); }
-
-        public void PutInt(string key, int value) { values[key] = value; }
-        public int GetInt(string key) { return Get<int>(key); }
 
         private T Get<T>(string key)
         {
