@@ -7,7 +7,6 @@ namespace Sfs2X.Entities.Data
     public interface ISFSObject
     {
         bool ContainsKey(string key);
-        void PutByteArray(string key, ByteArray value);
         ByteArray GetByteArray(string key);
     }
 
@@ -15,11 +14,6 @@ namespace Sfs2X.Entities.Data
     public class SFSObject : ISFSObject
     {
         private readonly Dictionary<string, object> values = new Dictionary<string, object>();
-
-        public static SFSObject NewInstance()
-        {
-            return new SFSObject();
-        }
 
         public bool ContainsKey(string key) { return values.ContainsKey(key); }
 

@@ -13,7 +13,6 @@ namespace UnityEngine
         private static int s_NextId;
 
         public virtual string name { get { return m_Name; } set { m_Name = value; } }
-        public int GetInstanceID() { return m_Id; }
         internal Object CloneAsset()
         {
             var o = (Object)MemberwiseClone();
@@ -242,7 +241,6 @@ namespace UnityEngine
             Host.Refresh(gameObject);
         }
 
-        public int GetSiblingIndex() { return m_Parent == null ? 0 : m_Parent.m_Children.IndexOf(this); }
         public void SetSiblingIndex(int index)
         {
             if (m_Parent == null) return;
@@ -273,8 +271,6 @@ namespace UnityEngine
     {
         internal Vector2 m_SizeDelta = new Vector2(100, 100);
         internal Vector2 m_Pivot = new Vector2(0.5f, 0.5f);
-        internal Vector2 m_AnchorMin = new Vector2(0.5f, 0.5f);
-        internal Vector2 m_AnchorMax = new Vector2(0.5f, 0.5f);
 
         // Anchors are taken to sit at the parent's pivot, so the anchored position is the local x/y.
         public Vector2 anchoredPosition
@@ -284,8 +280,6 @@ namespace UnityEngine
         }
         public Vector2 sizeDelta { get { return m_SizeDelta; } set { m_SizeDelta = value; } }
         public Vector2 pivot { get { return m_Pivot; } set { m_Pivot = value; } }
-        public Vector2 anchorMin { get { return m_AnchorMin; } set { m_AnchorMin = value; } }
-        public Vector2 anchorMax { get { return m_AnchorMax; } set { m_AnchorMax = value; } }
         public Rect rect { get { return new Rect(-m_Pivot.x * m_SizeDelta.x, -m_Pivot.y * m_SizeDelta.y, m_SizeDelta.x, m_SizeDelta.y); } }
     }
 
@@ -297,13 +291,11 @@ namespace UnityEngine
             get { return m_Enabled; }
             set { if (m_Enabled == value) return; m_Enabled = value; Host.Refresh(this); }
         }
-        public bool isActiveAndEnabled { get { return m_Enabled && gameObject.activeInHierarchy; } }
     }
 
     public class MonoBehaviour : Behaviour
     {
         [NonSerialized] internal bool m_Awoken, m_OnEnabled, m_Started;
-        [NonSerialized] internal Action m_Update, m_LateUpdate, m_FixedUpdate;
 
         public Coroutine StartCoroutine(IEnumerator routine) { return Host.StartCoroutine(this, routine, null); }
         public Coroutine StartCoroutine(string methodName)

@@ -272,8 +272,6 @@ namespace UnityEngine
     public sealed class CanvasGroup : Component
     {
         public float alpha { get; set; } = 1f;
-        public bool interactable { get; set; } = true;
-        public bool blocksRaycasts { get; set; } = true;
     }
 
     public sealed class SpriteRenderer : Component

@@ -18,7 +18,6 @@ namespace UnityEngine.Events
     public class UnityEvent : UnityEventBase
     {
         public void AddListener(UnityAction call) { m_Calls.Add(call); }
-        public void RemoveListener(UnityAction call) { m_Calls.Remove(call); }
         public void Invoke() { foreach (UnityAction call in m_Calls.ToArray()) call(); }
     }
 }
@@ -106,7 +105,6 @@ namespace UnityEngine.UI
     {
         public string text { get; set; } = "";
         public int fontSize { get; set; } = 14;
-        public Font font { get; set; }
     }
 
     public struct SpriteState
@@ -148,12 +146,11 @@ namespace UnityEngine.UI
     public class ScrollRect : UIBehaviour
     {
         public float verticalNormalizedPosition { get; set; } = 1f;
-        public float horizontalNormalizedPosition { get; set; }
     }
 
     public class RectOffset
     {
-        public int left, right, top, bottom;
+        public int top;
     }
 
     public abstract class LayoutGroup : UIBehaviour
