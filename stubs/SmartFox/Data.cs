@@ -7,12 +7,7 @@ namespace Sfs2X.Entities.Data
     public interface ISFSObject
     {
         bool ContainsKey(string key);
-        void PutByteArray(string key, ByteArray value);
         ByteArray GetByteArray(string key);
-        void PutUtfString(string key, string value);
-        string GetUtfString(string key);
-        void PutInt(string key, int value);
-        int GetInt(string key);
     }
 
     /// <summary>Typed values by key.</summary>
@@ -20,21 +15,10 @@ namespace Sfs2X.Entities.Data
     {
         private readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
-        public static SFSObject NewInstance()
-        {
-            return new SFSObject();
-        }
-
         public bool ContainsKey(string key) { return values.ContainsKey(key); }
 
         public void PutByteArray(string key, ByteArray value) { values[key] = value; }
         public ByteArray GetByteArray(string key) { return Get<ByteArray>(key); }
-
-        public void PutUtfString(string key, string value) { values[key] = value; }
-        public string GetUtfString(string key) { return Get<string>(key); }
-
-        public void PutInt(string key, int value) { values[key] = value; }
-        public int GetInt(string key) { return Get<int>(key); }
 
         private T Get<T>(string key)
         {
