@@ -92,12 +92,31 @@ namespace Player
                     view.WinNumberText.CurText = view.WinNumberText.gameObject.AddComponent<UnityEngine.UI.Text>();
                     mammoth.FreeSpinWheelStartTip = Node(go, "FreeSpinWheelStartTip"); mammoth.FreeSpinWheelStartTip.SetActive(false);
                     mammoth.FreeSpinWithMultTip = Child<TipFreeSpinStartStart>(go, false).gameObject;
+                    mammoth.JackpotValueTextList = Children<NumberStepJackpot>(go, 5, true);   // a label per pool
                 } },
-            // ReelVegas: a jackpot odd picture and arrow per odd tier (0..2).
+            // ReelVegas: a jackpot odd picture and arrow per odd tier (0..2); a jackpot label per pool (1..6, as the spin's jackpot type counts them).
             { "22", (go, slot) =>
                 {
+                    Set(slot, "NumberStepReelVegasJackpotValueTextList", Children<NumberStepReelVegasJackpot>(go, 7, true));
                     Set(slot, "jackpotOddSpriteList", Enumerable.Range(0, 3).Select(i => new Sprite { name = "jackpot_odd" + i }).ToList());
                     Set(slot, "jackpotArrowSpriteList", Enumerable.Range(0, 3).Select(i => new Sprite { name = "jackpot_arrow" + i }).ToList());
+                } },
+            // MagnetRespin: a label per pool, on the reels and in the feature.
+            { "25", (go, slot) =>
+                {
+                    var magnet = (SlotMachineController_MagnetRespin)slot;
+                    magnet.JackpotValueTextList = Children<NumberStepDiamondJackpot>(go, 5, true);
+                    magnet.FeatureJackpotValueTextList = Children<NumberStepDiamondJackpot>(go, 5, true);
+                } },
+            // PinkStorm: a label per pool with its highlight (hidden); its own free-spin start tip, whose button calls the machine's
+            // OnFreeSpinStartEndTipButtonClicked (no TipFreeSpinStartStart: the machine shows it without Show), and a diamond column effect per reel, held hidden.
+            { "23", (go, slot) =>
+                {
+                    var pink = (SlotMachineController_PinkStorm)slot;
+                    pink.JackpotValueTextList = Children<NumberStepDiamondJackpot>(go, 5, true);
+                    pink.JackpotHighLightEffectList = Hidden(go, "JackpotHighLight", 5);
+                    slot.FreeSpinStartStartTip = Hidden(go, "FreeSpinStartTip", 1)[0];
+                    pink.AddDiamondColumnEffectList = Hidden(go, "AddDiamondColumnEffect", 5);
                 } },
             // IceRiches: the ice panel with six icons/panels/effects, five multiplier columns of three and the total.
             { "13", (go, slot) =>
@@ -137,12 +156,13 @@ namespace Player
             // others), the objects no field points to, and the views kept hidden until the game opens them.
             Scene<HomeControllers>("Home", false, root =>
             {
-                Child<TopBar>(root, true);
+                Bar(root);
                 Child<SlotMachineItemManager>(root, true).ItemGo = Resources.Load<GameObject>("Home/SlotMachineItem");
                 Child<SettingsView>(root, false);
                 Child<RedeemView>(root, false);   // a sibling: the settings view hides itself, then opens it
                 Child<TournamentAdView>(root, false);
-                Child<UpdateNotificationView>(root, false);
+                var update = Child<UpdateNotificationView>(root, false);
+                update.ImageBg = Child<UnityEngine.UI.Image>(update.gameObject, true).rectTransform;   // its background, an image
                 Child<WelcomeBackBonusView>(root, false);
                 Child<ReceiveAddRewardView>(root, false);
                 Child<SlotsTournamentWinner>(root, false);
@@ -151,6 +171,12 @@ namespace Player
                 daily.BonusTexList = Enumerable.Range(0, 12).Select(i => Child<UnityEngine.UI.Text>(daily.gameObject, true)).ToList();
                 Child<EmailBonusView>(root, false);
                 Child<InboxView>(root, false).InboxItemView = Resources.Load<GameObject>("Home/InboxItemView");
+                // The rolling banner, shown by the lobby: a page per banner the zone reply lists, made from the banner button.
+                var banner = Child<RollingBannerView>(root, false);
+                root.GetComponent<HomeControllers>().RollingBannerView = banner.gameObject;
+                banner.BannerPageView = Child<PageView>(banner.gameObject, true);
+                banner.BannerPageView.Content = Node(banner.BannerPageView.gameObject, "Content").GetComponent<RectTransform>();
+                banner.BannerItem = Resources.Load<UnityEngine.UI.Button>("Home/BannerItem");
                 Child<ProfileIcon>(root, false).HeadIcon = Resources.Load<UnityEngine.UI.Button>("Home/ProfileHeadIcon");
                 // The hourly bonus's video button: shown while the hourly timer runs and a video can play.
                 var video = Child<ShowRewardedVideo>(root, true);
@@ -176,12 +202,14 @@ namespace Player
                 Set(bar, "winAuList", Clips(4));    // one per win tier
                 Set(bar, "betAuList", Clips(10));   // one per bet level
                 game.Top = Node(root, "Top");
-                Child<TopBar>(game.Top, true);
+                Bar(game.Top);
                 Child<SettingsView>(root, false);
                 Child<RedeemView>(root, false);   // a sibling: the settings view hides itself, then opens it
                 game.Front = Node(root, "Front");
                 Node(game.Front, "FrontEffect");
                 Child<BankruptBonus>(root, false);
+                game.MaxBetUp_N = Child<MaxBetUp>(root, false);
+                game.RecommendedSlotMachine_N = Child<RecommendedSlotMachine>(root, false);
                 // The big-win tip, held hidden with its three tier animations off until a big win plays one.
                 var big = game.TipBigWin_N = Child<TipBigWin>(root, false);
                 big.BigWin_1_Animation = Node(big.gameObject, "BigWin_1_Animation"); big.BigWin_2_Animation = Node(big.gameObject, "BigWin_2_Animation"); big.BigWin_3_Animation = Node(big.gameObject, "BigWin_3_Animation");
@@ -190,8 +218,7 @@ namespace Player
                 // The tournament panel starts on no tier: the first bet picks one and asks for its round.
                 game.SlotsTournamentPanel_N = Child<SlotsTournamentPanel>(root, true);
                 game.SlotsTournamentPanel_N.TournamentLevel = 0;
-                game.SlotsTournamentPanel_N.PlayerItem = Child<SlotsTournamentPlayerItem>(game.SlotsTournamentPanel_N.gameObject, false);   // the row template, on its background
-                game.SlotsTournamentPanel_N.PlayerItem.gameObject.AddComponent<UnityEngine.UI.Image>();
+                game.SlotsTournamentPanel_N.PlayerItem = Resources.Load<SlotsTournamentPlayerItem>("Tournament/PlayerItem");   // the row template
                 // The out-of-chips offers: three price/chips/old-chips labels.
                 var keep = Child<KeepOnSpinningView>(root, false);
                 keep.PrizeText = Labels(keep.gameObject, 3); keep.ChipsText = Labels(keep.gameObject, 3); keep.OldChipsText = Labels(keep.gameObject, 3);
@@ -281,7 +308,28 @@ namespace Player
 
         static System.Collections.Generic.List<UnityEngine.UI.Text> Labels(GameObject parent, int count)
         {
-            return Enumerable.Range(0, count).Select(i => Child<UnityEngine.UI.Text>(parent, true)).ToList();
+            return Children<UnityEngine.UI.Text>(parent, count, true);
+        }
+
+        static System.Collections.Generic.List<T> Children<T>(GameObject parent, int count, bool active) where T : Component
+        {
+            return Enumerable.Range(0, count).Select(i => Child<T>(parent, active)).ToList();
+        }
+
+        /// <summary>Objects held hidden until the game shows them, numbered after a name.</summary>
+        static System.Collections.Generic.List<GameObject> Hidden(GameObject parent, string name, int count)
+        {
+            var list = Enumerable.Range(0, count).Select(i => Node(parent, name + i)).ToList();
+            list.ForEach(go => go.SetActive(false));
+            return list;
+        }
+
+        /// <summary>The top bar, its chips counter counting on its own text from the start (as its Start would take it).</summary>
+        static void Bar(GameObject parent)
+        {
+            var bar = Child<TopBar>(parent, true);
+            bar.CoinNumberStep = Named<NumberStep>(bar.gameObject, "CoinNumberStep", true);
+            bar.CoinNumberStep.CurText = bar.CoinNumberStep.GetComponent<UnityEngine.UI.Text>();
         }
 
         static System.Collections.Generic.List<Sprite> Sprites(string name)
@@ -319,7 +367,7 @@ namespace Player
                 {
                     go.name = "SlotMachine_" + code;
                     go.AddComponent<RectTransform>();
-                    go.AddComponent<ABSlotData>().SlotData = Resources.Load<TextAsset>("SlotData/SlotData_" + code);
+                    var data = go.AddComponent<ABSlotData>().SlotData = Resources.Load<TextAsset>("SlotData/SlotData_" + code);
                     var art = go.AddComponent<ABSlotSprite>();
                     art.BgSprite = Sprites("bg"); art.FrameBgSprite = Sprites("frame_bg"); art.FrameSprite = Sprites("frame");
                     art.BgFreeSprite = Sprites("bg_free"); art.FrameFreeBgSprite = Sprites("frame_free_bg"); art.FrameFreeSprite = Sprites("frame_free");
@@ -335,6 +383,13 @@ namespace Player
                     // The free-spin tips, held hidden, each with its view.
                     slot.FreeSpinStartStartTip = Child<TipFreeSpinStartStart>(go, false).gameObject;
                     slot.FreeSpinEndStartTip = Child<TipFreeSpinEndStart>(go, false).gameObject;
+                    // The pay table, held hidden: a label per pay of the machine's symbols.
+                    var pay = Child<PayTable>(go, false);
+                    pay.multipleTextList = Labels(pay.gameObject, XDocument.Parse(data.text).Descendants("SymbolRewardData").Count());
+                    slot.PayTableTip = pay.gameObject;
+                    // Its sale offer (mega offer, level-up booster, happy hour), held hidden: a panel per sale layout.
+                    var sale = Named<MachineSaleView>(go, "MachineSaleView", false);
+                    sale.TypePanelList = Enumerable.Range(1, 3).Select(i => Node(sale.gameObject, "SaleType" + i)).ToList();
                     go.GetComponent<ABSlotSound>().BonusStopAuList = Clips(5);   // a bonus stop sound per reel
                     Action<GameObject, SlotMachineController> extra;
                     if (MachineExtras.TryGetValue(code, out extra)) extra(go, slot);
@@ -349,6 +404,8 @@ namespace Player
                 });
             }
             Host.RegisterPrefab("Home/SlotMachineItem", go => go.AddComponent<SlotMachineItem>());
+            Host.RegisterPrefab("Home/BannerItem", go => go.AddComponent<UnityEngine.UI.Button>());
+            Host.RegisterPrefab("Tournament/PlayerItem", go => go.AddComponent<SlotsTournamentPlayerItem>().gameObject.AddComponent<UnityEngine.UI.Image>());   // a rank row, on its background
             // PotOfLuck's pot, tapped as a button.
             Host.RegisterPrefab("SlotMachines/PotOfLuckItem", go => go.AddComponent<SlotsMiniGame_PotOfLuck_Item>().ItemButton = go.AddComponent<UnityEngine.UI.Button>());
             Host.RegisterPrefab("Home/ProfileHeadIcon", go =>
@@ -379,7 +436,10 @@ namespace Player
             Host.RegisterPrefab("Activity/QuestChallenge", go =>
             {
                 var view = Named<QuestChallengeView>(go, "QuestChallengeView", false);
-                Named<QuestChallengeProgressView>(go, "QuestChallengeProgressPanel", true).QuestChallengeView_N = view;
+                var progress = Named<QuestChallengeProgressView>(go, "QuestChallengeProgressPanel", true);
+                progress.QuestChallengeView_N = view;
+                progress.PercentBg = Node(progress.gameObject, "PercentBg");   // the percent shows on its background, hidden with it
+                progress.PercentText = Child<UnityEngine.UI.Text>(progress.PercentBg, true);
                 // The route's task points, its light line (a share per point) and the prize icons, tapped as buttons.
                 view.RouteItemList = Enumerable.Range(0, 4).Select(i => Child<UnityEngine.UI.Image>(view.gameObject, true)).ToList();
                 var light = Child<QuestChallengeRouteItem>(view.gameObject, true);

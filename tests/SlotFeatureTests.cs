@@ -174,6 +174,7 @@ public class SlotFeatureTests
     {
         GameRun.ToLobby();
         Player.Boot.Server.Random = new System.Random(seed);
+        GameRun.Until(() => SlotJackpotManager.MammothJackpotCurInfo != null);   // the lobby's first pool refresh: Mammoth reads its pools as it starts
         var tile = Host.AllObjects.Select(g => g.GetComponent<SlotMachineItem>()).First(t => t != null && t.MachineInfo_N != null && t.MachineInfo_N.code == code);
         tile.OnClick();
         GameRun.Until(() => tile.SlotMachineData_N.MachineDownloadVersion == tile.SlotMachineConfig_N.MachineDownloadVersion);

@@ -97,6 +97,7 @@ public class SlotMachineTests
     static BottomBar Enter(int code)
     {
         var server = Player.Boot.Server;
+        GameRun.Until(() => SlotJackpotManager.MammothJackpotCurInfo != null);   // the lobby's first pool refresh: Mammoth reads its pools as it starts
         var tile = Host.AllObjects.Select(g => g.GetComponent<SlotMachineItem>()).First(t => t != null && t.MachineInfo_N != null && t.MachineInfo_N.code == code);
         tile.OnClick();
         GameRun.Until(() => tile.SlotMachineData_N.IsLocal || tile.SlotMachineData_N.MachineDownloadVersion == tile.SlotMachineConfig_N.MachineDownloadVersion);

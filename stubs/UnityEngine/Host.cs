@@ -507,13 +507,7 @@ namespace UnityEngine
                 foreach (var c in child.m_Components) queue.Enqueue(new KeyValuePair<Component, int>(c, depth + 1));
                 return comp;
             }
-            if (typeof(Object).IsAssignableFrom(ft))
-            {
-                if (ft.IsAbstract) return null;
-                var art = (Object)Activator.CreateInstance(ft, true);
-                art.name = name;
-                return art;
-            }
+            if (typeof(Object).IsAssignableFrom(ft)) return Art(ft, name);
             if (Serialization.IsPlainSerializable(ft) && depth < MaxDepth && ft.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
             {
                 var inst = Activator.CreateInstance(ft, true);
@@ -521,6 +515,15 @@ namespace UnityEngine
                 return inst;
             }
             return null;
+        }
+
+        /// <summary>Blank art (sprite, texture, clip, material, font) of that type, named.</summary>
+        internal static Object Art(Type ft, string name)
+        {
+            if (ft.IsAbstract) return null;
+            var art = (Object)Activator.CreateInstance(ft, true);
+            art.name = name;
+            return art;
         }
 
         /// <summary>A field typed as a base of other game components is set at run time: no blank base object for it.</summary>

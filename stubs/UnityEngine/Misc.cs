@@ -142,6 +142,9 @@ namespace UnityEngine
                     var file = Path.Combine(Host.ResourcesRoot, path + ext);
                     if (File.Exists(file)) return new TextAsset(File.ReadAllBytes(file)) { name = Path.GetFileName(path) };
                 }
+            // Art that nothing registered is a blank placeholder named after its path.
+            if (type != typeof(Object) && type != typeof(TextAsset) && type != typeof(GameObject) && !typeof(Component).IsAssignableFrom(type))
+                return Placeholders.Art(type, path);
             return null;
         }
 
