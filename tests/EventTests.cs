@@ -56,6 +56,7 @@ public class EventTests
         Spin(bar);
         var progress = GameRun.Active<QuestChallengeProgressView>();
         Assert.True(progress.CollectBtn.activeSelf);
+        Assert.False(progress.PercentText.gameObject.activeInHierarchy);   // the done task's percent hides with its background
         progress.OnQuestChallengeView();
         GameRun.Until(() => progress.QuestChallengeView_N.PrizePanel.activeSelf);
         long chips = player.Chips;
@@ -77,6 +78,7 @@ public class EventTests
         Spin(bar);
         long won = player.Tournaments[1].WinSum;
         Assert.True(won >= 10);   // a tenth of the pool: first place
+        Assert.Equal(6, GameRun.Texts("Rank").Length);   // the panel's rank rows: the top three, then the three around the player
         Assert.Equal(won, TournamentModel.Instance.getTournamentLevelData(1).mywinpool);
         long chips = player.Chips;
         Host.FrameStep = 1;

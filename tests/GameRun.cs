@@ -34,10 +34,15 @@ public static class GameRun
         method.Invoke(null, null);
     }
 
-    /// <summary>Boots and runs until the lobby is up with the loading screen gone.</summary>
-    public static void ToLobby()
+    /// <summary>Boots and runs until the lobby is up with the loading screen gone (the new player's state set before the zone reply).</summary>
+    public static void ToLobby(Action<GameServer.PlayerState> newPlayer = null)
     {
         Boot();
+        if (newPlayer != null)
+        {
+            Until(() => Player.Boot.Server.Player != null);
+            newPlayer(Player.Boot.Server.Player);
+        }
         Until(() => IsOpen("Home") && !IsOpen("Loading") && ClientBase.JoinZoneResp_N != null);
     }
 

@@ -52,6 +52,15 @@ public class SlotFeatureTests
         GameRun.Until(() => text.text == pools[3].ToString("N0"), 4000);
     }
 
+    [Theory, InlineData(22), InlineData(23), InlineData(24), InlineData(25)]
+    public void AMachinesJackpotLabelsShowItsPools(int code)
+    {
+        Enter(code, 8);
+        var labels = SlotMachineController.Instance.GetComponentsInChildren<MonoBehaviour>().Where(c => c.GetType().Name.StartsWith("NumberStep") && c.GetType().Name.EndsWith("Jackpot"))
+            .Select(c => (UnityEngine.UI.Text)c.GetType().GetField("numberText", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(c)).ToList();
+        GameRun.Until(() => labels.Count(t => t.text.Length > 1) >= Player.Boot.Server.Jackpots[code].Count);   // a pool on each label
+    }
+
     [Fact]
     public void AOnePoolJackpotShowsThePoolPlusTheQualifyingBet()
     {
@@ -169,15 +178,53 @@ public class SlotFeatureTests
         Assert.Equal(chips + run.Win, server.Player.Chips);
     }
 
-    /// <summary>Taps the machine's lobby tile (twice for a machine still to download), with the server's random numbers seeded.</summary>
-    static BottomBar Enter(int code, int seed)
+    [Fact]
+    public void PinkStormsOwnFreeSpinStartTipStartsTheFreeSpinsTheServerPlays()
     {
-        GameRun.ToLobby();
+        var bar = Enter(23, 5);   // seed 5: four scatters on the first spin, ten free spins
+        var server = Player.Boot.Server;
+        var pink = (SlotMachineController_PinkStorm)SlotMachineController.Instance;
+        bar.OnSpin();
+        GameRun.Until(() => pink.FreeSpinStartStartTip.activeInHierarchy);
+        var run = server.Player.FreeSpins[23];
+        Assert.Equal(10, run.Left);
+        Assert.Null(GameRun.Active<TipFreeSpinStartStart>());   // its own tip, not the common one (whose OK needs Show)
+        long chips = server.Player.Chips;
+        pink.OnFreeSpinStartEndTipButtonClicked();   // the tip's button
+        GameRun.Until(() => pink.AddDiamondColumnEffectList.Any(e => e.activeSelf));   // the diamonds drop column by column
+        GameRun.Until(() => run.Left == 0 && GameRun.Active<TipFreeSpinEndStart>() != null, 8000);
+        Assert.Equal(30, run.Played);   // with the spins its free spins won again
+        Assert.Equal(run.Played + 1, server.Player.SpinTimes);
+        Assert.Equal(chips + run.Win, server.Player.Chips);
+    }
+
+    [Fact]
+    public void TheLevel8BoosterShowsItsOfferInTheMachineWhichSpinsOnOnceItIsClosed()
+    {
+        var bar = Enter(1, 8, p => { p.Level = 7; p.NeedExp = 7000; p.Exp = 6990; });   // the first spin's exp reaches level 8
+        var server = Player.Boot.Server;
+        Assert.Null(GameRun.Active<MaxBetUp>());   // held hidden until a level opens a bet
+        bar.OnSpin();
+        GameRun.Until(() => GameRun.Active<MaxBetUp>() != null);   // level 8 opens a bet, then the booster
+        GameRun.Active<MaxBetUp>().OnOK();
+        var sale = PromoteController.Instance.MachineSaleView;
+        GameRun.Until(() => sale.gameObject.activeInHierarchy);
+        Assert.Equal(new[] { "300,000", "FOR ONLY $1.99" }, new[] { sale.ChipsText.text, sale.PriceText.text });   // settings' level booster
+        sale.OnCloseBtnClick();
+        GameRun.Until(() => !sale.gameObject.activeSelf);
+        bar.OnSpin();
+        GameRun.Until(() => server.Player.SpinTimes == 2 && !bar.IsSpining);
+    }
+
+    /// <summary>Taps the machine's lobby tile (twice for a machine still to download), with the server's random numbers seeded.</summary>
+    static BottomBar Enter(int code, int seed, Action<GameServer.PlayerState> newPlayer = null)
+    {
+        GameRun.ToLobby(newPlayer);
         Player.Boot.Server.Random = new System.Random(seed);
-        GameRun.Until(() => SlotJackpotManager.MammothJackpotCurInfo != null);   // the lobby's first pool refresh: Mammoth reads its pools as it starts
+        if (code == 24) GameRun.Until(() => SlotJackpotManager.MammothJackpotCurInfo != null);   // the lobby's first pool refresh: Mammoth reads its pools as it starts
         var tile = Host.AllObjects.Select(g => g.GetComponent<SlotMachineItem>()).First(t => t != null && t.MachineInfo_N != null && t.MachineInfo_N.code == code);
         tile.OnClick();
-        GameRun.Until(() => tile.SlotMachineData_N.MachineDownloadVersion == tile.SlotMachineConfig_N.MachineDownloadVersion);
+        GameRun.Until(() => tile.SlotMachineData_N.IsLocal || tile.SlotMachineData_N.MachineDownloadVersion == tile.SlotMachineConfig_N.MachineDownloadVersion);
         if (!tile.SlotMachineData_N.IsLocal)
             tile.OnClick();
         GameRun.Until(() => GamePlayControllers.IsGameStartComplete && !GameRun.IsOpen("Loading"));

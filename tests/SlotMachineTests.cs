@@ -29,6 +29,20 @@ public class SlotMachineTests
         Assert.IsType<SlotMachineController_GoldDiggin>(SlotMachineController.Instance);
     }
 
+    [Fact]
+    public void TheTopBarCounterShowsTheChipsInAMachineAndBackInTheLobby()
+    {
+        GameRun.ToLobby();
+        var bar = Enter(1);
+        var server = Player.Boot.Server;
+        Assert.Equal(server.Player.Chips.ToString("N0"), GameRun.Texts("CoinNumberStep").Single());
+        bar.OnSpin();
+        GameRun.Until(() => server.Player.SpinTimes == 1 && !bar.IsSpining);
+        GameRun.Active<TopBar>().OnToHome();
+        GameRun.Until(() => GameRun.IsOpen("Home") && !GameRun.IsOpen("Loading"));
+        Assert.Equal(server.Player.Chips.ToString("N0"), GameRun.Texts("CoinNumberStep").Single());
+    }
+
     /// <summary>Every machine's code, from the server's machine table.</summary>
     public static IEnumerable<object[]> Machines()
     {
@@ -48,6 +62,10 @@ public class SlotMachineTests
         {
             var bar = Enter(code);
             var server = Player.Boot.Server;
+            bar.OnSlotInfo();   // the machine's pay table opens and closes
+            var payTable = SlotMachineController.Instance.PayTableTip.GetComponent<PayTable>();
+            Assert.True(payTable.isActiveAndEnabled);
+            payTable.OnBackToGame();
             for (int spin = 1; spin <= 5; spin++)
             {
                 // The player taps spin until the spin starts (a tap may first end a win show) and answers the free-spin tips.
@@ -97,7 +115,7 @@ public class SlotMachineTests
     static BottomBar Enter(int code)
     {
         var server = Player.Boot.Server;
-        GameRun.Until(() => SlotJackpotManager.MammothJackpotCurInfo != null);   // the lobby's first pool refresh: Mammoth reads its pools as it starts
+        if (code == 24) GameRun.Until(() => SlotJackpotManager.MammothJackpotCurInfo != null);   // the lobby's first pool refresh: Mammoth reads its pools as it starts
         var tile = Host.AllObjects.Select(g => g.GetComponent<SlotMachineItem>()).First(t => t != null && t.MachineInfo_N != null && t.MachineInfo_N.code == code);
         tile.OnClick();
         GameRun.Until(() => tile.SlotMachineData_N.IsLocal || tile.SlotMachineData_N.MachineDownloadVersion == tile.SlotMachineConfig_N.MachineDownloadVersion);
