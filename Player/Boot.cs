@@ -404,7 +404,7 @@ namespace Player
                 });
             }
             Host.RegisterPrefab("Home/SlotMachineItem", go => go.AddComponent<SlotMachineItem>());
-            Host.RegisterPrefab("Home/BannerItem", go => go.AddComponent<UnityEngine.UI.Button>());
+            Host.RegisterPrefab("Home/BannerItem", go => go.AddComponent<UnityEngine.UI.Image>().gameObject.AddComponent<UnityEngine.UI.Button>());   // a banner page: its picture, tapped
             Host.RegisterPrefab("Tournament/PlayerItem", go => go.AddComponent<SlotsTournamentPlayerItem>().gameObject.AddComponent<UnityEngine.UI.Image>());   // a rank row, on its background
             // PotOfLuck's pot, tapped as a button.
             Host.RegisterPrefab("SlotMachines/PotOfLuckItem", go => go.AddComponent<SlotsMiniGame_PotOfLuck_Item>().ItemButton = go.AddComponent<UnityEngine.UI.Button>());
