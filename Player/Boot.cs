@@ -108,8 +108,8 @@ namespace Player
                     magnet.JackpotValueTextList = Children<NumberStepDiamondJackpot>(go, 5, true);
                     magnet.FeatureJackpotValueTextList = Children<NumberStepDiamondJackpot>(go, 5, true);
                 } },
-            // PinkStorm: a label per pool with its highlight (hidden); its own free-spin start tip, whose button calls the machine's
-            // OnFreeSpinStartEndTipButtonClicked (no TipFreeSpinStartStart: the machine shows it without Show), and a diamond column effect per reel, held hidden.
+            // PinkStorm: a label per pool with its highlight (hidden); its own free-spin start tip, whose button is the machine's
+            // OnFreeSpinStartEndTipButtonClicked (not TipFreeSpinStartStart, which it never Shows), and a diamond column effect per reel, held hidden.
             { "23", (go, slot) =>
                 {
                     var pink = (SlotMachineController_PinkStorm)slot;
@@ -208,7 +208,7 @@ namespace Player
                 game.Front = Node(root, "Front");
                 Node(game.Front, "FrontEffect");
                 Child<BankruptBonus>(root, false);
-                game.MaxBetUp_N = Child<MaxBetUp>(root, false);
+                game.MaxBetUp_N = Child<MaxBetUp>(root, false);   // the level-up popups, held hidden until a level-up shows one
                 game.RecommendedSlotMachine_N = Child<RecommendedSlotMachine>(root, false);
                 // The big-win tip, held hidden with its three tier animations off until a big win plays one.
                 var big = game.TipBigWin_N = Child<TipBigWin>(root, false);
