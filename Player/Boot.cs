@@ -131,6 +131,8 @@ namespace Player
             Host.ResourcesRoot = Environment.GetEnvironmentVariable("UNITY_RESOURCES_DIR") ?? Path.Combine(game, "Resources");
             string serverData = Path.Combine(root, "stubs", "GameServer", "Data");
             Server = new SlotServer(serverData);
+            DateTime t0 = Server.Clock();
+            Server.Clock = () => t0.AddSeconds(Time.realtimeSinceStartup);   // the server's clock goes with the game's
             SmartFox.ServerLink = Server;
 
             // What each scene file holds: its root named after the scene with its controller (popups open over the
@@ -171,6 +173,12 @@ namespace Player
                 game.BottomBar = bar.gameObject;
                 bar.SpinEffect = Node(bar.gameObject, "SpinEffect");
                 bar.SpinEffect.AddComponent<Animator>();
+                // The spin button: one control pressed, released and clicked (a click spins, a long hold starts auto-spin).
+                bar.BtnSpin = Named<UnityEngine.UI.Button>(bar.gameObject, "BtnSpin", true);
+                bar.BtnSpin.gameObject.AddComponent<UnityEngine.UI.Image>();
+                bar.BtnSpinPress = bar.BtnSpin.gameObject.AddComponent<Button_Press>(); bar.BtnSpinPress.Type = "Spin";
+                bar.BtnSpinRelease = bar.BtnSpin.gameObject.AddComponent<Button_Release>(); bar.BtnSpinRelease.Type = "Spin";
+                bar.BtnSpin.onClick.AddListener(bar.OnSpin);
                 bar.WinAnimationSprite = Node(bar.gameObject, "WinAnimationSprite").AddComponent<UnityEngine.UI.Image>();
                 bar.WinAnimationSprite.gameObject.AddComponent<Animator>();
                 Set(bar, "winAuList", Clips(4));    // one per win tier

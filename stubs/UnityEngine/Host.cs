@@ -70,10 +70,25 @@ namespace UnityEngine
             ProcessDestroyQueue();
         }
 
+        /// <summary>Unity's quit path: OnApplicationQuit to each running behaviour, then every object destroyed (OnDisable, OnDestroy).</summary>
+        public static void Quit()
+        {
+            foreach (var b in s_Behaviours.ToArray()) if (Live(b)) Call(b, "OnApplicationQuit");
+            DestroyAll();
+        }
+
+        /// <summary>The player going to the background (true) or coming back (false): OnApplicationPause to each running behaviour.</summary>
+        public static void Pause(bool paused)
+        {
+            foreach (var b in s_Behaviours.ToArray()) if (Live(b)) Call(b, "OnApplicationPause", paused);
+        }
+
+        static void DestroyAll() { foreach (var go in s_Objects.ToArray()) if (go.transform.m_Parent == null) DestroyNow(go); }
+
         /// <summary>Destroy everything, forget registrations and scenes, time back to 0.</summary>
         public static void Reset()
         {
-            foreach (var go in s_Objects.ToArray()) if (go.transform.m_Parent == null) DestroyNow(go);
+            DestroyAll();
             foreach (var t in s_Templates.Values) t.m_Destroyed = true;
             s_Objects.Clear(); s_Behaviours.Clear(); s_Coroutines.Clear(); s_DestroyQueue.Clear(); s_PendingLoads.Clear();
             s_Scenes.Clear(); s_Prefabs.Clear(); s_Templates.Clear(); s_LoadedScenes.Clear();
@@ -127,21 +142,22 @@ namespace UnityEngine
         }
 
         static readonly Dictionary<KeyValuePair<Type, string>, MethodInfo> s_Methods = new Dictionary<KeyValuePair<Type, string>, MethodInfo>();
-        internal static MethodInfo FindMethod(Type type, string name)
+        internal static MethodInfo FindMethod(Type type, string name, params Type[] args)
         {
-            var key = new KeyValuePair<Type, string>(type, name);
+            var key = new KeyValuePair<Type, string>(type, args.Length == 0 ? name : name + "(" + args[0].Name);
             MethodInfo m;
             if (s_Methods.TryGetValue(key, out m)) return m;
             for (var t = type; m == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-                m = t.GetMethod(name, BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+                m = t.GetMethod(name, BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, args, null);
             return s_Methods[key] = m;
         }
 
-        static void Call(MonoBehaviour b, string message)
+        /// <summary>Sends a message as Unity does: to the method of that name taking no argument, or taking the one bool given.</summary>
+        static void Call(MonoBehaviour b, string message, bool? arg = null)
         {
-            var m = FindMethod(b.GetType(), message);
+            var m = arg == null ? FindMethod(b.GetType(), message) : FindMethod(b.GetType(), message, typeof(bool));
             if (m == null) return;
-            try { m.Invoke(b, null); }
+            try { m.Invoke(b, arg == null ? null : new object[] { arg.Value }); }
             catch (TargetInvocationException e) { Debug.LogException(e.InnerException ?? e); }
         }
 

@@ -57,6 +57,8 @@ namespace UnityEngine.EventSystems
 
     public class PointerEventData : BaseEventData
     {
+        public GameObject pointerPress { get; set; }
+        public GameObject pointerDrag { get; set; }
         public Vector2 position { get; set; }
         public bool eligibleForClick { get; set; }
         public Camera pressEventCamera { get; set; }
