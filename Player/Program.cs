@@ -162,18 +162,26 @@ namespace Player
         {
             var zone = ClientBase.JoinZoneResp_N;
             var scene = MainController.Instance.CurrentScene;
-            var open = Host.AllObjects.Where(g => g.activeInHierarchy && g.GetComponent<BaseSceneController>() != null).Select(g => g.name);
+            var roots = Host.AllObjects.Where(g => g.activeInHierarchy && g.GetComponent<BaseSceneController>() != null).ToList();
+            var open = roots.Select(g => g.name);
             var machine = SlotMachineController.Instance;
             Console.WriteLine("scene: " + (scene == null ? "-" : scene.name) + " (open: " + string.Join(", ", open) + ")" + (zone == null ? "" :
                 "  chips: " + zone.chips + "  level: " + zone.game_level + "  exp: " + zone.exp + "/" + zone.need_exp + "  avatar: " + zone.user_info.avatar)
                 + (machine == null ? "" : "  machine: " + machine.name));
+            foreach (var root in roots)
+            {
+                var views = root.transform.Cast<Transform>().Where(t => t.gameObject.activeSelf
+                    && t.GetComponents<MonoBehaviour>().Any(c => c.GetType().Assembly == typeof(MainController).Assembly)).Select(t => Path(t)).ToList();
+                if (views.Count > 0) Console.WriteLine("  " + root.name + " shows: " + string.Join(", ", views));
+            }
             var active = Host.AllObjects.Where(g => g.activeInHierarchy).ToList();
             var lines = active.SelectMany(g => g.GetComponents<Text>()).Where(t => !string.IsNullOrEmpty(t.text)).Select(t => Path(t.transform) + ": " + t.text)
-                .Concat(active.SelectMany(g => g.GetComponents<InputField>()).Select(f => Path(f.transform) + " (input): " + f.text));
+                .Concat(active.SelectMany(g => g.GetComponents<InputField>()).Select(f => Path(f.transform) + " (input): " + f.text))
+                .Concat(active.SelectMany(g => g.GetComponents<AudioSource>()).Where(a => a.isPlaying && a.loop).Select(a => Path(a.transform) + " (playing): " + a.clip.name));
             foreach (var same in lines.GroupBy(l => l))
                 Console.WriteLine("  " + same.Key + (same.Count() > 1 ? "  (x" + same.Count() + ")" : ""));
             foreach (var n in LocalNotification.Scheduled)
-                Console.WriteLine("  notification " + n.Id + " in " + TimeSpan.FromMilliseconds(n.DelayMs) + (n.RepeatMs > 0 ? " every " + TimeSpan.FromMilliseconds(n.RepeatMs) : "") + ": " + n.Message);
+                Console.WriteLine("  notification " + n.Id + " in " + TimeSpan.FromSeconds(n.DelayMs / 1000) + (n.RepeatMs > 0 ? " every " + TimeSpan.FromSeconds(n.RepeatMs / 1000) : "") + ": " + n.Message);
         }
 
         /// <summary>The object's path, with an index where siblings share its name.</summary>

@@ -18,13 +18,9 @@ public class BonusTests
         return player;
     }
 
-    /// <summary>Lets time pass in big frames, the server's clock going with the game's.</summary>
+    /// <summary>Lets time pass in big frames (the server's clock goes with the game's).</summary>
     static void Pass(TimeSpan span)
     {
-        var server = Player.Boot.Server;
-        DateTime t0 = server.Clock();
-        float r0 = Time.realtimeSinceStartup;
-        server.Clock = () => t0.AddSeconds(Time.realtimeSinceStartup - r0);
         Host.FrameStep = 120;
         try { GameRun.Run((int)(span.TotalSeconds / 120) + 1); }
         finally { Host.FrameStep = 1 / 30f; }

@@ -13,8 +13,6 @@ public class EventTests
         GameRun.Boot();
         var server = Player.Boot.Server;
         settings(server.Settings.Root);
-        DateTime t0 = server.Clock();
-        server.Clock = () => t0.AddSeconds(Time.realtimeSinceStartup);   // the server's clock goes with the game's
         server.Random = new System.Random(seed);
         GameRun.Until(() => GameRun.IsOpen("Home") && !GameRun.IsOpen("Loading") && ClientBase.JoinZoneResp_N != null);
         var tile = Host.AllObjects.Select(g => g.GetComponent<SlotMachineItem>()).First(t => t != null && t.MachineInfo_N != null && t.MachineInfo_N.code == 1);

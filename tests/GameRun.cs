@@ -10,8 +10,8 @@ using UnityEngine.UI;
 
 public static class GameRun
 {
-    /// <summary>Boots as a new process of the game would: the game's static state back to its first values.</summary>
-    public static void Boot()
+    /// <summary>Boots as a new process of the game would: the game's static state back to its first values (on a new save folder, or the one given).</summary>
+    public static void Boot(string dataDir = null)
     {
         Host.Reset();   // the previous run quits first, with its own state
         foreach (var type in typeof(MainController).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters))
@@ -20,7 +20,7 @@ public static class GameRun
                 if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
             if (type.TypeInitializer != null) Rerun(type.TypeInitializer);
         }
-        Environment.SetEnvironmentVariable("UNITY_DATA_DIR", Path.Combine(Path.GetTempPath(), "slots-test-" + Guid.NewGuid().ToString("N")));
+        Environment.SetEnvironmentVariable("UNITY_DATA_DIR", dataDir ?? Path.Combine(Path.GetTempPath(), "slots-test-" + Guid.NewGuid().ToString("N")));
         Player.Boot.Start(Player.Boot.FindRoot());
     }
 

@@ -29,6 +29,26 @@ public class SlotMachineTests
         Assert.IsType<SlotMachineController_GoldDiggin>(SlotMachineController.Instance);
     }
 
+    [Fact]
+    public void HoldingTheSpinButtonStartsAutoSpinAndATapStopsIt()
+    {
+        GameRun.ToLobby();
+        var server = Player.Boot.Server;
+        server.Random = new System.Random(8);
+        var bar = Enter(1);
+        var touch = new UnityEngine.EventSystems.PointerEventData { eligibleForClick = true };
+        bar.BtnSpinPress.OnPointerDown(touch);
+        GameRun.Run(60);   // held for two seconds
+        bar.BtnSpinRelease.OnPointerUp(touch);
+        bar.BtnSpin.onClick.Invoke();   // the release's click is the hold's own
+        GameRun.Until(() => server.Player.SpinTimes >= 3, 6000);
+        bar.BtnSpin.onClick.Invoke();   // a tap stops the auto-spin
+        GameRun.Run(600);
+        int spins = server.Player.SpinTimes;
+        GameRun.Run(600);
+        Assert.Equal(spins, server.Player.SpinTimes);
+    }
+
     /// <summary>Every machine's code, from the server's machine table.</summary>
     public static IEnumerable<object[]> Machines()
     {

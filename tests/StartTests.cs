@@ -1,5 +1,6 @@
-// Jobs of the start: boot to the lobby, the server clock.
+// Jobs of the start: boot to the lobby, the server clock, the engine's quit and pause.
 using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -31,5 +32,35 @@ public class StartTests
         GameRun.Boot();
         GameRun.Until(() => TimeManager.Instance != null && TimeManager.Instance.Sync);
         Assert.InRange((TimeManager.Instance.Now() - DateTime.Now).TotalSeconds, -5, 5);
+    }
+
+    [Fact]
+    public void QuitSavesTheMusicSwitchForTheNextStart()
+    {
+        GameRun.ToLobby();
+        GameRun.Active<TopBar>().OnShowSettingsView();
+        GameRun.Active<SettingsView>().OnMusic();
+        Assert.False(UserModel.Instance.IsMusic);
+        Host.Quit();
+        string save = Host.DataPath;
+        Host.DataPath = Path.Combine(Path.GetTempPath(), "slots-test-" + Guid.NewGuid().ToString("N"));   // nothing after the quit writes to its save
+        GameRun.Boot(save);
+        GameRun.Until(() => GameRun.IsOpen("Home"));
+        Assert.False(UserModel.Instance.IsMusic);
+        Assert.False(MusicManager.Instance.GetComponent<AudioSource>().isPlaying);
+    }
+
+    [Fact]
+    public void PauseSchedulesTheRemindersAndResumeCancelsThem()
+    {
+        GameRun.ToLobby();
+        LocalNotification.Scheduled.Clear();
+        GameRun.Active<BottomBarHome>().OnBonusHourlyCollect();
+        GameRun.Until(() => ClientBase.BonusHourlyEventData_N != null && ClientBase.BonusHourlyEventData_N.TimeLeft.TotalMinutes > 59);
+        Host.Pause(true);
+        Assert.Equal(new[] { 1, 2, 3, 4, 5 }, LocalNotification.Scheduled.Select(n => n.Id).OrderBy(i => i));
+        Assert.InRange(LocalNotification.Scheduled.Single(n => n.Id == 1).DelayMs, 59 * 60000, 3600000);   // when the hourly bonus is ready again
+        Host.Pause(false);
+        Assert.Empty(LocalNotification.Scheduled);
     }
 }
