@@ -150,6 +150,8 @@ namespace Player
             Host.ResourcesRoot = Environment.GetEnvironmentVariable("UNITY_RESOURCES_DIR") ?? Path.Combine(game, "Resources");
             string serverData = Path.Combine(root, "stubs", "GameServer", "Data");
             Server = new SlotServer(serverData, Host.DataPath);
+            DateTime t0 = Server.Clock();
+            Server.Clock = () => t0.AddSeconds(Time.realtimeSinceStartup);   // the server's clock goes with the game's
             SmartFox.ServerLink = Server;
 
             // What each scene file holds: its root named after the scene with its controller (popups open over the
@@ -197,6 +199,12 @@ namespace Player
                 game.BottomBar = bar.gameObject;
                 bar.SpinEffect = Node(bar.gameObject, "SpinEffect");
                 bar.SpinEffect.AddComponent<Animator>();
+                // The spin button: one control pressed, released and clicked (a click spins, a long hold starts auto-spin).
+                bar.BtnSpin = Named<UnityEngine.UI.Button>(bar.gameObject, "BtnSpin", true);
+                bar.BtnSpin.gameObject.AddComponent<UnityEngine.UI.Image>();
+                bar.BtnSpinPress = bar.BtnSpin.gameObject.AddComponent<Button_Press>(); bar.BtnSpinPress.Type = "Spin";
+                bar.BtnSpinRelease = bar.BtnSpin.gameObject.AddComponent<Button_Release>(); bar.BtnSpinRelease.Type = "Spin";
+                bar.BtnSpin.onClick.AddListener(bar.OnSpin);
                 bar.WinAnimationSprite = Node(bar.gameObject, "WinAnimationSprite").AddComponent<UnityEngine.UI.Image>();
                 bar.WinAnimationSprite.gameObject.AddComponent<Animator>();
                 Set(bar, "winAuList", Clips(4));    // one per win tier
@@ -253,7 +261,8 @@ namespace Player
                 removeAds.ImageBg = Child<UnityEngine.UI.Image>(removeAds.gameObject, true).gameObject;
                 var pick = Child<LoginPickSaleView>(root, false);
                 pick.ImageBg = Child<UnityEngine.UI.Image>(pick.gameObject, true).gameObject;
-                Child<FullCourtPromotionView>(root, false);
+                var court = Child<FullCourtPromotionView>(root, false);   // its background is the one the lobby waits for
+                court.ImageBg = root.GetComponent<PromoteController>().FullCourtBackgroud = Child<UnityEngine.UI.Image>(court.gameObject, true);
                 var festival = Child<FestivalSaleView>(root, false);   // its art is the lobby's festival add-on
                 festival.MaskLayer = Child<UnityEngine.UI.Image>(festival.gameObject, true);
                 festival.MaskLayer.gameObject.AddComponent<UnityEngine.UI.Button>();   // a tap on the sale buys it

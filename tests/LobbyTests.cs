@@ -28,13 +28,16 @@ public class LobbyTests
     }
 
     [Fact]
-    public void ClosingTheLoginOfferOpensTheLobbysNextPopup()
+    public void ClosingTheLoginPromotionsOpensTheLobbysNextPopup()
     {
         GameRun.Boot();
         GameRun.Until(() => Player.Boot.Server.Player != null);
         Player.Boot.Server.Player.IsNew = false;   // a returning player: the lobby's login popups run
         GameRun.Until(() => GameRun.Active<FestivalSaleView>() != null);
         GameRun.Active<FestivalSaleView>().OnCloseBtnClick();
+        // The full-court promotion, once its background is loaded; closing it queues the first-buy offer.
+        GameRun.Until(() => GameRun.Active<FullCourtPromotionView>() != null);
+        GameRun.Active<FullCourtPromotionView>().OnCloseBtnClick();
         GameRun.Until(() => GameRun.Active<SpecialOfferView>() != null);
         Assert.Equal(PromoteController.PROMOTE_VIEW_TYPE.SPECIAL_OFFER_LOGIN, PromoteController.ViewType);
         GameRun.Active<SpecialOfferView>().OnCloseBtnClick();

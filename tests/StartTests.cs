@@ -1,5 +1,6 @@
-// Jobs of the start: boot to the lobby, a restart on the same save folder, welcome back, the server clock.
+// Jobs of the start: boot to the lobby, a restart on the same save folder, welcome back, the server clock, the engine's quit and pause.
 using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -57,10 +58,11 @@ public class StartTests
         int days = int.Parse(settings.Attr("welcomeBackDays"));
         var add = settings.Root.Element("AddReward");
         long chips = Player.Boot.Server.Player.Chips;
+        DateTime left = Player.Boot.Server.Clock();   // last seen on the game's clock
 
         GameRun.Boot(Host.DataPath);
         var server = Player.Boot.Server;
-        server.Clock = () => DateTime.UtcNow.AddDays(days + 1);
+        server.Clock = () => left.AddDays(days + 1);
         GameRun.Until(() => GameRun.Active<WelcomeBackBonusView>() != null);
         Assert.Equal((days + 1).ToString(), GameRun.Texts("TextDays").Single());
         long bonus = long.Parse(settings.Attr("welcomeBackBonus"));
@@ -74,7 +76,7 @@ public class StartTests
 
         // Back a day later: neither again.
         GameRun.Boot(Host.DataPath);
-        Player.Boot.Server.Clock = () => DateTime.UtcNow.AddDays(days + 2);
+        Player.Boot.Server.Clock = () => left.AddDays(days + 2);
         GameRun.Until(() => ClientBase.JoinZoneResp_N != null);
         GameRun.Run(300);
         Assert.Null(GameRun.Active<WelcomeBackBonusView>());
@@ -87,5 +89,35 @@ public class StartTests
         GameRun.Boot();
         GameRun.Until(() => TimeManager.Instance != null && TimeManager.Instance.Sync);
         Assert.InRange((TimeManager.Instance.Now() - DateTime.Now).TotalSeconds, -5, 5);
+    }
+
+    [Fact]
+    public void QuitSavesTheMusicSwitchForTheNextStart()
+    {
+        GameRun.ToLobby();
+        GameRun.Active<TopBar>().OnShowSettingsView();
+        GameRun.Active<SettingsView>().OnMusic();
+        Assert.False(UserModel.Instance.IsMusic);
+        Host.Quit();
+        string save = Host.DataPath;
+        Host.DataPath = Path.Combine(Path.GetTempPath(), "slots-test-" + Guid.NewGuid().ToString("N"));   // nothing after the quit writes to its save
+        GameRun.Boot(save);
+        GameRun.Until(() => GameRun.IsOpen("Home"));
+        Assert.False(UserModel.Instance.IsMusic);
+        Assert.False(MusicManager.Instance.GetComponent<AudioSource>().isPlaying);
+    }
+
+    [Fact]
+    public void PauseSchedulesTheRemindersAndResumeCancelsThem()
+    {
+        GameRun.ToLobby();
+        LocalNotification.Scheduled.Clear();
+        GameRun.Active<BottomBarHome>().OnBonusHourlyCollect();
+        GameRun.Until(() => ClientBase.BonusHourlyEventData_N != null && ClientBase.BonusHourlyEventData_N.TimeLeft.TotalMinutes > 59);
+        Host.Pause(true);
+        Assert.Equal(new[] { 1, 2, 3, 4, 5 }, LocalNotification.Scheduled.Select(n => n.Id).OrderBy(i => i));
+        Assert.InRange(LocalNotification.Scheduled.Single(n => n.Id == 1).DelayMs, 59 * 60000, 3600000);   // when the hourly bonus is ready again
+        Host.Pause(false);
+        Assert.Empty(LocalNotification.Scheduled);
     }
 }

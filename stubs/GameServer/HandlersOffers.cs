@@ -34,7 +34,7 @@ namespace GameServer
                 {
                     count = (int?)x.Attribute("count") ?? 0, left_time = LeftMs(PromotionEnd(x)), multiple = (double)x.Attribute("multiple"),
                     condition = (string)x.Attribute("condition") ?? string.Empty, pic_url = (string)x.Attribute("pic") ?? string.Empty,
-                    eject_times = (int?)x.Attribute("eject") ?? 0, begin_time = UnixMs(Player.Registered), end_time = UnixMs(PromotionEnd(x))
+                    eject_times = (int?)x.Attribute("eject") ?? 0, begin_time = UnixMs(Player.Registered.Date), end_time = UnixMs(PromotionEnd(x))   // from the registration day: the client checks it on the wall clock
                 };
                 info.item.AddRange(PromotionItems(x));
                 r.promotionInfos.Add(info);
