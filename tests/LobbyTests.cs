@@ -38,6 +38,7 @@ public class LobbyTests
         // The full-court promotion, once its background is loaded; closing it queues the first-buy offer.
         GameRun.Until(() => GameRun.Active<FullCourtPromotionView>() != null);
         GameRun.Active<FullCourtPromotionView>().OnCloseBtnClick();
+        Assert.Contains(Facebook.Unity.FB.LoggedAppEvents, e => e.Name == "MarketingPromotion_close");   // the events the server turned on reach the SDK
         GameRun.Until(() => GameRun.Active<SpecialOfferView>() != null);
         Assert.Equal(PromoteController.PROMOTE_VIEW_TYPE.SPECIAL_OFFER_LOGIN, PromoteController.ViewType);
         GameRun.Active<SpecialOfferView>().OnCloseBtnClick();

@@ -46,7 +46,7 @@ namespace GameServer
             LoginRewards();
             var r = new JoinZoneResp
             {
-                facebook_binding_bonus = int.Parse(Settings.Attr("facebookBindingBonus")),
+                facebook_binding_bonus = int.Parse(Settings.Attr("facebookBindingBonus")), FB_event_open = bool.Parse(Settings.Attr("fbEventOpen")),
                 user_info = new UserInfo { name = p.Name, avatar = p.Avatar, about = p.About },
                 chips = p.Chips, exp = p.Exp, need_exp = p.NeedExp, game_level = p.Level,
                 is_new_user = p.IsNew, sns_user_id = p.FacebookId ?? string.Empty,
