@@ -218,6 +218,7 @@ namespace Player
                 Child<BankruptBonus>(root, false);
                 game.MaxBetUp_N = Child<MaxBetUp>(root, false);   // the level-up popups, held hidden until a level-up shows one
                 game.RecommendedSlotMachine_N = Child<RecommendedSlotMachine>(root, false);
+                game.FortuneBoosterView_N = Child<FortuneBoosterView>(root, false);   // held hidden until a big win offers it
                 // The big-win tip, held hidden with its three tier animations off until a big win plays one.
                 var big = game.TipBigWin_N = Child<TipBigWin>(root, false);
                 big.BigWin_1_Animation = Node(big.gameObject, "BigWin_1_Animation"); big.BigWin_2_Animation = Node(big.gameObject, "BigWin_2_Animation"); big.BigWin_3_Animation = Node(big.gameObject, "BigWin_3_Animation");
