@@ -117,6 +117,8 @@ namespace Player
                     pink.JackpotHighLightEffectList = Hidden(go, "JackpotHighLight", 5);
                     slot.FreeSpinStartStartTip = Hidden(go, "FreeSpinStartTip", 1)[0];
                     pink.AddDiamondColumnEffectList = Hidden(go, "AddDiamondColumnEffect", 5);
+                    pink.FreespinTip = Node(go, "FreespinTip");   // the free-spin count shows on its tip, hidden with it
+                    pink.FreespinTipText = Child<UnityEngine.UI.Text>(pink.FreespinTip, true);
                 } },
             // IceRiches: the ice panel with six icons/panels/effects, five multiplier columns of three and the total.
             { "13", (go, slot) =>

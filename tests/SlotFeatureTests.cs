@@ -194,6 +194,7 @@ public class SlotFeatureTests
         GameRun.Until(() => pink.AddDiamondColumnEffectList.Any(e => e.activeSelf));   // the diamonds drop column by column
         GameRun.Until(() => run.Left == 0 && GameRun.Active<TipFreeSpinEndStart>() != null, 8000);
         Assert.Equal(30, run.Played);   // with the spins its free spins won again
+        Assert.False(pink.FreespinTipText.gameObject.activeInHierarchy);   // the count hides with its tip
         Assert.Equal(run.Played + 1, server.Player.SpinTimes);
         Assert.Equal(chips + run.Win, server.Player.Chips);
     }
