@@ -47,6 +47,21 @@ public class LobbyTests
     }
 
     [Fact]
+    public void TheRollingBannersFestivalEntryOpensTheSale()
+    {
+        GameRun.Boot();
+        GameRun.Until(() => Player.Boot.Server.Player != null);
+        Player.Boot.Server.Player.IsNew = false;   // a returning player: the store's items are loaded in the lobby
+        GameRun.Until(() => GameRun.Active<FestivalSaleView>() != null);
+        GameRun.Active<FestivalSaleView>().OnCloseBtnClick();
+        GameRun.Until(() => GameRun.Active<FestivalSaleView>() == null);
+        var pages = GameRun.Active<RollingBannerView>().BannerPageView.Content;
+        Assert.Equal(Player.Boot.Server.Settings.Root.Elements("Banner").Count(), pages.childCount);
+        pages.GetChild(1).GetComponent<Button>().onClick.Invoke();   // the festival sale's page, second in settings.xml
+        GameRun.Until(() => GameRun.Active<FestivalSaleView>() != null);
+    }
+
+    [Fact]
     public void ProfileComesFromTheServerAndTheAvatarPickerEditsIt()
     {
         GameRun.ToLobby();
