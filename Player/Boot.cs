@@ -150,8 +150,9 @@ namespace Player
             Host.ResourcesRoot = Environment.GetEnvironmentVariable("UNITY_RESOURCES_DIR") ?? Path.Combine(game, "Resources");
             string serverData = Path.Combine(root, "stubs", "GameServer", "Data");
             Server = new SlotServer(serverData, Host.DataPath);
-            DateTime t0 = Server.Clock();
-            Server.Clock = () => t0.AddSeconds(Time.realtimeSinceStartup);   // the server's clock goes with the game's
+            // The server's clock goes with the game's, on from the last request its saved accounts heard (never back).
+            DateTime t0 = Server.Accounts.Values.Select(p => p.LastSeen).Concat(new[] { Server.Clock() }).Max();
+            Server.Clock = () => t0.AddSeconds(Time.realtimeSinceStartup);
             SmartFox.ServerLink = Server;
 
             // What each scene file holds: its root named after the scene with its controller (popups open over the

@@ -31,6 +31,8 @@ public class StartTests
     {
         GameRun.ToLobby();
         var first = Player.Boot.Server.Player;
+        DateTime later = Player.Boot.Server.Clock().AddHours(2);   // two hours of game time played (`run 216000`)
+        Player.Boot.Server.Clock = () => later;
         GameRun.Until(() => GameRun.Active<WelcomeBonus>() != null);
         GameRun.Active<WelcomeBonus>().OnCollect();
         var bar = GameRun.Active<BottomBarHome>();
@@ -45,6 +47,8 @@ public class StartTests
         Assert.Equal(first.Id, again.Id);
         Assert.Equal(first.Chips, ClientBase.JoinZoneResp_N.chips);
         Assert.False(ClientBase.JoinZoneResp_N.is_new_user);
+        // The server's clock goes on from there: the hourly bonus collected is an hour away at most.
+        Assert.InRange(ClientBase.JoinZoneResp_N.hourly_bonus_left_time, 1, ClientBase.JoinZoneResp_N.hourly_bonus_cycle * 1000L);
         GameRun.Run(300);
         Assert.Null(GameRun.Active<WelcomeBonus>());
         Assert.Null(GameRun.Active<WelcomeBackBonusView>());
