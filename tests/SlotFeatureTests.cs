@@ -217,19 +217,11 @@ public class SlotFeatureTests
         GameRun.Until(() => server.Player.SpinTimes == 2 && !bar.IsSpining);
     }
 
-    /// <summary>Taps the machine's lobby tile (twice for a machine still to download), with the server's random numbers seeded.</summary>
+    /// <summary>Enters the machine from its lobby tile, with the server's random numbers seeded.</summary>
     static BottomBar Enter(int code, int seed, Action<GameServer.PlayerState> newPlayer = null)
     {
         GameRun.ToLobby(newPlayer: newPlayer);
         Player.Boot.Server.Random = new System.Random(seed);
-        if (code == 24) GameRun.Until(() => SlotJackpotManager.MammothJackpotCurInfo != null);   // the lobby's first pool refresh: Mammoth reads its pools as it starts
-        var tile = Host.AllObjects.Select(g => g.GetComponent<SlotMachineItem>()).First(t => t != null && t.MachineInfo_N != null && t.MachineInfo_N.code == code);
-        tile.OnClick();
-        GameRun.Until(() => tile.SlotMachineData_N.IsLocal || tile.SlotMachineData_N.MachineDownloadVersion == tile.SlotMachineConfig_N.MachineDownloadVersion);
-        if (!tile.SlotMachineData_N.IsLocal)
-            tile.OnClick();
-        GameRun.Until(() => GamePlayControllers.IsGameStartComplete && !GameRun.IsOpen("Loading"));
-        GameRun.Run(60);
-        return GameRun.Active<BottomBar>();
+        return SlotMachineTests.Enter(code);
     }
 }
