@@ -36,7 +36,7 @@ namespace Player
             { "2", (go, slot) =>
                 {
                     Set(slot, "curSlotReelParentList", Enumerable.Range(0, 9).Select(i => Node(go.transform.Find("Reels").gameObject, "Reel" + i).transform).ToList());
-                    Set(slot, "nervousSpinEffectList", Enumerable.Range(0, 5).Select(i => Child<Spine.Unity.SkeletonGraphic>(go, false)).ToList());
+                    Set(slot, "nervousSpinEffectList", Children<Spine.Unity.SkeletonGraphic>(go, 5, false));
                 } },
             // Diamond: the three bonus symbols its fake reel shows.
             { "7", (go, slot) => ((SlotMachineController_Diamond)slot).SymbolNumberForFake = new System.Collections.Generic.List<int> { 3, 4, 5 } },
@@ -125,9 +125,9 @@ namespace Player
                 {
                     var ice = Child<SlotsIceRichesPanel>(go, true);
                     ((SlotMachineController_IceRiches)slot).SlotsIceRichesPanel_N = ice;
-                    ice.IceRichesIconList = Enumerable.Range(0, 6).Select(i => Child<UnityEngine.UI.Image>(ice.gameObject, true)).ToList();
-                    ice.IceRichesPanelList = Enumerable.Range(0, 6).Select(i => Child<UnityEngine.UI.Image>(ice.gameObject, true)).ToList();
-                    ice.IceRichesPanelEffectList = Enumerable.Range(0, 6).Select(i => Child<Animator>(ice.gameObject, false)).ToList();
+                    ice.IceRichesIconList = Children<UnityEngine.UI.Image>(ice.gameObject, 6, true);
+                    ice.IceRichesPanelList = Children<UnityEngine.UI.Image>(ice.gameObject, 6, true);
+                    ice.IceRichesPanelEffectList = Children<Animator>(ice.gameObject, 6, false);
                     ice.IceRichesTextList1 = Labels(ice.gameObject, 3); ice.IceRichesTextList2 = Labels(ice.gameObject, 3); ice.IceRichesTextList3 = Labels(ice.gameObject, 3);
                     ice.IceRichesTextList4 = Labels(ice.gameObject, 3); ice.IceRichesTextList5 = Labels(ice.gameObject, 3);
                 } },
@@ -173,7 +173,7 @@ namespace Player
                 Child<SlotsTournamentWinner>(root, false);
                 // The daily wheel, hidden until opened, with its 12 prize labels.
                 var daily = Child<BonusDaily>(root, false);
-                daily.BonusTexList = Enumerable.Range(0, 12).Select(i => Child<UnityEngine.UI.Text>(daily.gameObject, true)).ToList();
+                daily.BonusTexList = Labels(daily.gameObject, 12);
                 Child<EmailBonusView>(root, false);
                 Child<InboxView>(root, false).InboxItemView = Resources.Load<GameObject>("Home/InboxItemView");
                 // The rolling banner, shown by the lobby: a page per banner the zone reply lists, made from the banner button.
@@ -246,7 +246,7 @@ namespace Player
                 var store = root.GetComponent<StoreControllers>().StoreView = Node(root, "StoreView");
                 store.SetActive(false);
                 var slots = Child<StoreItemManageBe>(store, true);
-                Set(slots, "storeItemBeList", Enumerable.Range(0, 6).Select(i => Child<StoreItemBe>(slots.gameObject, true)).ToList());
+                Set(slots, "storeItemBeList", Children<StoreItemBe>(slots.gameObject, 6, true));
                 Child<PurchaseSuccessful>(root, false);
                 Child<PurchaseFailedView>(root, false);
                 var rebuy = Child<RePurchaseView>(root, false);
@@ -276,7 +276,7 @@ namespace Player
             });
             Scene<RewardAdController>("RewardAd", true, root => root.GetComponent<RewardAdController>().RewardAdView = Child<RewardAdView>(root, false));
             Scene<RateControllers>("Rate", true, root => Set(root.GetComponent<RateControllers>(), "starsImageList",
-                Enumerable.Range(0, 5).Select(i => Child<UnityEngine.UI.Image>(root, true)).ToList()));   // the five rating stars
+                Children<UnityEngine.UI.Image>(root, 5, true)));   // the five rating stars
             Host.EmptyFields.Add("SlotMachineItem.ABSlotMachineItem_N");
             // A symbol's effects are made at run time; the snow marker is only in the machines that show it.
             foreach (var field in "SymbolWildGetEffect SymbolScaterGetEffect SymbolScaterGetEffectExtra SymbolStickyEffect SymbolEffect SymbolFrameEffect SnowIcon".Split(' '))
@@ -442,7 +442,7 @@ namespace Player
                 var main = go.AddComponent<WinnerChallengeMainController>();
                 Named<WinnerChallengeProgressView>(go, "WinnerChallengeProgressPanel", true);
                 main.WinnerChallengeView_N = Named<WinnerChallengeView>(go, "WinnerChallengeView", false);
-                main.WinnerChallengeView_N.ProgressItemList = Enumerable.Range(0, 3).Select(i => Child<WinnerChallengeProgressItem>(main.WinnerChallengeView_N.gameObject, true)).ToList();
+                main.WinnerChallengeView_N.ProgressItemList = Children<WinnerChallengeProgressItem>(main.WinnerChallengeView_N.gameObject, 3, true);
                 main.WinnerChallengeRewardView_N = Child<WinnerChallengeRewardView>(go, false);
                 main.WinnerChallengeAdView_N = Child<WinnerChallengeAdView>(go, false);
             });
@@ -454,7 +454,7 @@ namespace Player
                 progress.PercentBg = Node(progress.gameObject, "PercentBg");   // the percent shows on its background, hidden with it
                 progress.PercentText = Child<UnityEngine.UI.Text>(progress.PercentBg, true);
                 // The route's task points, its light line (a share per point) and the prize icons, tapped as buttons.
-                view.RouteItemList = Enumerable.Range(0, 4).Select(i => Child<UnityEngine.UI.Image>(view.gameObject, true)).ToList();
+                view.RouteItemList = Children<UnityEngine.UI.Image>(view.gameObject, 4, true);
                 var light = Child<QuestChallengeRouteItem>(view.gameObject, true);
                 light.gameObject.AddComponent<UnityEngine.UI.Image>();
                 light.ItemPercentList = new System.Collections.Generic.List<float> { 0.25f, 0.5f, 0.75f, 1f };
@@ -474,7 +474,7 @@ namespace Player
                 view.PuzzlePageView = Child<PageView>(view.gameObject, true);
                 view.PuzzlePageView.Content = view.ContentRectTransform = Node(view.PuzzlePageView.gameObject, "Content").AddComponent<RectTransform>();
                 view.LetterMoveItem = Child<WordLetterMoveItem>(view.gameObject, false);
-                view.PuzzlePanelList = Enumerable.Range(0, 3).Select(i => Child<WordPuzzlePanel>(view.ContentRectTransform.gameObject, true)).ToList();
+                view.PuzzlePanelList = Children<WordPuzzlePanel>(view.ContentRectTransform.gameObject, 3, true);
                 foreach (var panel in view.PuzzlePanelList)
                 {
                     panel.puzzleItemPrefab = Resources.Load<WordPuzzlePanelItem>("Activity/WordPuzzlePanelItem");
