@@ -108,21 +108,15 @@ namespace UnityEngine
             return default(T);
         }
         public Component GetComponent(Type type) { return (Component)(object)FindComp(type); }
-        public T[] GetComponents<T>() { return Collect<T>(false, false, false, false).ToArray(); }
+        public T[] GetComponents<T>() { return Collect<T>(false, false, false).ToArray(); }
         public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
         public T GetComponentInChildren<T>(bool includeInactive)
         {
-            var l = Collect<T>(true, false, includeInactive, true);
+            var l = Collect<T>(true, includeInactive, true);
             return l.Count > 0 ? l[0] : default(T);
         }
         public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive) { return Collect<T>(true, false, includeInactive, false).ToArray(); }
-        public T GetComponentInParent<T>()
-        {
-            var l = Collect<T>(false, true, false, true);
-            return l.Count > 0 ? l[0] : default(T);
-        }
-        public T[] GetComponentsInParent<T>() { return Collect<T>(false, true, false, false).ToArray(); }
+        public T[] GetComponentsInChildren<T>(bool includeInactive) { return Collect<T>(true, includeInactive, false).ToArray(); }
 
         object FindComp(Type type)
         {
@@ -130,27 +124,25 @@ namespace UnityEngine
             return null;
         }
 
-        List<T> Collect<T>(bool children, bool parents, bool includeInactive, bool first)
+        List<T> Collect<T>(bool children, bool includeInactive, bool first)
         {
             var result = new List<T>();
-            CollectInto(result, children, parents, includeInactive, first);
+            CollectInto(result, children, includeInactive, first);
             return result;
         }
 
-        void CollectInto<T>(List<T> result, bool children, bool parents, bool includeInactive, bool first)
+        void CollectInto<T>(List<T> result, bool children, bool includeInactive, bool first)
         {
-            if ((children || parents) && !includeInactive && !activeInHierarchy) { }
+            if (children && !includeInactive && !activeInHierarchy) { }
             else
                 foreach (var c in m_Components)
                     if (c is T t && !c.m_Destroyed) { result.Add(t); if (first) return; }
             if (children)
                 foreach (var child in m_Transform.m_Children.ToArray())
                 {
-                    child.gameObject.CollectInto(result, true, false, includeInactive, first);
+                    child.gameObject.CollectInto(result, true, includeInactive, first);
                     if (first && result.Count > 0) return;
                 }
-            if (parents && m_Transform.m_Parent != null)
-                m_Transform.m_Parent.gameObject.CollectInto(result, false, true, includeInactive, first);
         }
     }
 
@@ -171,8 +163,6 @@ namespace UnityEngine
         public T GetComponentInChildren<T>(bool includeInactive) { return m_GameObject.GetComponentInChildren<T>(includeInactive); }
         public T[] GetComponentsInChildren<T>() { return m_GameObject.GetComponentsInChildren<T>(false); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_GameObject.GetComponentsInChildren<T>(includeInactive); }
-        public T GetComponentInParent<T>() { return m_GameObject.GetComponentInParent<T>(); }
-        public T[] GetComponentsInParent<T>() { return m_GameObject.GetComponentsInParent<T>(); }
     }
 
     public class Transform : Component, IEnumerable
@@ -280,7 +270,6 @@ namespace UnityEngine
         }
         public Vector2 sizeDelta { get { return m_SizeDelta; } set { m_SizeDelta = value; } }
         public Vector2 pivot { get { return m_Pivot; } set { m_Pivot = value; } }
-        public Rect rect { get { return new Rect(-m_Pivot.x * m_SizeDelta.x, -m_Pivot.y * m_SizeDelta.y, m_SizeDelta.x, m_SizeDelta.y); } }
     }
 
     public class Behaviour : Component

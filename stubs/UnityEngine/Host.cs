@@ -94,7 +94,6 @@ namespace UnityEngine
             s_Scenes.Clear(); s_Prefabs.Clear(); s_Templates.Clear(); s_LoadedScenes.Clear();
             s_ActiveScene = ""; s_Building = null; s_BuildingScene = null; s_BuildingTemplate = false; s_Suspend = 0;
             Time.Reset();
-            PlayerPrefs.s_Values = null;
         }
 
         // ---------------- objects and life cycle ----------------
@@ -623,17 +622,9 @@ namespace UnityEngine
         public override bool keepWaiting { get { return !m_Predicate(); } }
     }
 
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> m_Predicate;
-        public WaitWhile(Func<bool> predicate) { m_Predicate = predicate; }
-        public override bool keepWaiting { get { return m_Predicate(); } }
-    }
-
     public class AsyncOperation : YieldInstruction
     {
         public bool isDone { get; internal set; }
-        public float progress { get { return isDone ? 1f : 0f; } }
     }
 
     public static class Time
@@ -642,7 +633,6 @@ namespace UnityEngine
         static float s_TimeScale = 1f;
         public static float deltaTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
-        public static float time { get { return (float)s_Time; } }
         public static float realtimeSinceStartup { get { return (float)s_Realtime; } }
         public static int frameCount { get; private set; }
         public static float timeScale { get { return s_TimeScale; } set { s_TimeScale = Math.Max(0f, value); } }

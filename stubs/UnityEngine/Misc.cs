@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine API (Debug, Application, Screen, PlayerPrefs, Resources, art placeholders, components with state only) — written for this project; not Unity's code.
+// Stand-in for the Unity engine API (Debug, Application, Screen, Resources, art placeholders, components with state only) — written for this project; not Unity's code.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -78,49 +78,6 @@ namespace UnityEngine
         public static void ResetInputAxes() { }
     }
 
-    /// <summary>Stored as lines "key\ttype\tvalue" in Host.DataPath/PlayerPrefs.txt.</summary>
-    public static class PlayerPrefs
-    {
-        internal static Dictionary<string, object> s_Values;
-        static string FilePath { get { return Path.Combine(Host.DataPath, "PlayerPrefs.txt"); } }
-
-        static Dictionary<string, object> Values
-        {
-            get
-            {
-                if (s_Values != null) return s_Values;
-                s_Values = new Dictionary<string, object>();
-                if (File.Exists(FilePath))
-                    foreach (var line in File.ReadAllLines(FilePath))
-                    {
-                        var p = line.Split(new[] { '\t' }, 3);
-                        if (p.Length < 3) continue;
-                        var v = Uri.UnescapeDataString(p[2]);
-                        s_Values[Uri.UnescapeDataString(p[0])] = p[1] == "i" ? int.Parse(v) : p[1] == "f" ? float.Parse(v, System.Globalization.CultureInfo.InvariantCulture) : (object)v;
-                    }
-                return s_Values;
-            }
-        }
-
-        public static void SetInt(string key, int value) { Values[key] = value; Save(); }
-        public static void SetFloat(string key, float value) { Values[key] = value; Save(); }
-        public static void SetString(string key, string value) { Values[key] = value ?? ""; Save(); }
-        public static int GetInt(string key, int defaultValue = 0) { object v; return Values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue; }
-        public static float GetFloat(string key, float defaultValue = 0f) { object v; return Values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue; }
-        public static string GetString(string key, string defaultValue = "") { object v; return Values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue; }
-        public static bool HasKey(string key) { return Values.ContainsKey(key); }
-        public static void DeleteKey(string key) { Values.Remove(key); Save(); }
-        public static void DeleteAll() { Values.Clear(); Save(); }
-
-        public static void Save()
-        {
-            Directory.CreateDirectory(Host.DataPath);
-            File.WriteAllLines(FilePath, Values.Select(kv => Uri.EscapeDataString(kv.Key) + "\t"
-                + (kv.Value is int ? "i" : kv.Value is float ? "f" : "s") + "\t"
-                + Uri.EscapeDataString(Convert.ToString(kv.Value, System.Globalization.CultureInfo.InvariantCulture))));
-        }
-    }
-
     /// <summary>Registered prefabs (Host.RegisterPrefab) and TextAssets from Host.ResourcesRoot.</summary>
     public static class Resources
     {
@@ -159,7 +116,6 @@ namespace UnityEngine
         public TextAsset() : this(new byte[0]) { }
         internal TextAsset(byte[] bytes) { m_Bytes = bytes; }
         public string text { get { return Encoding.UTF8.GetString(m_Bytes); } }
-        public byte[] bytes { get { return m_Bytes; } }
     }
 
     public class Texture : Object
@@ -187,8 +143,7 @@ namespace UnityEngine
         }
     }
 
-    public sealed class AudioClip : Object { public float length { get { return 0f; } } }
-    public sealed class Font : Object { }
+    public sealed class AudioClip : Object { }
     public sealed class AnimationClip : Object { }
     public class AssetBundle : Object { }
 
@@ -250,7 +205,6 @@ namespace UnityEngine
     {
         [NonSerialized] bool m_Playing;
         public bool isStopped { get { return !m_Playing; } }
-        public bool isPlaying { get { return m_Playing; } }
         public void Play() { m_Playing = true; }
         public void Stop() { m_Playing = false; }
     }
