@@ -31,12 +31,9 @@ namespace UnityEngine.Purchasing
         internal Product(ProductDefinition definition) { this.definition = definition; }
 
         public ProductDefinition definition { get; private set; }
-        public bool availableToPurchase { get { return true; } }
 
         /// <summary>The id of the last paid purchase; null until the billing approves one.</summary>
         public string transactionID { get; internal set; }
-        public string receipt { get; internal set; }
-        public bool hasReceipt { get { return receipt != null; } }
     }
 
     public class ProductCollection
@@ -90,7 +87,6 @@ namespace UnityEngine.Purchasing
         ProductCollection products { get; }
         void InitiatePurchase(Product product);
         void InitiatePurchase(string productId);
-        void ConfirmPendingPurchase(Product product);
     }
 
     public static class UnityPurchasing
@@ -141,8 +137,6 @@ namespace UnityEngine.Purchasing
             });
         }
 
-        public void ConfirmPendingPurchase(Product product) { }
-
         public void Later(Action answer) { runner.StartCoroutine(Answer(answer)); }
 
         static IEnumerator Answer(Action answer)
@@ -170,7 +164,6 @@ namespace UnityEngine.Purchasing
             if (Approve == null || !Approve(product))
                 return false;
             product.transactionID = "GPA." + Guid.NewGuid().ToString("N");
-            product.receipt = "{\"Store\":\"GooglePlay\",\"TransactionID\":\"" + product.transactionID + "\"}";
             lock (issued)
                 issued[product.transactionID] = product.definition.id;
             return true;
