@@ -38,8 +38,6 @@ namespace Facebook.Unity
     public class LoggedAppEvent
     {
         public string Name { get; internal set; }
-        public float? ValueToSum { get; internal set; }
-        public Dictionary<string, object> Parameters { get; internal set; }
     }
 
     internal class Result : ILoginResult, IGraphResult
@@ -94,7 +92,7 @@ namespace Facebook.Unity
 
         public static void LogAppEvent(string logEvent, float? valueToSum = null, Dictionary<string, object> parameters = null)
         {
-            LoggedAppEvents.Add(new LoggedAppEvent { Name = logEvent, ValueToSum = valueToSum, Parameters = parameters });
+            LoggedAppEvents.Add(new LoggedAppEvent { Name = logEvent });
         }
 
         /// <summary>Answers "/me..." from the signed-in user's id: id and a name made from it.</summary>

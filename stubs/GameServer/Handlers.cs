@@ -59,7 +59,7 @@ namespace GameServer
                 holiday_price = double.Parse(Settings.Attr("holidayPrice"), CultureInfo.InvariantCulture), holiday_interval_days = int.Parse(Settings.Attr("holidayIntervalDays")),
                 email = p.Email, email_bonus = int.Parse(Settings.Attr("emailBonus")),
                 vedio_bonus = int.Parse(Settings.Attr("videoBonus")), vedio_bonus_left_count = p.VideoBonusLeft,
-                broken_left = p.BrokenLeft, isRedeem = Settings.Root.Elements("Redeem").Any(), guide_machine_id = Machines[0].Code, sys_version = 120
+                broken_left = p.BrokenLeft, isRedeem = Settings.Root.Elements("Redeem").Any(), guide_machine_id = Machines[0].Code
             };
             r.daily_bonus.AddRange(Settings.DailyBonus);
             r.hourly_bonus_list.AddRange(Settings.HourlyBonusList);

@@ -13,7 +13,6 @@ namespace GameServer
     {
         public int Id;
         public string UserName;          // the numeric id as text: the SmartFox user name the client saves as UserModel.UserID
-        public string DeviceId;
         public string FacebookId;
         public string Name = string.Empty, Avatar = "1", About = string.Empty;
         public string Email = string.Empty;   // left for the e-mail bonus

@@ -133,7 +133,7 @@ namespace GameServer
                 DateTime now = Clock();
                 p = new PlayerState
                 {
-                    Id = 1000 + Accounts.Count, DeviceId = login.device_id, FacebookId = facebook ? login.sns_user_id : null,
+                    Id = 1000 + Accounts.Count, FacebookId = facebook ? login.sns_user_id : null,
                     Chips = Settings.StartChips, Level = 1, NeedExp = Settings.NeedExp(1), Registered = now,
                     VideoBonusLeft = int.Parse(Settings.Attr("videoBonusCount")), BrokenLeft = int.Parse(Settings.Attr("brokenLeft")),
                     DailyReadyAt = now, HourlyReadyAt = now, WinnerChallengeEnd = now.AddHours(double.Parse(Settings.Attr("winnerChallengeHours"))),

@@ -10,12 +10,9 @@ namespace Heyzap
         /// <summary>Whether an ad is available to show: when the environment variable ADS_AVAILABLE is 1, or a test's own call sets it.</summary>
         public static bool StandInAvailable { get; set; } = Environment.GetEnvironmentVariable("ADS_AVAILABLE") == "1";
 
-        public static bool IsStarted { get; private set; }
-        public static bool GdprConsent { get; private set; }
+        public static void SetGdprConsent(bool consent) { }
 
-        public static void SetGdprConsent(bool consent) { GdprConsent = consent; }
-
-        public static void Start(string publisherId, int options) { IsStarted = true; }
+        public static void Start(string publisherId, int options) { }
     }
 
     public class HZShowOptions

@@ -2,7 +2,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>Keeps the scheduled notifications and the cancelled ids in lists; nothing is shown.</summary>
+/// <summary>Keeps the scheduled notifications in a list; nothing is shown.</summary>
 public static class LocalNotification
 {
     public class Notification
@@ -10,29 +10,26 @@ public static class LocalNotification
         public int Id;
         public long DelayMs;
         public long RepeatMs;
-        public string Title;
         public string Message;
     }
 
     public static readonly List<Notification> Scheduled = new List<Notification>();
-    public static readonly List<int> Cancelled = new List<int>();
 
     public static void SendNotification(int id, long delayMs, string title, string message, Color32 bgColor,
         bool sound, bool vibrate, bool lights, string bigIcon, string soundName, string channel)
     {
-        Add(new Notification { Id = id, DelayMs = delayMs, Title = title, Message = message });
+        Add(new Notification { Id = id, DelayMs = delayMs, Message = message });
     }
 
     public static void SendRepeatingNotification(int id, long delayMs, long repeatMs, string title, string message, Color32 bgColor,
         bool sound, bool vibrate, bool lights, string bigIcon, string soundName, string channel)
     {
-        Add(new Notification { Id = id, DelayMs = delayMs, RepeatMs = repeatMs, Title = title, Message = message });
+        Add(new Notification { Id = id, DelayMs = delayMs, RepeatMs = repeatMs, Message = message });
     }
 
     public static void CancelNotification(int id)
     {
         Scheduled.RemoveAll(n => n.Id == id);
-        Cancelled.Add(id);
     }
 
     public static void ClearNotifications()

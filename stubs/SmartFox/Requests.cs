@@ -13,26 +13,20 @@ namespace Sfs2X.Requests
         {
             Command = cmd;
             Params = parameters;
-            Room = room;
         }
 
         public string Command { get; private set; }
         public ISFSObject Params { get; private set; }
-        public Room Room { get; private set; }
     }
 
     public class LoginRequest : IRequest
     {
         public LoginRequest(string userName, string password, string zoneName, ISFSObject parameters)
         {
-            UserName = userName;
-            Password = password;
             ZoneName = zoneName;
             Params = parameters;
         }
 
-        public string UserName { get; private set; }
-        public string Password { get; private set; }
         public string ZoneName { get; private set; }
         public ISFSObject Params { get; private set; }
     }
@@ -45,15 +39,9 @@ namespace Sfs2X.Requests
         public JoinRoomRequest(object id, string pass, int? roomIdToLeave, bool asSpectator)
         {
             Id = id;
-            Pass = pass;
-            RoomIdToLeave = roomIdToLeave;
-            AsSpectator = asSpectator;
         }
 
         public object Id { get; private set; }
-        public string Pass { get; private set; }
-        public int? RoomIdToLeave { get; private set; }
-        public bool AsSpectator { get; private set; }
     }
 
     public class LeaveRoomRequest : IRequest
@@ -64,13 +52,11 @@ namespace Sfs2X.Requests
 
     public class PlayerToSpectatorRequest : IRequest
     {
-        public PlayerToSpectatorRequest(Room room) { Room = room; }
-        public Room Room { get; private set; }
+        public PlayerToSpectatorRequest(Room room) { }
     }
 
     public class SpectatorToPlayerRequest : IRequest
     {
-        public SpectatorToPlayerRequest(Room room) { Room = room; }
-        public Room Room { get; private set; }
+        public SpectatorToPlayerRequest(Room room) { }
     }
 }
