@@ -7,9 +7,7 @@ using Sfs2X.Util;
 using Sfs2X.Core;
 using Sfs2X.Entities;
 using Sfs2X.Entities.Data;
-using Sfs2X.Exceptions;
 using Sfs2X.Requests;
-using Sfs2X.Logging;
 using ProtoMessage;
 using System.Collections.Generic;
 

@@ -40,8 +40,3 @@ namespace Sfs2X.Util
         public byte[] Bytes { get; private set; }
     }
 }
-
-// ClientBase has `using Sfs2X.Exceptions;` and `using Sfs2X.Logging;` but takes nothing from them;
-// these empty types only make the namespaces exist.
-namespace Sfs2X.Exceptions { public sealed class Placeholder { private Placeholder() { } } }
-namespace Sfs2X.Logging { public sealed class Placeholder { private Placeholder() { } } }
