@@ -692,7 +692,11 @@ public class MainController : MonoBehaviour
         }
     }
 
-    public enum LobbyStatus { Home, Loading }
+    public enum LobbyStatus
+    {
+        Home,
+        Loading,
+    }
 
     public enum ITEM_TYPE
     {

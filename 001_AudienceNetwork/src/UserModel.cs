@@ -281,7 +281,11 @@ public class TournamentPlayerManager
 [Serializable]
     public class UserModel
     {
-    public enum LoginType { Guest = 0, Facebook = 1 }
+        public enum LoginType
+        {
+            Guest = 0,
+            Facebook = 1,
+        }
         private static UserModel instance;
 
     [XmlElement]
