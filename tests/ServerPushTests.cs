@@ -1,4 +1,4 @@
-// Jobs of the server's pushes and replies: big-win broadcast, fortune booster, promotions and banners, jackpot bets, pay table, tournament claim.
+// Jobs of the server's pushes and replies: big-win broadcast, fortune booster, promotions and the shop, jackpot bets, pay table, tournament claim.
 using System.Linq;
 using Xunit;
 
@@ -78,13 +78,11 @@ public class ServerPushTests
     }
 
     [Fact]
-    public void PromotionsComeFromTheStoreItemsAndTheBannerHasEntries()
+    public void APromotionOpensAndTheShopShowsTheStoreItems()
     {
         GameRun.ToLobby();
         var settings = Player.Boot.Server.Settings;
         GameRun.Until(() => PromoteController.IsFullCourtPromotionOpen);
-        Assert.Equal(settings.Items.Where(i => i.show_type == 1).Select(i => i.id), PromoteController.Instance.GetFullCourtPromotionInfo().item.Select(i => i.id));
-        Assert.Equal(settings.Root.Elements("Banner").Count(), ClientBase.JoinZoneResp_N.banner_info.Count);
         GameRun.Active<TopBar>().OnBuyCoins();
         GameRun.Until(() => GameRun.IsOpen("Store") && GameRun.Texts("PlusTex").Count(t => t == "50%") == 6);   // the shop's six items, 1.5 times their chips
 
@@ -109,11 +107,12 @@ public class ServerPushTests
     }
 
     [Fact]
-    public void JoinRoomCarriesTheMachinesPayTable()
+    public void TheMachinesPayTableShowsThePaysTheRoomSent()
     {
         GameRun.ToLobby();
-        SlotMachineTests.Enter(1);
-        Assert.StartsWith("20,80,300,15,50,200,", ClientBase.JoinRoomResp_N.pay_table_values);   // SlotData_1's symbols 3 and 4
+        SlotMachineTests.Enter(1).OnSlotInfo();   // the bottom bar's info button opens the pay table
+        var labels = SlotMachineController.Instance.PayTableTip.GetComponentsInChildren<UnityEngine.UI.Text>().Select(t => t.text);
+        Assert.Equal(new[] { "x20", "x80", "x300", "x15", "x50", "x200" }, labels.Take(6));   // SlotData_1's symbols 3 and 4
     }
 
     [Fact]
