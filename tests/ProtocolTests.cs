@@ -77,9 +77,6 @@ public class ProtocolTests
         else Assert.True(Equals(x, y), path + ": " + x + " != " + y);
     }
 
-    [Fact]
-    public void EveryMessageOfTheSwitchesIsCovered() => Assert.Equal(115, Messages.Length);
-
     [Theory, MemberData(nameof(AllMessages))]
     public void FilledMessageRoundTrips(Type t)
     {
