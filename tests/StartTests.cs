@@ -48,7 +48,7 @@ public class StartTests
         Assert.Equal(first.Chips, ClientBase.JoinZoneResp_N.chips);
         Assert.False(ClientBase.JoinZoneResp_N.is_new_user);
         // The server's clock goes on from there: the hourly bonus collected is an hour away at most.
-        Assert.InRange(ClientBase.JoinZoneResp_N.hourly_bonus_left_time, 1, ClientBase.JoinZoneResp_N.hourly_bonus_cycle * 1000L);
+        Assert.InRange(ClientBase.BonusHourlyEventData_N.TimeLeft, TimeSpan.FromSeconds(1), TimeSpan.FromHours(1));
         GameRun.Run(300);
         Assert.Null(GameRun.Active<WelcomeBonus>());
         Assert.Null(GameRun.Active<WelcomeBackBonusView>());
