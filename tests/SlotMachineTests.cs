@@ -73,17 +73,7 @@ public class SlotMachineTests
     [Theory, MemberData(nameof(Machines))]
     public void EveryMachineSpinsRepeatedlyWithoutAnException(int code)
     {
-        SpinsWithoutAnException(code, 5);
-    }
-
-    [Fact]
-    public void GoldRushSpins200TimesWithoutAnException()
-    {
-        SpinsWithoutAnException(9, 200);   // a wild on a winning line fills the mine cart above its reel
-    }
-
-    static void SpinsWithoutAnException(int code, int spins)
-    {
+        int spins = code == 9 ? 200 : 5;   // many on GoldRush: a wild on a winning line, which fills the mine cart above its reel, is rare
         GameRun.ToLobby();
         Player.Boot.Server.Random = new System.Random(code);
         Assert.Empty(GameRun.Faults(() =>
