@@ -117,14 +117,16 @@ public class ServerPushTests
     }
 
     [Fact]
-    public void ClaimingARoundStillRunningIsAnswered()
+    public void ClaimingARoundStillRunningLeavesItRunning()
     {
         GameRun.ToLobby();
         var bar = SlotMachineTests.Enter(1);
         int level = TournamentModel.Instance.getTournamentLevel(bar.BetEventData.Bet);
         GameRun.Until(() => TournamentModel.Instance.getTournamentLevelData(level) != null);
         ClientGameSlot.Instance.EndTournament(level);
-        GameRun.Until(() => TournamentModel.Instance.getTournamentLevelData(level).isRequestEnd);
-        Assert.True(Player.Boot.Server.Player.Tournaments.ContainsKey(level));   // the round goes on at the server
+        GameRun.Run(60);   // the server's refusal is in
+        var round = TournamentModel.Instance.getTournamentLevelData(level);
+        Assert.False(round.isOver || round.isRequestEnd);
+        Assert.True(GameRun.Active<SlotsTournamentPanel>().PlayingPanel.activeSelf);
     }
 }

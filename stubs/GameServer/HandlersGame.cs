@@ -300,14 +300,17 @@ namespace GameServer
             Send("tournamentInfo", r);
         }
 
-        /// <summary>An ended tournament pays by the share of its pool the player won: 10% first, 5% second, 2% third; an unknown or running one is answered with rank 0.</summary>
+        /// <summary>
+        /// An ended tournament ranks the player by the share of its pool won (10% first, 5% second, 2% third) and pays half
+        /// the pool first, a quarter second, a tenth third; an unknown or running one is answered with an error.
+        /// </summary>
         void ClaimTournamentPrize(ISFSObject prm)
         {
             ClaimTournamentPrizeReq q = Read<ClaimTournamentPrizeReq>(prm) ?? new ClaimTournamentPrizeReq();
             TournamentRun t;
             if (!Player.Tournaments.TryGetValue(q.tournament_id, out t) || t.End > Clock())
             {
-                Send("claimTournamentPrize", new ClaimTournamentPrizeResp { tournament_id = q.tournament_id });   // no rank yet, nothing paid
+                SendError("claimTournamentPrize", "tournament not over");
                 return;
             }
             Player.Tournaments.Remove(t.Id);
