@@ -143,14 +143,15 @@ namespace GameServer
                 SendError("androidOrder", "order not paid");
                 return;
             }
+            long chips = OrderChips(q, item);
             if (item.show_type == RebuyShowType)
                 Player.RebuysPaid++;
             else
-                Player.LastOrderChips = item.amount;
+                Player.LastOrderChips = chips;
             Player.PayTimes++;
             Player.PayTotal += item.price;
             Player.MaxPay = Math.Max(Player.MaxPay, item.price);
-            AddChips("androidOrder", OrderChips(q, item));
+            AddChips("androidOrder", chips);
             Send("androidOrder", new OrderResp { item_id = item.id });
             FortuneBoosterOrder(item);
         }
