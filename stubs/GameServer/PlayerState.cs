@@ -25,7 +25,7 @@ namespace GameServer
         public int DailyIndex = -1;      // wheel slot of the pending daily bonus, -1 when none was spun
         public int ContinueDays, HourlyCount;
         public DateTime LastDailyCollect;
-        public DateTime LastSeen;        // the last request heard, on the server's clock
+        public DateTime LastSeen;        // the last request heard or the link closed, on the server's clock
         public List<int> AddRewards = new List<int>();   // ids of the settings' add-rewards pushed
         public int SpinTimes;
         public long GreatestWin;

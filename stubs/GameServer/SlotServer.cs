@@ -68,6 +68,7 @@ namespace GameServer
         {
             if (Client == client)
                 Client = null;
+            Seen();
         }
 
         public void OnRequest(SmartFox client, IRequest request)
@@ -115,6 +116,12 @@ namespace GameServer
                 if (handlers.TryGetValue(ext.Command, out handler))
                     handler(ext.Params);
             }
+            Seen();
+        }
+
+        /// <summary>Keeps when the logged-in player was last heard or left, on the server's clock.</summary>
+        void Seen()
+        {
             if (Player != null)
             {
                 Player.LastSeen = Clock();
@@ -140,7 +147,7 @@ namespace GameServer
                     ChallengeEnd = now.AddHours(double.Parse(Settings.Attr("challengeHours")))
                 };
                 p.UserName = p.Id.ToString();
-                p.Name = facebook && !string.IsNullOrEmpty(login.name) ? login.name : "Guest " + p.Id;
+                p.Name = facebook && !string.IsNullOrEmpty(login.name) ? login.name : "Guest" + p.Id;
                 if (facebook && !string.IsNullOrEmpty(login.avatar))
                     p.Avatar = login.avatar;
                 foreach (XElement w in Settings.Root.Elements("WinnerChallenge"))
