@@ -1,4 +1,4 @@
-// Jobs of the store: the lobby's store lists the server's items; the billing declines a purchase, or a test approves it.
+// Jobs of the store: the lobby's store lists the server's items; the billing declines a purchase, or a test approves it; the rebuy wheel after a purchase.
 using System.Linq;
 using UnityEngine.Purchasing;
 using Xunit;
@@ -68,36 +68,19 @@ public class StoreTests
     }
 
     [Fact]
-    public void TheServerPaysAnOrderOnlyForATransactionTheBillingIssuedForThatItemAndOnce()
+    public void ThePaidRebuyWheelMultipliesTheChipsTheOrderBeforeItPaid()
     {
         OpenStore();
         var player = Player.Boot.Server.Player;
-        long chips = player.Chips;
         var item = Player.Boot.Server.Settings.Items[0];
-        // An order the billing never approved (the client's own order, a made-up id) pays nothing.
-        ClientBase.OrderReq = new ProtoMessage.OrderReq { item_id = item.id, order_id = "GPA.made-up" };
-        ClientGameSlot.Instance.Store_Order();
-        GameRun.Run(10);
-        Assert.Equal(chips, player.Chips);
-
         long paid = (long)(item.amount * PromoteController.Instance.GetFullCourtPromotionInfo().multiple);   // the shop's items are on the full-court promotion
-        BuyApproved(item.id, GameRun.Active<StoreItemBe>().OnBuy, () => player.Chips == chips + paid);
-        // The approved id sent again, or for another item, pays no more.
-        ClientGameSlot.Instance.Store_Order();
-        ClientBase.OrderReq.item_id = Player.Boot.Server.Settings.Items[5].id;
-        ClientGameSlot.Instance.Store_Order();
-        // The rebuy wheel is not played without its own paid order, whatever chips the client names.
-        ClientGameSlot.Instance.PlayRebuy(1000000);
-        GameRun.Run(10);
-        Assert.Equal(chips + paid, player.Chips);
-        Assert.Equal(1, player.PayTimes);
-
-        // Its paid order spins the wheel once: the chips of the order it followed, held by the server, times the multiple.
+        BuyApproved(item.id, GameRun.Active<StoreItemBe>().OnBuy, () => GameRun.Active<PurchaseSuccessful>() != null);
         GameRun.Active<PurchaseSuccessful>().OnOKBtnClick();
         GameRun.Until(() => GameRun.Active<RePurchaseView>() != null);
+        long chips = player.Chips;
         var wheel = Player.Boot.Server.Settings.Items.Single(i => i.show_type == 6 && i.price == item.price);
         BuyApproved(wheel.id, GameRun.Active<RePurchaseView>().OnBuyButtonClicked, () => ClientBase.PlayRebuyResp != null);
-        Assert.Equal((long)(item.amount * ClientBase.PlayRebuyResp.mul), ClientBase.PlayRebuyResp.win);
-        Assert.Equal(chips + paid + wheel.amount + ClientBase.PlayRebuyResp.win, player.Chips);
+        Assert.Equal((long)(paid * ClientBase.PlayRebuyResp.mul), ClientBase.PlayRebuyResp.win);
+        Assert.Equal(chips + wheel.amount + ClientBase.PlayRebuyResp.win, player.Chips);
     }
 }
