@@ -152,7 +152,7 @@ namespace Player
             Host.ResourcesRoot = Environment.GetEnvironmentVariable("UNITY_RESOURCES_DIR") ?? Path.Combine(game, "Resources");
             string serverData = Path.Combine(root, "stubs", "GameServer", "Data");
             Server = new SlotServer(serverData, Host.DataPath);
-            // The server's clock goes with the game's, on from the last request its saved accounts heard (never back).
+            // The server's clock goes with the game's, on from when its saved accounts were last seen (never back).
             DateTime t0 = Server.Accounts.Values.Select(p => p.LastSeen).Concat(new[] { Server.Clock() }).Max();
             Server.Clock = () => t0.AddSeconds(Time.realtimeSinceStartup);
             SmartFox.ServerLink = Server;
@@ -171,9 +171,12 @@ namespace Player
                 Child<WelcomeBackBonusView>(root, false);
                 Child<ReceiveAddRewardView>(root, false);
                 Child<SlotsTournamentWinner>(root, false);
-                // The daily wheel, hidden until opened, with its 12 prize labels.
+                // The daily wheel, hidden until opened, with its 12 prize labels and its streak row: a day image per streak day (1..5), each with its off and on art.
                 var daily = Child<BonusDaily>(root, false);
                 daily.BonusTexList = Labels(daily.gameObject, 12);
+                Set(daily, "continueDaysImageList", Children<UnityEngine.UI.Image>(daily.gameObject, 5, true));
+                Set(daily, "continueDaysOffSpriteList", Enumerable.Range(0, 5).Select(i => new Sprite { name = "day_off" + i }).ToList());
+                Set(daily, "continueDaysOnSpriteList", Enumerable.Range(0, 5).Select(i => new Sprite { name = "day_on" + i }).ToList());
                 Child<EmailBonusView>(root, false);
                 Child<InboxView>(root, false).InboxItemView = Resources.Load<GameObject>("Home/InboxItemView");
                 // The rolling banner, shown by the lobby: a page per banner the zone reply lists, made from the banner button.

@@ -99,9 +99,15 @@ public class BonusTests
         var settings = Player.Boot.Server.Settings;
         for (int day = 1; day <= 2; day++)
         {
-            if (day > 1) Pass(TimeSpan.FromHours(settings.DailyHours));
+            if (day > 1)   // the next day, in a new start on the same save: the zone reply carries the streak, which the wheel's row shows
+            {
+                Pass(TimeSpan.FromHours(settings.DailyHours));
+                GameRun.ToLobby(Host.DataPath);
+                player = Player.Boot.Server.Player;
+            }
             long chips = player.Chips;
-            var wheel = SpinDaily();
+            BonusDaily wheel = null;
+            Assert.Empty(GameRun.Faults(() => wheel = SpinDaily()));
             int index = ClientBase.DailyBonusResp_N.bonus_index;
             double mul = settings.StreakMul[day - 1];
             Assert.Equal(day, player.ContinueDays);
