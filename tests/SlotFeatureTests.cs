@@ -210,7 +210,7 @@ public class SlotFeatureTests
         GameRun.Active<MaxBetUp>().OnOK();
         var sale = PromoteController.Instance.MachineSaleView;
         GameRun.Until(() => sale.gameObject.activeInHierarchy);
-        Assert.Equal(new[] { "300,000", "FOR ONLY $1.99" }, new[] { sale.ChipsText.text, sale.PriceText.text });   // settings' level booster
+        Assert.Equal(new[] { "300,000", "FOR ONLY $1.99", "$3.99", "+50%" }, new[] { sale.ChipsText.text, sale.PriceText.text, sale.OldPrice.text, sale.SaleText.text });   // settings' level booster
         sale.OnCloseBtnClick();
         GameRun.Until(() => !sale.gameObject.activeSelf);
         bar.OnSpin();
