@@ -40,17 +40,21 @@ namespace Player
                 } },
             // Diamond: the three bonus symbols its fake reel shows.
             { "7", (go, slot) => ((SlotMachineController_Diamond)slot).SymbolNumberForFake = new System.Collections.Generic.List<int> { 3, 4, 5 } },
-            // GoldDiggin: its free-spin start/end and chip bonus views, held hidden until shown.
+            // GoldDiggin: its free-spin start/end and chip bonus views, held hidden until shown, with the free spins' count, the free spins' total and the bonus's animation on them.
             { "21", (go, slot) =>
                 {
                     var gold = (SlotMachineController_GoldDiggin)slot;
-                    gold.FreespinStartView = Child<UnityEngine.UI.Image>(go, false); gold.FreespineEndView = Child<UnityEngine.UI.Image>(go, false); gold.ChipBonusStartView = Child<UnityEngine.UI.Image>(go, false);
+                    gold.FreespinStartView = Named<UnityEngine.UI.Image>(go, "FreespinStartView", false); gold.FreespineEndView = Named<UnityEngine.UI.Image>(go, "FreespineEndView", false); gold.ChipBonusStartView = Named<UnityEngine.UI.Image>(go, "ChipBonusStartView", false);
+                    gold.FreespinStartViewCountText = Child<UnityEngine.UI.Text>(gold.FreespinStartView.gameObject, true);
+                    gold.FreespinEndViewText = Child<NumberStepWin>(gold.FreespineEndView.gameObject, true);
+                    gold.FreespinEndViewText.CurText = gold.FreespinEndViewText.GetComponent<UnityEngine.UI.Text>();
+                    gold.ChipBonusStartViewAnimtion = Child<Spine.Unity.SkeletonGraphic>(gold.ChipBonusStartView.gameObject, true);
                     // Its jackpot win view, hidden with its panel and background, the count-up number on its own text; a label per jackpot level.
                     var view = gold.JackpotWinView = Child<TipJackpotWin>(go, false);
                     view.MainPanel = Node(view.gameObject, "MainPanel"); view.MainPanel.SetActive(false);
                     view.BgImage = Child<UnityEngine.UI.Image>(view.gameObject, false);
                     view.WinNumberText = Child<NumberStepBigWin>(view.MainPanel, true);
-                    view.WinNumberText.CurText = view.WinNumberText.gameObject.AddComponent<UnityEngine.UI.Text>();
+                    view.WinNumberText.CurText = view.WinNumberText.GetComponent<UnityEngine.UI.Text>();
                     view.CloseButton = Child<UnityEngine.UI.Button>(view.MainPanel, true);
                     gold.JackpotValue1 = Child<NumberStepJackpot>(go, true); gold.JackpotValue2 = Child<NumberStepJackpot>(go, true);
                     gold.JackpotValue3 = Child<NumberStepJackpot>(go, true); gold.JackpotValue4 = Child<NumberStepJackpot>(go, true);
@@ -62,10 +66,10 @@ namespace Player
                     pot.MiniGameLayer = Child<SlotsMiniGame_PotOfLuck>(go, false);
                     pot.MiniGameLayer.PotItemPrefab = Resources.Load<SlotsMiniGame_PotOfLuck_Item>("SlotMachines/PotOfLuckItem");
                     pot.MiniGameLayer.TextTotalWin = Child<NumberStepWin>(pot.MiniGameLayer.gameObject, true);
-                    pot.MiniGameLayer.TextTotalWin.CurText = pot.MiniGameLayer.TextTotalWin.gameObject.AddComponent<UnityEngine.UI.Text>();
+                    pot.MiniGameLayer.TextTotalWin.CurText = pot.MiniGameLayer.TextTotalWin.GetComponent<UnityEngine.UI.Text>();
                     pot.MiniGameLayer.EndView = pot.MiniGameEndLayer = Child<SlotsMiniGame_PotOfLuck_End>(go, false);
                     pot.MiniGameEndLayer.TextTotalWin = Child<NumberStepWin>(pot.MiniGameEndLayer.gameObject, true);
-                    pot.MiniGameEndLayer.TextTotalWin.CurText = pot.MiniGameEndLayer.TextTotalWin.gameObject.AddComponent<UnityEngine.UI.Text>();
+                    pot.MiniGameEndLayer.TextTotalWin.CurText = pot.MiniGameEndLayer.TextTotalWin.GetComponent<UnityEngine.UI.Text>();
                 } },
             // Christmas: its intro, box game (five boxes with their multiples) and end view, held hidden; the end total counts on its own text.
             { "6", (go, slot) =>
@@ -76,7 +80,7 @@ namespace Player
                     xmas.MiniGameLayer.BoxList = new[] { 1, 2, 3, 5, 10 }.Select(v => { var box = Child<SlotsMiniGame_ChristmasBox>(xmas.MiniGameLayer.gameObject, true); box.MultValue = v; return box; }).ToList();
                     xmas.MiniGameLayer.EndView = xmas.MiniGameEndLayer = Child<SlotsMiniGame_Christmas_End>(go, false);
                     xmas.MiniGameEndLayer.TextTotalWin = Child<NumberStepWin>(xmas.MiniGameEndLayer.gameObject, true);
-                    xmas.MiniGameEndLayer.TextTotalWin.CurText = xmas.MiniGameEndLayer.TextTotalWin.gameObject.AddComponent<UnityEngine.UI.Text>();
+                    xmas.MiniGameEndLayer.TextTotalWin.CurText = xmas.MiniGameEndLayer.TextTotalWin.GetComponent<UnityEngine.UI.Text>();
                 } },
             // Mammoth: its wheel game in place of the free-spin start tip, its wheel tip and free-spin start tip, and the jackpot win view they share, held hidden.
             { "24", (go, slot) =>
@@ -89,8 +93,9 @@ namespace Player
                     var view = wheel.JackpotWinView = mammoth.JackpotWinView = Child<TipJackpotWin_Mammoth>(go, false);
                     view.MainPanel = Node(view.gameObject, "MainPanel"); view.MainPanel.SetActive(false);
                     view.WinNumberText = Child<NumberStepBigWin>(view.MainPanel, true);
-                    view.WinNumberText.CurText = view.WinNumberText.gameObject.AddComponent<UnityEngine.UI.Text>();
+                    view.WinNumberText.CurText = view.WinNumberText.GetComponent<UnityEngine.UI.Text>();
                     mammoth.FreeSpinWheelStartTip = Node(go, "FreeSpinWheelStartTip"); mammoth.FreeSpinWheelStartTip.SetActive(false);
+                    mammoth.FreeSpinWheelStartTipAnimaiton = Child<Spine.Unity.SkeletonGraphic>(mammoth.FreeSpinWheelStartTip, true);   // the wheel tip's animation plays on it
                     mammoth.FreeSpinWithMultTip = Child<TipFreeSpinStartStart>(go, false).gameObject;
                     mammoth.JackpotValueTextList = Children<NumberStepJackpot>(go, 5, true);   // a label per pool
                 } },
@@ -116,6 +121,8 @@ namespace Player
                     pink.JackpotValueTextList = Children<NumberStepDiamondJackpot>(go, 5, true);
                     pink.JackpotHighLightEffectList = Hidden(go, "JackpotHighLight", 5);
                     slot.FreeSpinStartStartTip = Hidden(go, "FreeSpinStartTip", 1)[0];
+                    Child<UnityEngine.UI.Button>(slot.FreeSpinStartStartTip, true).onClick.AddListener(pink.OnFreeSpinStartEndTipButtonClicked);
+                    pink.JackpotWinView = Child<TipJackpotWin>(go, false);   // its jackpot win view, held hidden until a jackpot shows it
                     pink.AddDiamondColumnEffectList = Hidden(go, "AddDiamondColumnEffect", 5);
                     pink.FreespinTip = Node(go, "FreespinTip");   // the free-spin count shows on its tip, hidden with it
                     pink.FreespinTipText = Child<UnityEngine.UI.Text>(pink.FreespinTip, true);
@@ -162,9 +169,11 @@ namespace Player
             Scene<HomeControllers>("Home", false, root =>
             {
                 Bar(root);
-                Child<SlotMachineItemManager>(root, true).ItemGo = Resources.Load<GameObject>("Home/SlotMachineItem");
+                var items = Child<SlotMachineItemManager>(root, true);
+                items.ItemGo = Resources.Load<GameObject>("Home/SlotMachineItem");
+                items.MachineUpdateVersionTip_N = Named<MachineUpdateVersionTip>(items.gameObject, "MachineUpdateVersionTip_N", false);   // held hidden until a tap opens it
                 Child<SettingsView>(root, false);
-                Child<RedeemView>(root, false);   // a sibling: the settings view hides itself, then opens it
+                Redeem(root);
                 Child<TournamentAdView>(root, false);
                 var update = Child<UpdateNotificationView>(root, false);
                 update.ImageBg = Child<UnityEngine.UI.Image>(update.gameObject, true).rectTransform;   // its background, an image
@@ -186,12 +195,32 @@ namespace Player
                 banner.BannerPageView.Content = Node(banner.BannerPageView.gameObject, "Content").GetComponent<RectTransform>();
                 banner.BannerItem = Resources.Load<UnityEngine.UI.Button>("Home/BannerItem");
                 Child<ProfileIcon>(root, false).HeadIcon = Resources.Load<UnityEngine.UI.Button>("Home/ProfileHeadIcon");
+                // The lobby's bottom bar: the hourly bonus's amount on its ready and not-ready panels; its big-win ticker.
+                var bottom = root.GetComponent<HomeControllers>().BottomBarHome_N = Named<BottomBarHome>(root, "BottomBarHome_N", true);
+                Broadcast(bottom.BroadcastPanel_N = Named<BroadcastPanel>(bottom.gameObject, "BroadcastPanel_N", true));
+                bottom.NotReadyBH = Node(bottom.gameObject, "NotReadyBH");
+                bottom.HourlyCreditsTextNotReady = Named<UnityEngine.UI.Text>(bottom.NotReadyBH, "HourlyCreditsTextNotReady", true);
+                bottom.ReadyBH = Node(bottom.gameObject, "ReadyBH");
+                bottom.HourlyCreditsTextReady = Named<UnityEngine.UI.Text>(bottom.ReadyBH, "HourlyCreditsTextReady", true);
                 // The hourly bonus's video button: shown while the hourly timer runs and a video can play.
                 var video = Child<ShowRewardedVideo>(root, true);
                 video.CurPlace = RewardAdManager.RewardAdPlace.rewarded_hourly;
                 video.CurEntrance = DataAnalysisManager.POSITION_TYPE.lobby_bottom;
             });
-            Scene<LoadingControllers>("Loading", true, null);
+            // The loading bar's texts, hidden with it; the lost-link and Facebook-failed prompts, each on its panel, held hidden until one is up.
+            Scene<LoadingControllers>("Loading", true, root =>
+            {
+                var loading = root.GetComponent<LoadingControllers>();
+                loading.LoadingProcessGo = Node(root, "LoadingProcessGo");
+                loading.LoadingProgressText = Named<UnityEngine.UI.Text>(loading.LoadingProcessGo, "LoadingProgressText", true);
+                loading.LoadingText = Named<UnityEngine.UI.Text>(loading.LoadingProcessGo, "LoadingText", true);
+                loading.LoginLostGo = Node(root, "LoginLostGo");
+                loading.LoginLostbgRect = Node(loading.LoginLostGo, "LoginLostbgRect").GetComponent<RectTransform>();
+                loading.FBLoginFailedView = Node(root, "FBLoginFailedView");
+                loading.FBLoginFailedRect = Node(loading.FBLoginFailedView, "FBLoginFailedRect").GetComponent<RectTransform>();
+                loading.LoginLostGo.SetActive(false);
+                loading.FBLoginFailedView.SetActive(false);
+            });
             Scene<GamePlayControllers>("GamePlay", false, root =>
             {
                 var game = root.GetComponent<GamePlayControllers>();
@@ -218,7 +247,7 @@ namespace Player
                 game.Top = Node(root, "Top");
                 Bar(game.Top);
                 Child<SettingsView>(root, false);
-                Child<RedeemView>(root, false);   // a sibling: the settings view hides itself, then opens it
+                Redeem(root);
                 game.Front = Node(root, "Front");
                 Node(game.Front, "FrontEffect");
                 Child<BankruptBonus>(root, false);
@@ -233,6 +262,7 @@ namespace Player
                 // The tournament panel starts on no tier: the first bet picks one and asks for its round.
                 game.SlotsTournamentPanel_N = Child<SlotsTournamentPanel>(root, true);
                 game.SlotsTournamentPanel_N.TournamentLevel = 0;
+                game.SlotsTournamentPanel_N.MyHeadIcon = Child<UserInfoPanel>(game.SlotsTournamentPanel_N.gameObject, true);   // the player's own icon and name
                 game.SlotsTournamentPanel_N.PlayerItem = Resources.Load<SlotsTournamentPlayerItem>("Tournament/PlayerItem");   // the row template
                 // The out-of-chips offers: three price/chips/old-chips labels.
                 var keep = Child<KeepOnSpinningView>(root, false);
@@ -255,8 +285,9 @@ namespace Player
                 var rebuy = Child<RePurchaseView>(root, false);
                 Set(rebuy, "wheelPanelTextList", Labels(rebuy.gameObject, 16));   // the rebuy wheel's 16 multiples
                 Child<RePurchaseQuitView>(root, false);
-                // The "waiting for purchase" panel, shown while a purchase is under way.
+                // The "waiting for purchase" panel with its text, shown while a purchase is under way.
                 root.GetComponent<StoreControllers>().LoadingPanel = Node(root, "LoadingPanel");
+                root.GetComponent<StoreControllers>().LoadingText = Named<UnityEngine.UI.Text>(root.GetComponent<StoreControllers>().LoadingPanel, "LoadingText", true);
                 root.GetComponent<StoreControllers>().LoadingPanel.SetActive(false);
             });
             Scene<PromoteController>("Promote", true, root =>
@@ -275,6 +306,7 @@ namespace Player
                 festival.MaskLayer.gameObject.AddComponent<UnityEngine.UI.Button>();   // a tap on the sale buys it
                 Child<MachineSaleView>(root, false);
                 root.GetComponent<PromoteController>().LoadingPanel = Node(root, "LoadingPanel");
+                root.GetComponent<PromoteController>().LoadingText = Named<UnityEngine.UI.Text>(root.GetComponent<PromoteController>().LoadingPanel, "LoadingText", true);
                 root.GetComponent<PromoteController>().LoadingPanel.SetActive(false);
             });
             Scene<RewardAdController>("RewardAd", true, root => root.GetComponent<RewardAdController>().RewardAdView = Child<RewardAdView>(root, false));
@@ -284,6 +316,9 @@ namespace Player
             // A symbol's effects are made at run time; the snow marker is only in the machines that show it.
             foreach (var field in "SymbolWildGetEffect SymbolScaterGetEffect SymbolScaterGetEffectExtra SymbolStickyEffect SymbolEffect SymbolFrameEffect SnowIcon".Split(' '))
                 Host.EmptyFields.Add("SymbolController." + field);
+            // A machine takes the big-win tip and the fortune booster of the GamePlay scene when it starts.
+            Host.EmptyFields.Add("SlotMachineController.TipBigWin_N");
+            Host.EmptyFields.Add("SlotMachineController.FortuneBoosterView_N");
             // The machines' effect art is not here: their optional effect prefabs stay empty.
             foreach (var field in "WildGetPrefab ScaterGetPrefab ScaterGetExtraPrefab SymbolRewardFrameEffect".Split(' '))
                 Host.EmptyFields.Add("ABSlotEffectPrefab." + field);
@@ -340,12 +375,41 @@ namespace Player
             return list;
         }
 
-        /// <summary>The top bar, its chips counter counting on its own text from the start (as its Start would take it).</summary>
+        /// <summary>
+        /// The top bar, its chips counter counting on its own text from the start (as its Start would take it); the test
+        /// panel's input and text, and its big-win broadcast's, on the panels the game hides.
+        /// </summary>
         static void Bar(GameObject parent)
         {
             var bar = Child<TopBar>(parent, true);
             bar.CoinNumberStep = Named<NumberStep>(bar.gameObject, "CoinNumberStep", true);
             bar.CoinNumberStep.CurText = bar.CoinNumberStep.GetComponent<UnityEngine.UI.Text>();
+            bar.TestPanel = Node(bar.gameObject, "TestPanel");
+            bar.TestInputField = Named<UnityEngine.UI.InputField>(bar.TestPanel, "TestInputField", true);
+            bar.TextForUserType = Named<UnityEngine.UI.Text>(bar.TestPanel, "TextForUserType", true);
+            Broadcast(bar.BroadcastPanel_N = Named<BroadcastPanelInSlot>(bar.gameObject, "BroadcastPanel_N", true));
+        }
+
+        /// <summary>A big-win broadcast panel (the top bar's or the lobby's): its texts and the winner on its content panel, which the game hides.</summary>
+        static void Broadcast(MonoBehaviour panel)
+        {
+            var content = Node(panel.gameObject, "ContentPanel");
+            panel.GetType().GetField("ContentPanel").SetValue(panel, content);
+            foreach (var name in "Text_Win_Title Text_Win Text_On Text_Machine".Split(' '))
+                if (panel.GetType().GetField(name) != null) panel.GetType().GetField(name).SetValue(panel, Named<UnityEngine.UI.Text>(content, name, true));
+            panel.GetType().GetField("userInfoPanel").SetValue(panel, Named<UserInfoPanel>(content, "userInfoPanel", true));
+        }
+
+        /// <summary>The redeem view, held hidden: its success and fail texts on their panels.</summary>
+        static void Redeem(GameObject root)
+        {
+            var redeem = Child<RedeemView>(root, false);   // a sibling: the settings view hides itself, then opens it
+            var success = Node(redeem.gameObject, "redeemSuccessPanel");
+            var fail = Node(redeem.gameObject, "redeemFailPanel");
+            Set(redeem, "redeemSuccessPanel", success.transform);
+            Set(redeem, "redeemFailPanel", fail.transform);
+            Set(redeem, "redeemSuccessText", Named<UnityEngine.UI.Text>(success, "redeemSuccessText", true));
+            Set(redeem, "redeemFailText", Named<UnityEngine.UI.Text>(fail, "redeemFailText", true));
         }
 
         static System.Collections.Generic.List<Sprite> Sprites(string name)

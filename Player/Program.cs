@@ -157,7 +157,7 @@ namespace Player
         /// <summary>Where the object is on the screen (the engine's screen centre is the world's origin).</summary>
         static Vector2 ScreenPoint(GameObject go) { return (Vector2)go.transform.position + new Vector2(Screen.width / 2f, Screen.height / 2f); }
 
-        /// <summary>Prints the scene, the player's numbers, and each active object showing a text.</summary>
+        /// <summary>Prints the scene, the player's numbers, the views up, and each active object showing a text.</summary>
         public static void Show()
         {
             var zone = ClientBase.JoinZoneResp_N;
@@ -168,10 +168,11 @@ namespace Player
             Console.WriteLine("scene: " + (scene == null ? "-" : scene.name) + " (open: " + string.Join(", ", open) + ")" + (zone == null ? "" :
                 "  chips: " + zone.chips + "  level: " + zone.game_level + "  exp: " + zone.exp + "/" + zone.need_exp + "  avatar: " + zone.user_info.avatar)
                 + (machine == null ? "" : "  machine: " + machine.name));
-            foreach (var root in roots)
+            // A view: a panel (not a label) that is up, with a game component or parts of its own; the machine's too.
+            foreach (var root in roots.Concat(machine == null ? new GameObject[0] : new[] { machine.gameObject }))
             {
-                var views = root.transform.Cast<Transform>().Where(t => t.gameObject.activeSelf
-                    && t.GetComponents<MonoBehaviour>().Any(c => c.GetType().Assembly == typeof(MainController).Assembly)).Select(t => Path(t)).ToList();
+                var views = root.transform.Cast<Transform>().Where(t => t.gameObject.activeSelf && t.GetComponent<Text>() == null && (t.childCount > 0
+                    || t.GetComponents<MonoBehaviour>().Any(c => c.GetType().Assembly == typeof(MainController).Assembly))).Select(t => Path(t)).ToList();
                 if (views.Count > 0) Console.WriteLine("  " + root.name + " shows: " + string.Join(", ", views));
             }
             var active = Host.AllObjects.Where(g => g.activeInHierarchy).ToList();

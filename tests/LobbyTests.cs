@@ -98,12 +98,12 @@ public class LobbyTests
         var input = view.GetComponentInChildren<InputField>();
         input.text = "NOCODE";
         view.OnRedeemButtonClicked();
-        GameRun.Until(() => GameRun.Texts("redeemFailText").Single() != "");
+        GameRun.Until(() => GameRun.Texts("redeemFailText").Length > 0);   // shown with its panel
         Assert.Equal("This code is not valid.", GameRun.Texts("redeemFailText").Single());
         view.OnOKButtonClicked();
         input.text = (string)redeem.Attribute("code");
         view.OnRedeemButtonClicked();
-        GameRun.Until(() => GameRun.Texts("redeemSuccessText").Single() != "");
+        GameRun.Until(() => GameRun.Texts("redeemSuccessText").Length > 0);
         Assert.Equal(UIExtension.NormalNumberString(reward), GameRun.Texts("redeemSuccessText").Single());
         Assert.Equal(chips + reward, player.Chips);
         view.OnCollectButtonClicked();
