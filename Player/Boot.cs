@@ -45,6 +45,8 @@ namespace Player
                 {
                     var gold = (SlotMachineController_GoldDiggin)slot;
                     gold.FreespinStartView = Child<UnityEngine.UI.Image>(go, false); gold.FreespineEndView = Child<UnityEngine.UI.Image>(go, false); gold.ChipBonusStartView = Child<UnityEngine.UI.Image>(go, false);
+                    gold.FreespinTipBg = Child<UnityEngine.UI.Image>(go, false);   // the free-spin tip shows on its background, hidden with it
+                    gold.FreespinTipText = Child<UnityEngine.UI.Text>(gold.FreespinTipBg.gameObject, true);
                     // Its jackpot win view, hidden with its panel and background, the count-up number on its own text; a label per jackpot level.
                     var view = gold.JackpotWinView = Child<TipJackpotWin>(go, false);
                     view.MainPanel = Node(view.gameObject, "MainPanel"); view.MainPanel.SetActive(false);
@@ -90,6 +92,9 @@ namespace Player
                     view.MainPanel = Node(view.gameObject, "MainPanel"); view.MainPanel.SetActive(false);
                     view.WinNumberText = Child<NumberStepBigWin>(view.MainPanel, true);
                     view.WinNumberText.CurText = view.WinNumberText.gameObject.AddComponent<UnityEngine.UI.Text>();
+                    view.CoinParticle = Child<ParticleSystem>(view.gameObject, true).gameObject;   // the coins it plays
+                    mammoth.FreespinTipBg = Node(go, "FreespinTipBg"); mammoth.FreespinTipBg.SetActive(false);   // the free-spin count shows on its background, hidden with it
+                    mammoth.FreespinTipText = Child<UnityEngine.UI.Text>(mammoth.FreespinTipBg, true);
                     mammoth.FreeSpinWheelStartTip = Node(go, "FreeSpinWheelStartTip"); mammoth.FreeSpinWheelStartTip.SetActive(false);
                     mammoth.FreeSpinWithMultTip = Child<TipFreeSpinStartStart>(go, false).gameObject;
                     mammoth.JackpotValueTextList = Children<NumberStepJackpot>(go, 5, true);   // a label per pool
@@ -100,6 +105,7 @@ namespace Player
                     Set(slot, "NumberStepReelVegasJackpotValueTextList", Children<NumberStepReelVegasJackpot>(go, 7, true));
                     Set(slot, "jackpotOddSpriteList", Enumerable.Range(0, 3).Select(i => new Sprite { name = "jackpot_odd" + i }).ToList());
                     Set(slot, "jackpotArrowSpriteList", Enumerable.Range(0, 3).Select(i => new Sprite { name = "jackpot_arrow" + i }).ToList());
+                    Set(slot, "jackpotTextEffect", Child<CanvasGroup>(go, false).gameObject.AddComponent<UnityEngine.UI.Image>());   // the jackpot text fades as a group
                 } },
             // MagnetRespin: a label per pool, on the reels and in the feature.
             { "25", (go, slot) =>

@@ -251,7 +251,12 @@ namespace DG.Tweening
                     continue;
                 }
                 float dt = (tween.unscaled ? Time.unscaledDeltaTime : Time.deltaTime) * DOTween.timeScale;
-                tween.Goto(tween.total + dt);
+                try { tween.Goto(tween.total + dt); }
+                catch (Exception e)
+                {
+                    Debug.LogWarning("DOTween: a tween's target or setup failed, the tween is killed: " + e);
+                    tween.active = false;
+                }
             }
             tweens.RemoveAll(t => !t.active);
         }
