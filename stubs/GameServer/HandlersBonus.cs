@@ -149,7 +149,7 @@ namespace GameServer
                 return;
             }
             int type = r.index < 5 ? 4 - r.index : 4 - (r.index - 4);
-            r.jackpot = game.Reward = pools[type];
+            r.jackpot = game.Reward = (long)(pools[type] * (1.0f * game.Bet / Settings.Bets[0]));   // as its label shows it: the pool times bet/min_bet
             pools[type] = inits[type];
             Send("mammothMiniGame", r);
             if (r.index < 5)

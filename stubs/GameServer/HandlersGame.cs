@@ -19,10 +19,10 @@ namespace GameServer
                 ClaimJackpotReq q = Read<ClaimJackpotReq>(p) ?? new ClaimJackpotReq();
                 Send("claimJackpot", ClaimJackpot(q.room_id));
             };
-            handlers["diamondJackpot"] = p => { var r = new DiamondJackpot { min_bet = Settings.Bets[0] }; r.jackpot_list.AddRange(Pools(23)); r.init_list.AddRange(Inits(23)); Send("diamondJackpot", r); };
+            handlers["diamondJackpot"] = p => { var r = new DiamondJackpot { min_bet = Settings.Bets[0] }; r.jackpot_list.AddRange(Gathered(23)); r.init_list.AddRange(Inits(23)); Send("diamondJackpot", r); };
             handlers["wickedJackpot"] = p => { var r = new WickedJackpot(); r.jackpot_list.AddRange(Pools(22)); Send("wickedJackpot", r); };
             handlers["mammothJackpot"] = p => { var r = new MammothJackpot { min_bet = Settings.Bets[0] }; r.jackpot_list.AddRange(Pools(24)); Send("mammothJackpot", r); };
-            handlers["magnetsJackpot"] = p => { var r = new MagnetsJackpot { min_bet = Settings.Bets[0] }; r.jackpot_list.AddRange(Pools(25).Select(x => (double)x)); r.init_list.AddRange(Inits(25)); Send("magnetsJackpot", r); };
+            handlers["magnetsJackpot"] = p => { var r = new MagnetsJackpot { min_bet = Settings.Bets[0] }; r.jackpot_list.AddRange(Gathered(25).Select(x => (double)x)); r.init_list.AddRange(Inits(25)); Send("magnetsJackpot", r); };
             handlers["tournamentInfo"] = StartTournament;
             handlers["claimUserTournament"] = p =>
             {
@@ -36,6 +36,9 @@ namespace GameServer
         }
 
         List<long> Pools(int code) { List<long> l; return Jackpots.TryGetValue(code, out l) ? l : new List<long>(); }
+
+        /// <summary>What each pool holds beyond its start: PinkStorm and the magnets machine show it beside the start times bet/min_bet.</summary>
+        List<long> Gathered(int code) { return Pools(code).Zip(Inits(code), (pool, init) => pool - init).ToList(); }
 
         List<long> Inits(int code)
         {
@@ -243,7 +246,8 @@ namespace GameServer
         /// <summary>
         /// A line of the machine's top symbol on every reel wins its jackpot (the game's own rule is in features
         /// not played here): a machine with one pool (jackpot_info) pays pool + bet * betMul from minBet up as a
-        /// win without lines; a machine with levels pays its top level's pool times the bet multiplier (from the level's bet), pushed as
+        /// win without lines; a machine with levels pays its top level's pool times the bet multiplier (from the level's bet), or for
+        /// PinkStorm and the magnets machine what their label shows (the start times bet/min_bet, plus what the pool gathered), pushed as
         /// updateJackpotBonus. The pool starts again; a one-pool machine's reply carries its pool.
         /// </summary>
         long Jackpot(MachineDef m, int bet, bool hit, SpinResp r)
@@ -260,7 +264,7 @@ namespace GameServer
             else if (hit && info == null && pools.Count > 0 && bet >= LevelMinBet(m.Code, pools.Count - 1))
             {
                 int k = pools.Count - 1;
-                won = pools[k] * Math.Max(1, bet / 100);
+                won = m.Code == 23 || m.Code == 25 ? inits[k] * bet / Settings.Bets[0] + pools[k] - inits[k] : pools[k] * Math.Max(1, bet / 100);
                 r.jackpot_type = k + 1;
                 r.jackpot_value.Add(won);
                 pools[k] = inits[k];
