@@ -100,11 +100,44 @@ namespace GameServer
                 r.strip_info.Add(strips);
             }
             r.jackpot_info = JackpotInfoOf(m.Code);
+            if (m.Code == 9)
+                mineCarts = new List<int> { 2, 2, 2, 2 };   // GoldRush's carts as its panel starts them
             JoinBonus(m.Code, r);
             Send("joinRoom", r);
         }
 
         List<int> BetsOf(MachineDef m) { return m.Bets ?? Settings.Bets; }
+
+        List<int> mineCarts;
+
+        /// <summary>
+        /// Golden wilds (settings' GoldenWild): each wild shown takes a multiple of `multiples`, listed reel by reel from the bottom row up
+        /// as the game reads them; returns each cell's multiple for the lines (1 but on a golden wild). GoldRush's wilds take the multiple
+        /// of the cart over their reel: its first golden wild brings in a cart, the carts moved on doubling as its cart panel does.
+        /// </summary>
+        int[,] GoldenWilds(MachineDef m, bool free, int[,] grid, SpinResp r)
+        {
+            var mul = new int[grid.GetLength(0), m.Rows];
+            XElement g = Settings.Root.Elements("GoldenWild").FirstOrDefault(x => (int)x.Attribute("code") == m.Code && (free || x.Attribute("freeSpins") == null));
+            for (int i = 0; i < mul.GetLength(0); i++)
+                for (int row = m.Rows - 1; row >= 0; row--)
+                {
+                    int type = m.SymbolType[grid[i, row]];
+                    mul[i, row] = 1;
+                    if (g == null || (type != 1 && type != 12))
+                        continue;
+                    List<int> multiples = Settings.Ints((string)g.Attribute("multiples"));
+                    r.golden_wild_multipliers.Add(mul[i, row] = multiples[Random.Next(multiples.Count)]);
+                }
+            if (m.Code == 9 && r.golden_wild_multipliers.Count > 0)
+            {
+                mineCarts = new List<int> { r.golden_wild_multipliers[0], mineCarts[0] * 2, mineCarts[1] * 2, mineCarts[2] };
+                for (int i = 0; i < mul.GetLength(0); i++)
+                    for (int row = 0; row < m.Rows; row++)
+                        mul[i, row] = mul[i, row] > 1 && i < mineCarts.Count ? mineCarts[i] : 1;
+            }
+            return mul;
+        }
 
         FreeSpinRun FreeRun(int code)
         {
@@ -125,7 +158,7 @@ namespace GameServer
 
         /// <summary>
         /// Takes the bet (not on a free spin), stops each reel at random on its strip, pays every
-        /// line left to right by the pay table (wilds stand in, win = amount * bet / BaseBet),
+        /// line left to right by the pay table (wilds stand in, win = amount * bet / BaseBet times its golden wilds' multiples),
         /// awards free spins for scatters, then pushes updatechips and updateexp before the reply.
         /// </summary>
         void Spin(ISFSObject prm)
@@ -157,6 +190,7 @@ namespace GameServer
             for (int row = 0; row < m.Rows; row++)
                 for (int i = 0; i < reels; i++)
                     r.element.Add(grid[i, row]);
+            int[,] wildMul = GoldenWilds(m, free, grid, r);
 
             long win = 0;
             bool jackpotHit = false;
@@ -164,7 +198,7 @@ namespace GameServer
             for (int li = 0; li < lines; li++)
             {
                 int[] rows = m.LineRows[li];
-                int sym = 0, count = 0;
+                int sym = 0, count = 0, mul = 1;
                 for (int i = 0; i < reels; i++)
                 {
                     int s = grid[i, rows[i]];
@@ -172,6 +206,8 @@ namespace GameServer
                     if (type == 2 || type == -1)   // a scatter or a blank ends the line
                         break;
                     bool wild = type == 1 || type == 12;
+                    if (wild)
+                        mul *= wildMul[i, rows[i]];
                     if (!wild && sym == 0)
                         sym = s;
                     else if (!wild && s != sym)
@@ -182,7 +218,7 @@ namespace GameServer
                 if (sym == 0 || !m.Pays[sym].TryGetValue(count, out amount))
                     continue;
                 jackpotHit |= sym == m.TopSymbol && count == reels;
-                long lineWin = (long)amount * q.bet / m.BaseBet;
+                long lineWin = (long)amount * q.bet / m.BaseBet * mul;
                 win += lineWin;
                 r.line_pay.Add(new LinePay { type = sym, value = lineWin, index = li });
             }
