@@ -39,26 +39,35 @@ public class SlotFeatureTests
     public void TheJackpotsShownFollowTheServersPools()
     {
         var bar = Enter(21, 8);
-        var server = Player.Boot.Server;
-        var pools = server.Jackpots[21];
-        long first = pools[3];
-        bar.OnSpin();   // a bet feeds every pool
-        GameRun.Until(() => server.Player.SpinTimes == 1 && !bar.IsSpining);
-        Assert.True(pools[3] > first);
-
-        // The grand jackpot (bet multiplier 1 at this bet) reaches the pool after the next refresh.
+        GameRun.Until(() => SlotJackpotManager.ClaimJackpotRespList?.ContainsKey(21) == true);
+        // The grand jackpot (bet multiplier 1 at this bet) shows its pool as the game holds it from the last refresh.
         var grand = ((SlotMachineController_GoldDiggin)SlotMachineController.Instance).JackpotValue4;
         var text = (UnityEngine.UI.Text)typeof(NumberStepJackpot).GetField("numberText", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(grand);
-        GameRun.Until(() => text.text == pools[3].ToString("N0"), 4000);
+        GameRun.Until(() => text.text == GrandPool().ToString("N0"));
+        long first = GrandPool();
+        bar.OnSpin();   // a bet feeds every pool, which the next refresh brings
+        GameRun.Until(() => GrandPool() > first && text.text == GrandPool().ToString("N0"), 4000);
+    }
+
+    /// <summary>GoldDiggin's grand pool as the game holds it: its start and what it gathered.</summary>
+    static long GrandPool()
+    {
+        var grand = SlotJackpotManager.ClaimJackpotRespList[21].jackpotType[3];
+        return (long)grand.jackpot_win + grand.basics_mul;
     }
 
     [Theory, InlineData(22), InlineData(23), InlineData(24), InlineData(25)]
     public void AMachinesJackpotLabelsShowItsPools(int code)
     {
-        Enter(code, 8);
+        Enter(code, 8);   // at the machine's first bet: its jackpots' multiple 1 (bet = min_bet)
         var labels = SlotMachineController.Instance.GetComponentsInChildren<MonoBehaviour>().Where(c => c.GetType().Name.StartsWith("NumberStep") && c.GetType().Name.EndsWith("Jackpot"))
             .Select(c => (UnityEngine.UI.Text)c.GetType().GetField("numberText", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(c)).ToList();
-        GameRun.Until(() => labels.Count(t => t.text.Length > 1) >= Player.Boot.Server.Jackpots[code].Count);   // a pool on each label
+        // The pools as the game holds them: PinkStorm's and the magnets' start plus what they gathered; Mammoth's grand at its 10,000 bet (100 times).
+        Func<long[]> pools = () => code == 22 ? SlotJackpotManager.WickedJackpotCurInfo?.jackpot_list.ToArray()
+            : code == 23 ? SlotJackpotManager.DiamondJackpotCurInfo?.init_list.Zip(SlotJackpotManager.DiamondJackpotCurInfo.jackpot_list, (i, j) => i + j).ToArray()
+            : code == 24 ? SlotJackpotManager.MammothJackpotCurInfo?.jackpot_list.Select((p, i) => i == 4 ? p * 100 : p).ToArray()
+            : SlotJackpotManager.MagnetJackpotCurInfo?.init_list.Zip(SlotJackpotManager.MagnetJackpotCurInfo.jackpot_list, (i, j) => i + (long)j).ToArray();
+        GameRun.Until(() => pools() != null && pools().All(p => labels.Any(t => t.text == p.ToString("N0"))));   // each pool on a label
     }
 
     [Fact]
@@ -68,10 +77,11 @@ public class SlotFeatureTests
         var server = Player.Boot.Server;
         bar.OnSpin();
         GameRun.Until(() => server.Player.SpinTimes == 1 && !bar.IsSpining);
-        Assert.Equal(1, server.Jackpots[12][0]);   // a share of the bet
+        long pool = ClientBase.Svr_SpinEventData_N.SpinResp_N.jackpot_value[0];
+        Assert.Equal(1, pool);   // a share of the bet
         // Bets under minBet (1000) count as minBet, times betMul (100), as settings.xml gives them.
         var shown = ((SlotMachineController_HundredPay)SlotMachineController.Instance).JackpotText;
-        GameRun.Until(() => shown.CurNumber == 1 + 1000 * 100);
+        GameRun.Until(() => shown.CurNumber == pool + 1000 * 100);
     }
 
     [Fact]
@@ -79,14 +89,14 @@ public class SlotFeatureTests
     {
         var bar = Enter(21, 507);   // seed 507: the first spin stops the top symbol on every reel of a line
         var server = Player.Boot.Server;
-        long chips = server.Player.Chips, grand = server.Jackpots[21][3] + 1;   // the pool as this spin's bet feeds it
+        GameRun.Until(() => SlotJackpotManager.ClaimJackpotRespList?.ContainsKey(21) == true);
+        long chips = server.Player.Chips, grand = GrandPool() + 1;   // the pool as this spin's bet feeds it
         bar.OnSpin();
         var view = ((SlotMachineController_GoldDiggin)SlotMachineController.Instance).JackpotWinView;
         GameRun.Until(() => view.MainPanel.activeInHierarchy);
         var reply = ClientBase.Svr_SpinEventData_N.SpinResp_N;
         Assert.Equal(4, reply.jackpot_type);
         Assert.Equal(chips - bar.BetEventData.Bet + reply.win_sum + grand, server.Player.Chips);
-        Assert.Equal(5000000, server.Jackpots[21][3]);   // the pool starts again
 
         // The view counts up to the win; closed, the game's chips are the server's.
         GameRun.Until(() => view.IsJackpotEnd);
@@ -95,6 +105,7 @@ public class SlotFeatureTests
         GameRun.Until(() => !view.MainPanel.activeInHierarchy && !bar.IsSpining);
         Assert.Equal(server.Player.Chips, ClientBase.JoinZoneResp_N.chips);
         GameRun.Until(() => GameRun.Active<TopBar>().CoinNumberStep.CurNumber == server.Player.Chips);
+        GameRun.Until(() => GrandPool() == 5000000, 1000);   // the pool starts again
     }
 
     [Fact]
@@ -156,7 +167,7 @@ public class SlotFeatureTests
     [Fact]
     public void MammothScattersOpenItsWheelWhoseFreeSpinsTheServerPlays()
     {
-        var bar = Enter(24, 61);   // seed 61: three scatters on the first spin, then the wheel stops on free spins (stop 13)
+        var bar = Enter(24, 600);   // seed 600: three scatters on the first spin, then the wheel stops on free spins (stop 13)
         var server = Player.Boot.Server;
         var mammoth = (SlotMachineController_Mammoth)SlotMachineController.Instance;
         var wheel = mammoth.FreeSpinStartStartTip.GetComponent<SlotsMiniGame_Mammoth>();
@@ -176,12 +187,45 @@ public class SlotFeatureTests
         GameRun.Until(() => run.Left == 0 && GameRun.Active<TipFreeSpinEndStart>() != null, 8000);
         Assert.Equal(new[] { 8, 9 }, new[] { run.Played, server.Player.SpinTimes });
         Assert.Equal(chips + run.Win, server.Player.Chips);
+        var tip = GameRun.Active<TipFreeSpinEndStart>();
+        GameRun.Until(() => { tip.OnBackToGame(); return !tip.gameObject.activeSelf; });
+        Assert.False(mammoth.FreespinTipText.gameObject.activeInHierarchy);   // the count hides with its background
+    }
+
+    [Fact]
+    public void MammothsWheelAtAHigherBetPaysTheJackpotItsLabelShowedTimesItsSecondWheel()
+    {
+        var bar = Enter(24, 112);   // seed 112: three scatters on the first spin; the wheel stops on a pool kept for the second wheel (stop 7: type 1), which stops on x10
+        var mammoth = (SlotMachineController_Mammoth)SlotMachineController.Instance;
+        var wheel = mammoth.FreeSpinStartStartTip.GetComponent<SlotsMiniGame_Mammoth>();
+        var view = mammoth.JackpotWinView;
+        var label = (UnityEngine.UI.Text)typeof(NumberStepJackpot).GetField("numberText", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(mammoth.JackpotValueTextList[1]);
+        long before = SlotJackpotManager.MammothJackpotCurInfo.jackpot_list[1];
+        bar.BetMax();   // 500, five times min_bet
+        bar.OnSpin();
+        GameRun.Until(() => mammoth.FreeSpinWheelStartTip.activeInHierarchy);
+        // The label shows the pool that the spin fed, as the next refresh brings it, times five.
+        GameRun.Until(() => SlotJackpotManager.MammothJackpotCurInfo.jackpot_list[1] > before && label.text == (SlotJackpotManager.MammothJackpotCurInfo.jackpot_list[1] * 5).ToString("N0"), 2000);
+        string shown = label.text;
+        GameRun.Until(() => { mammoth.OnOpenWheelTip(); return wheel.gameObject.activeInHierarchy; });
+        GameRun.Until(() => wheel.SpinButton1.interactable);
+        long chips = ClientBase.JoinZoneResp_N.chips;
+        Assert.Empty(GameRun.Faults(() =>
+        {
+            wheel.OnSpin();
+            GameRun.Until(() => !view.CloseButton.interactable);   // the win view counts to the pool, then the player goes on to the second wheel
+            GameRun.Until(() => view.CloseButton.interactable);
+            GameRun.Until(() => { wheel.OnClickClose(); return !view.CloseButton.interactable; });   // taps on to the second wheel and spins it: the view counts on to the multiplied win
+            GameRun.Until(() => view.CloseButton.interactable);   // and plays its coins
+        }));
+        Assert.Equal(shown, ClientBase.MammothMiniGameResp_N.jackpot.ToString("N0"));
+        Assert.Equal(ClientBase.MammothMiniGameResp_N.jackpot * 10, ClientBase.JoinZoneResp_N.chips - chips);
     }
 
     [Fact]
     public void PinkStormsOwnFreeSpinStartTipStartsTheFreeSpinsTheServerPlays()
     {
-        var bar = Enter(23, 5);   // seed 5: four scatters on the first spin, ten free spins
+        var bar = Enter(23, 282);   // seed 282: four scatters on the first spin, ten free spins
         var server = Player.Boot.Server;
         var pink = (SlotMachineController_PinkStorm)SlotMachineController.Instance;
         bar.OnSpin();
@@ -193,10 +237,64 @@ public class SlotFeatureTests
         pink.OnFreeSpinStartEndTipButtonClicked();   // the tip's button
         GameRun.Until(() => pink.AddDiamondColumnEffectList.Any(e => e.activeSelf));   // the diamonds drop column by column
         GameRun.Until(() => run.Left == 0 && GameRun.Active<TipFreeSpinEndStart>() != null, 8000);
-        Assert.Equal(30, run.Played);   // with the spins its free spins won again
+        Assert.Equal(15, run.Played);   // with the spins its free spins won again
         Assert.False(pink.FreespinTipText.gameObject.activeInHierarchy);   // the count hides with its tip
         Assert.Equal(run.Played + 1, server.Player.SpinTimes);
         Assert.Equal(chips + run.Win, server.Player.Chips);
+    }
+
+    [Fact]
+    public void PinkStormsTopSymbolOnEveryReelPaysTheJackpotItsLabelShowed()
+    {
+        var bar = Enter(23, 144);   // seed 144: the first spin stops the top symbol on every reel of a line
+        var pink = (SlotMachineController_PinkStorm)SlotMachineController.Instance;
+        var label = (UnityEngine.UI.Text)typeof(NumberStepDiamondJackpot).GetField("numberText", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(pink.JackpotValueTextList[4]);
+        var held = new Func<ProtoMessage.DiamondJackpot>(() => SlotJackpotManager.DiamondJackpotCurInfo);
+        GameRun.Until(() => held() != null && label.text == (held().init_list[4] + held().jackpot_list[4]).ToString("N0"));   // at bet 100 (min_bet) the grand shows its pool
+        long shown = long.Parse(label.text, System.Globalization.NumberStyles.AllowThousands), chips = ClientBase.JoinZoneResp_N.chips;
+        bar.OnSpin();
+        GameRun.Until(() => Player.Boot.Server.Player.SpinTimes == 1 && ClientBase.Svr_SpinEventData_N != null);
+        var reply = ClientBase.Svr_SpinEventData_N.SpinResp_N;
+        Assert.Equal(shown + 1, reply.jackpot_value[0]);   // the pool as this spin's bet feeds it
+        GameRun.Until(() => ClientBase.JoinZoneResp_N.chips == chips - 100 + reply.win_sum + reply.jackpot_value[0]);
+    }
+
+    [Fact]
+    public void AGoldenWildBringsGoldRushANewCartAndItsLineWinsTimesTheCartOverItsReel()
+    {
+        var bar = Enter(9, 38);   // seed 38: the first spin's one wild (reel 1) is on its one winning line, four 8s (15 x bet / 20)
+        bar.OnSpin();
+        GameRun.Until(() => Player.Boot.Server.Player.SpinTimes == 1 && !bar.IsSpining);
+        var reply = ClientBase.Svr_SpinEventData_N.SpinResp_N;
+        var carts = SlotMachineController.Instance.GetComponentsInChildren<SlotsGoldRushMineCar>().Where(c => c.name == "Car").OrderBy(c => c.transform.localPosition.x).ToList();
+        // The carts moved on: the new one holds the golden wild's multiple, the next two doubled theirs (x2).
+        GameRun.Until(() => carts.Select(c => c.MultText.text).SequenceEqual(new[] { reply.golden_wild_multipliers[0], 4, 4, 2 }.Select(m => "x<size=40>" + m + "</size>")));
+        Assert.Equal(15 * 100 / 20 * 4, reply.win_sum);
+    }
+
+    [Fact]
+    public void Fire777sFreeSpinsComeToAnEnd()
+    {
+        var bar = Enter(8, 390);   // seed 390: scatters win free spins on the first spin; with two scatters closer than a window on reel 0, the first free spin would show both
+        bar.OnSpin();
+        GameRun.Until(() => Player.Boot.Server.Player.FreeSpins[8].Left > 0);
+        var run = Player.Boot.Server.Player.FreeSpins[8];
+        GameRun.Until(() => run.Left == 0 && !bar.IsSpining, 9000);   // the game plays them by itself, each one's reels stopping
+    }
+
+    [Fact]
+    public void AReelVegasBetAcrossAJackpotGroupFadesItsTextAndTheGameGoesOn()
+    {
+        var bar = Enter(22, 8, p => p.Level = 3);   // level 3 opens the 5,000 bet
+        var effect = (UnityEngine.UI.Image)typeof(SlotMachineController_ReelVegas).GetField("jackpotTextEffect", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(SlotMachineController.Instance);
+        Assert.Empty(GameRun.Faults(() =>
+        {
+            bar.BetMax();   // 200 to 5,000: the jackpots' multiple goes from 1 to 10
+            GameRun.Until(() => effect.gameObject.activeSelf);
+            GameRun.Until(() => effect.GetComponent<CanvasGroup>().alpha == 0);   // shown, then faded out
+            bar.OnSpin();
+            GameRun.Until(() => Player.Boot.Server.Player.SpinTimes == 1 && !bar.IsSpining);
+        }));
     }
 
     [Fact]

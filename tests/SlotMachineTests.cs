@@ -86,6 +86,7 @@ public class SlotMachineTests
     {
         GameRun.ToLobby();
         Player.Boot.Server.Random = new System.Random(code);
+        Player.Boot.Server.Settings.Root.Element("FortuneBooster").SetAttributeValue("tier", 4);   // no fortune booster offer after a big win
         Assert.Empty(GameRun.Faults(() =>
         {
             var bar = Enter(code);
@@ -97,7 +98,7 @@ public class SlotMachineTests
             for (int spin = 1; spin <= spins; spin++)
             {
                 // The player taps spin until the spin starts (a tap may first end a win show) and answers the free-spin tips,
-                // a new level's higher bet and the first big win's Rate popup.
+                // a new level's higher bet, a big win, the first big win's Rate popup and an ended tournament's prize.
                 GameRun.Until(() =>
                 {
                     if (server.Player.SpinTimes < spin && !bar.IsSpining) bar.OnSpin();
@@ -105,6 +106,8 @@ public class SlotMachineTests
                     Tap<TipFreeSpinEndStart>(t => t.OnBackToGame());
                     Tap<MaxBetUp>(t => t.OnOK());
                     Tap<RateControllers>(t => t.OnCloseButtonClicked());
+                    Tap<SlotsTournamentWinner>(t => t.OnCollect());
+                    Tap<TipBigWin>(t => { if (t.BigWinCollectBtn.interactable) t.OnWinBigEffectEnd(); });
                     var gold = SlotMachineController.Instance as SlotMachineController_GoldDiggin;   // its own free-spin and bonus views
                     if (gold != null && gold.FreespinStartView.gameObject.activeInHierarchy) gold.OnClickFreespinStart();
                     if (gold != null && gold.ChipBonusStartView.gameObject.activeInHierarchy) gold.OnClickChipBonusStart();
