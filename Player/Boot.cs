@@ -49,6 +49,8 @@ namespace Player
                     gold.FreespinEndViewText = Child<NumberStepWin>(gold.FreespineEndView.gameObject, true);
                     gold.FreespinEndViewText.CurText = gold.FreespinEndViewText.GetComponent<UnityEngine.UI.Text>();
                     gold.ChipBonusStartViewAnimtion = Child<Spine.Unity.SkeletonGraphic>(gold.ChipBonusStartView.gameObject, true);
+                    gold.FreespinTipBg = Child<UnityEngine.UI.Image>(go, false);   // the free-spin tip shows on its background, hidden with it
+                    gold.FreespinTipText = Child<UnityEngine.UI.Text>(gold.FreespinTipBg.gameObject, true);
                     // Its jackpot win view, hidden with its panel and background, the count-up number on its own text; a label per jackpot level.
                     var view = gold.JackpotWinView = Child<TipJackpotWin>(go, false);
                     view.MainPanel = Node(view.gameObject, "MainPanel"); view.MainPanel.SetActive(false);
@@ -94,6 +96,9 @@ namespace Player
                     view.MainPanel = Node(view.gameObject, "MainPanel"); view.MainPanel.SetActive(false);
                     view.WinNumberText = Child<NumberStepBigWin>(view.MainPanel, true);
                     view.WinNumberText.CurText = view.WinNumberText.GetComponent<UnityEngine.UI.Text>();
+                    view.CoinParticle = Child<ParticleSystem>(view.gameObject, true).gameObject;   // the coins it plays
+                    mammoth.FreespinTipBg = Node(go, "FreespinTipBg"); mammoth.FreespinTipBg.SetActive(false);   // the free-spin count shows on its background, hidden with it
+                    mammoth.FreespinTipText = Child<UnityEngine.UI.Text>(mammoth.FreespinTipBg, true);
                     mammoth.FreeSpinWheelStartTip = Node(go, "FreeSpinWheelStartTip"); mammoth.FreeSpinWheelStartTip.SetActive(false);
                     mammoth.FreeSpinWheelStartTipAnimaiton = Child<Spine.Unity.SkeletonGraphic>(mammoth.FreeSpinWheelStartTip, true);   // the wheel tip's animation plays on it
                     mammoth.FreeSpinWithMultTip = Child<TipFreeSpinStartStart>(go, false).gameObject;
@@ -105,6 +110,7 @@ namespace Player
                     Set(slot, "NumberStepReelVegasJackpotValueTextList", Children<NumberStepReelVegasJackpot>(go, 7, true));
                     Set(slot, "jackpotOddSpriteList", Enumerable.Range(0, 3).Select(i => new Sprite { name = "jackpot_odd" + i }).ToList());
                     Set(slot, "jackpotArrowSpriteList", Enumerable.Range(0, 3).Select(i => new Sprite { name = "jackpot_arrow" + i }).ToList());
+                    Set(slot, "jackpotTextEffect", Child<CanvasGroup>(go, false).gameObject.AddComponent<UnityEngine.UI.Image>());   // the jackpot text fades as a group
                 } },
             // MagnetRespin: a label per pool, on the reels and in the feature.
             { "25", (go, slot) =>

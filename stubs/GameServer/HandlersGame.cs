@@ -19,10 +19,10 @@ namespace GameServer
                 ClaimJackpotReq q = Read<ClaimJackpotReq>(p) ?? new ClaimJackpotReq();
                 Send("claimJackpot", ClaimJackpot(q.room_id));
             };
-            handlers["diamondJackpot"] = p => { var r = new DiamondJackpot { min_bet = Settings.Bets[0] }; r.jackpot_list.AddRange(Pools(23)); r.init_list.AddRange(Inits(23)); Send("diamondJackpot", r); };
+            handlers["diamondJackpot"] = p => { var r = new DiamondJackpot { min_bet = Settings.Bets[0] }; r.jackpot_list.AddRange(Gathered(23)); r.init_list.AddRange(Inits(23)); Send("diamondJackpot", r); };
             handlers["wickedJackpot"] = p => { var r = new WickedJackpot(); r.jackpot_list.AddRange(Pools(22)); Send("wickedJackpot", r); };
             handlers["mammothJackpot"] = p => { var r = new MammothJackpot { min_bet = Settings.Bets[0] }; r.jackpot_list.AddRange(Pools(24)); Send("mammothJackpot", r); };
-            handlers["magnetsJackpot"] = p => { var r = new MagnetsJackpot { min_bet = Settings.Bets[0] }; r.jackpot_list.AddRange(Pools(25).Select(x => (double)x)); r.init_list.AddRange(Inits(25)); Send("magnetsJackpot", r); };
+            handlers["magnetsJackpot"] = p => { var r = new MagnetsJackpot { min_bet = Settings.Bets[0] }; r.jackpot_list.AddRange(Gathered(25).Select(x => (double)x)); r.init_list.AddRange(Inits(25)); Send("magnetsJackpot", r); };
             handlers["tournamentInfo"] = StartTournament;
             handlers["claimUserTournament"] = p =>
             {
@@ -36,6 +36,9 @@ namespace GameServer
         }
 
         List<long> Pools(int code) { List<long> l; return Jackpots.TryGetValue(code, out l) ? l : new List<long>(); }
+
+        /// <summary>What each pool holds beyond its start: PinkStorm and the magnets machine show it beside the start times bet/min_bet.</summary>
+        List<long> Gathered(int code) { return Pools(code).Zip(Inits(code), (pool, init) => pool - init).ToList(); }
 
         List<long> Inits(int code)
         {
@@ -97,11 +100,44 @@ namespace GameServer
                 r.strip_info.Add(strips);
             }
             r.jackpot_info = JackpotInfoOf(m.Code);
+            if (m.Code == 9)
+                mineCarts = new List<int> { 2, 2, 2, 2 };   // GoldRush's carts as its panel starts them
             JoinBonus(m.Code, r);
             Send("joinRoom", r);
         }
 
         List<int> BetsOf(MachineDef m) { return m.Bets ?? Settings.Bets; }
+
+        List<int> mineCarts;
+
+        /// <summary>
+        /// Golden wilds (settings' GoldenWild): each wild shown takes a multiple of `multiples`, listed reel by reel from the bottom row up
+        /// as the game reads them; returns each cell's multiple for the lines (1 but on a golden wild). GoldRush's wilds take the multiple
+        /// of the cart over their reel: its first golden wild brings in a cart, the carts moved on doubling as its cart panel does.
+        /// </summary>
+        int[,] GoldenWilds(MachineDef m, bool free, int[,] grid, SpinResp r)
+        {
+            var mul = new int[grid.GetLength(0), m.Rows];
+            XElement g = Settings.Root.Elements("GoldenWild").FirstOrDefault(x => (int)x.Attribute("code") == m.Code && (free || x.Attribute("freeSpins") == null));
+            for (int i = 0; i < mul.GetLength(0); i++)
+                for (int row = m.Rows - 1; row >= 0; row--)
+                {
+                    int type = m.SymbolType[grid[i, row]];
+                    mul[i, row] = 1;
+                    if (g == null || (type != 1 && type != 12))
+                        continue;
+                    List<int> multiples = Settings.Ints((string)g.Attribute("multiples"));
+                    r.golden_wild_multipliers.Add(mul[i, row] = multiples[Random.Next(multiples.Count)]);
+                }
+            if (m.Code == 9 && r.golden_wild_multipliers.Count > 0)
+            {
+                mineCarts = new List<int> { r.golden_wild_multipliers[0], mineCarts[0] * 2, mineCarts[1] * 2, mineCarts[2] };
+                for (int i = 0; i < mul.GetLength(0); i++)
+                    for (int row = 0; row < m.Rows; row++)
+                        mul[i, row] = mul[i, row] > 1 && i < mineCarts.Count ? mineCarts[i] : 1;
+            }
+            return mul;
+        }
 
         FreeSpinRun FreeRun(int code)
         {
@@ -122,7 +158,7 @@ namespace GameServer
 
         /// <summary>
         /// Takes the bet (not on a free spin), stops each reel at random on its strip, pays every
-        /// line left to right by the pay table (wilds stand in, win = amount * bet / BaseBet),
+        /// line left to right by the pay table (wilds stand in, win = amount * bet / BaseBet times its golden wilds' multiples),
         /// awards free spins for scatters, then pushes updatechips and updateexp before the reply.
         /// </summary>
         void Spin(ISFSObject prm)
@@ -154,6 +190,7 @@ namespace GameServer
             for (int row = 0; row < m.Rows; row++)
                 for (int i = 0; i < reels; i++)
                     r.element.Add(grid[i, row]);
+            int[,] wildMul = GoldenWilds(m, free, grid, r);
 
             long win = 0;
             bool jackpotHit = false;
@@ -161,7 +198,7 @@ namespace GameServer
             for (int li = 0; li < lines; li++)
             {
                 int[] rows = m.LineRows[li];
-                int sym = 0, count = 0;
+                int sym = 0, count = 0, mul = 1;
                 for (int i = 0; i < reels; i++)
                 {
                     int s = grid[i, rows[i]];
@@ -169,6 +206,8 @@ namespace GameServer
                     if (type == 2 || type == -1)   // a scatter or a blank ends the line
                         break;
                     bool wild = type == 1 || type == 12;
+                    if (wild)
+                        mul *= wildMul[i, rows[i]];
                     if (!wild && sym == 0)
                         sym = s;
                     else if (!wild && s != sym)
@@ -179,7 +218,7 @@ namespace GameServer
                 if (sym == 0 || !m.Pays[sym].TryGetValue(count, out amount))
                     continue;
                 jackpotHit |= sym == m.TopSymbol && count == reels;
-                long lineWin = (long)amount * q.bet / m.BaseBet;
+                long lineWin = (long)amount * q.bet / m.BaseBet * mul;
                 win += lineWin;
                 r.line_pay.Add(new LinePay { type = sym, value = lineWin, index = li });
             }
@@ -243,7 +282,8 @@ namespace GameServer
         /// <summary>
         /// A line of the machine's top symbol on every reel wins its jackpot (the game's own rule is in features
         /// not played here): a machine with one pool (jackpot_info) pays pool + bet * betMul from minBet up as a
-        /// win without lines; a machine with levels pays its top level's pool times the bet multiplier (from the level's bet), pushed as
+        /// win without lines; a machine with levels pays its top level's pool times the bet multiplier (from the level's bet), or for
+        /// PinkStorm and the magnets machine what their label shows (the start times bet/min_bet, plus what the pool gathered), pushed as
         /// updateJackpotBonus. The pool starts again; a one-pool machine's reply carries its pool.
         /// </summary>
         long Jackpot(MachineDef m, int bet, bool hit, SpinResp r)
@@ -260,7 +300,7 @@ namespace GameServer
             else if (hit && info == null && pools.Count > 0 && bet >= LevelMinBet(m.Code, pools.Count - 1))
             {
                 int k = pools.Count - 1;
-                won = pools[k] * Math.Max(1, bet / 100);
+                won = m.Code == 23 || m.Code == 25 ? inits[k] * bet / Settings.Bets[0] + pools[k] - inits[k] : pools[k] * Math.Max(1, bet / 100);
                 r.jackpot_type = k + 1;
                 r.jackpot_value.Add(won);
                 pools[k] = inits[k];
