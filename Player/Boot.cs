@@ -38,6 +38,10 @@ namespace Player
                     Set(slot, "curSlotReelParentList", Enumerable.Range(0, 9).Select(i => Node(go.transform.Find("Reels").gameObject, "Reel" + i).transform).ToList());
                     Set(slot, "nervousSpinEffectList", Children<Spine.Unity.SkeletonGraphic>(go, 5, false));
                 } },
+            // Wheel, HundredPay, Wolf: the wheel game, the jackpot win tip and the free-spin wild, held hidden until shown.
+            { "4", (go, slot) => ((SlotMachineController_Wheel)slot).MiniGameLayer = Named<SlotsMiniGame_Wheel>(go, "MiniGameLayer", false) },
+            { "12", (go, slot) => ((SlotMachineController_HundredPay)slot).JackpotWinTip = Named<SlotsJackpotWin>(go, "JackpotWinTip", false) },
+            { "26", (go, slot) => ((SlotMachineController_Wolf)slot).FreeSpinWildItem_Wolf_N = Named<FreeSpinWildItem_Wolf>(go, "FreeSpinWildItem_Wolf_N", false) },
             // Diamond: the three bonus symbols its fake reel shows.
             { "7", (go, slot) => ((SlotMachineController_Diamond)slot).SymbolNumberForFake = new System.Collections.Generic.List<int> { 3, 4, 5 } },
             // GoldDiggin: its free-spin start/end and chip bonus views, held hidden until shown, with the free spins' count, the free spins' total and the bonus's animation on them.
@@ -102,22 +106,30 @@ namespace Player
                     mammoth.FreeSpinWheelStartTip = Node(go, "FreeSpinWheelStartTip"); mammoth.FreeSpinWheelStartTip.SetActive(false);
                     mammoth.FreeSpinWheelStartTipAnimaiton = Child<Spine.Unity.SkeletonGraphic>(mammoth.FreeSpinWheelStartTip, true);   // the wheel tip's animation plays on it
                     mammoth.FreeSpinWithMultTip = Child<TipFreeSpinStartStart>(go, false).gameObject;
+                    mammoth.FreeSpinRetriggerTip = Node(go, "FreeSpinRetriggerTip");   // the added free spins show on it, hidden with it
+                    mammoth.FreeSpinRetriggerTipBg = Child<UnityEngine.UI.Image>(mammoth.FreeSpinRetriggerTip, true);
+                    mammoth.FreeSpinRetriggerTipText = Child<UnityEngine.UI.Text>(mammoth.FreeSpinRetriggerTip, true);
+                    mammoth.FreeSpinRetriggerTip.SetActive(false);
                     mammoth.JackpotValueTextList = Children<NumberStepJackpot>(go, 5, true);   // a label per pool
                 } },
-            // ReelVegas: a jackpot odd picture and arrow per odd tier (0..2); a jackpot label per pool (1..6, as the spin's jackpot type counts them).
+            // ReelVegas: a jackpot odd picture and arrow per odd tier (0..2); a jackpot label per pool (1..6, as the spin's jackpot type counts them);
+            // its jackpot win tip, held hidden; its tuning data on the machine.
             { "22", (go, slot) =>
                 {
                     Set(slot, "NumberStepReelVegasJackpotValueTextList", Children<NumberStepReelVegasJackpot>(go, 7, true));
                     Set(slot, "jackpotOddSpriteList", Enumerable.Range(0, 3).Select(i => new Sprite { name = "jackpot_odd" + i }).ToList());
                     Set(slot, "jackpotArrowSpriteList", Enumerable.Range(0, 3).Select(i => new Sprite { name = "jackpot_arrow" + i }).ToList());
+                    Set(slot, "tipReelVegasJackpotWin", Named<TipReelVegasJackpotWin>(go, "tipReelVegasJackpotWin", false));
+                    Set(slot, "slotMachineConsoleData", go.AddComponent<SlotMachineConsoleData>());
                     Set(slot, "jackpotTextEffect", Child<CanvasGroup>(go, false).gameObject.AddComponent<UnityEngine.UI.Image>());   // the jackpot text fades as a group
                 } },
-            // MagnetRespin: a label per pool, on the reels and in the feature.
+            // MagnetRespin: a label per pool, on the reels and in the feature; its jackpot win view, held hidden.
             { "25", (go, slot) =>
                 {
                     var magnet = (SlotMachineController_MagnetRespin)slot;
                     magnet.JackpotValueTextList = Children<NumberStepDiamondJackpot>(go, 5, true);
                     magnet.FeatureJackpotValueTextList = Children<NumberStepDiamondJackpot>(go, 5, true);
+                    magnet.JackpotWinView = Named<TipJackpotWin>(go, "JackpotWinView", false);
                 } },
             // PinkStorm: a label per pool with its highlight (hidden); its own free-spin start tip, whose button is the machine's
             // OnFreeSpinStartEndTipButtonClicked (not TipFreeSpinStartStart, which it never Shows), and a diamond column effect per reel, held hidden.
@@ -132,12 +144,14 @@ namespace Player
                     pink.AddDiamondColumnEffectList = Hidden(go, "AddDiamondColumnEffect", 5);
                     pink.FreespinTip = Node(go, "FreespinTip");   // the free-spin count shows on its tip, hidden with it
                     pink.FreespinTipText = Child<UnityEngine.UI.Text>(pink.FreespinTip, true);
+                    pink.FreespinTip.SetActive(false);
                 } },
-            // IceRiches: the ice panel with six icons/panels/effects, five multiplier columns of three and the total.
+            // IceRiches: the ice panel with six icons/panels/effects, five multiplier columns of three and the total; its win view, held hidden.
             { "13", (go, slot) =>
                 {
                     var ice = Child<SlotsIceRichesPanel>(go, true);
                     ((SlotMachineController_IceRiches)slot).SlotsIceRichesPanel_N = ice;
+                    ((SlotMachineController_IceRiches)slot).SlotsIceRichesWin_N = Named<SlotsIceRichesWin>(go, "SlotsIceRichesWin_N", false);
                     ice.IceRichesIconList = Children<UnityEngine.UI.Image>(ice.gameObject, 6, true);
                     ice.IceRichesPanelList = Children<UnityEngine.UI.Image>(ice.gameObject, 6, true);
                     ice.IceRichesPanelEffectList = Children<Animator>(ice.gameObject, 6, false);
@@ -325,6 +339,7 @@ namespace Player
             // A machine takes the big-win tip and the fortune booster of the GamePlay scene when it starts.
             Host.EmptyFields.Add("SlotMachineController.TipBigWin_N");
             Host.EmptyFields.Add("SlotMachineController.FortuneBoosterView_N");
+            Host.EmptyFields.Add("SlotMachineController_ReelVegas.curJackPotSymbolController");   // the jackpot symbol it hides, found at run time
             // The machines' effect art is not here: their optional effect prefabs stay empty.
             foreach (var field in "WildGetPrefab ScaterGetPrefab ScaterGetExtraPrefab SymbolRewardFrameEffect".Split(' '))
                 Host.EmptyFields.Add("ABSlotEffectPrefab." + field);
