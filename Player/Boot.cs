@@ -123,12 +123,14 @@ namespace Player
                     Set(slot, "slotMachineConsoleData", go.AddComponent<SlotMachineConsoleData>());
                     Set(slot, "jackpotTextEffect", Child<CanvasGroup>(go, false).gameObject.AddComponent<UnityEngine.UI.Image>());   // the jackpot text fades as a group
                 } },
-            // MagnetRespin: a label per pool, on the reels and in the feature; its jackpot win view, held hidden.
+            // MagnetRespin: a label per pool, on the reels and in the feature (on its panel, held hidden); its jackpot win view, held hidden.
             { "25", (go, slot) =>
                 {
                     var magnet = (SlotMachineController_MagnetRespin)slot;
                     magnet.JackpotValueTextList = Children<NumberStepDiamondJackpot>(go, 5, true);
-                    magnet.FeatureJackpotValueTextList = Children<NumberStepDiamondJackpot>(go, 5, true);
+                    magnet.FeatureJackpotPanel = Node(go, "FeatureJackpotPanel");
+                    magnet.FeatureJackpotValueTextList = Children<NumberStepDiamondJackpot>(magnet.FeatureJackpotPanel, 5, true);
+                    magnet.FeatureJackpotPanel.SetActive(false);
                     magnet.JackpotWinView = Named<TipJackpotWin>(go, "JackpotWinView", false);
                 } },
             // PinkStorm: a label per pool with its highlight (hidden); its own free-spin start tip, whose button is the machine's
@@ -215,11 +217,15 @@ namespace Player
                 banner.BannerPageView.Content = Node(banner.BannerPageView.gameObject, "Content").GetComponent<RectTransform>();
                 banner.BannerItem = Resources.Load<UnityEngine.UI.Button>("Home/BannerItem");
                 Child<ProfileIcon>(root, false).HeadIcon = Resources.Load<UnityEngine.UI.Button>("Home/ProfileHeadIcon");
-                // The lobby's bottom bar: the hourly bonus's amount on its ready and not-ready panels; its big-win ticker.
+                // The lobby's bottom bar: the hourly bonus's amount on its ready and not-ready panels, its countdown on the not-ready one,
+                // the daily countdown on its button; its big-win ticker.
                 var bottom = root.GetComponent<HomeControllers>().BottomBarHome_N = Named<BottomBarHome>(root, "BottomBarHome_N", true);
                 Broadcast(bottom.BroadcastPanel_N = Named<BroadcastPanel>(bottom.gameObject, "BroadcastPanel_N", true));
                 bottom.NotReadyBH = Node(bottom.gameObject, "NotReadyBH");
                 bottom.HourlyCreditsTextNotReady = Named<UnityEngine.UI.Text>(bottom.NotReadyBH, "HourlyCreditsTextNotReady", true);
+                bottom.TimeTexBH = Named<UnityEngine.UI.Text>(bottom.NotReadyBH, "TimeTexBH", true);
+                bottom.BtnDailyBonus = Node(bottom.gameObject, "BtnDailyBonus");
+                bottom.DailyBonusLeftTime = Named<UnityEngine.UI.Text>(bottom.BtnDailyBonus, "DailyBonusLeftTime", true);
                 bottom.ReadyBH = Node(bottom.gameObject, "ReadyBH");
                 bottom.HourlyCreditsTextReady = Named<UnityEngine.UI.Text>(bottom.ReadyBH, "HourlyCreditsTextReady", true);
                 // The hourly bonus's video button: shown while the hourly timer runs and a video can play.
@@ -283,6 +289,11 @@ namespace Player
                 game.SlotsTournamentPanel_N = Child<SlotsTournamentPanel>(root, true);
                 game.SlotsTournamentPanel_N.TournamentLevel = 0;
                 game.SlotsTournamentPanel_N.MyHeadIcon = Child<UserInfoPanel>(game.SlotsTournamentPanel_N.gameObject, true);   // the player's own icon and name
+                // The round's time left on its playing panel, the next round's on its result panel.
+                game.SlotsTournamentPanel_N.PlayingPanel = Node(game.SlotsTournamentPanel_N.gameObject, "PlayingPanel");
+                game.SlotsTournamentPanel_N.LeftTime = Named<UnityEngine.UI.Text>(game.SlotsTournamentPanel_N.PlayingPanel, "LeftTime", true);
+                game.SlotsTournamentPanel_N.ResultPanel = Node(game.SlotsTournamentPanel_N.gameObject, "ResultPanel");
+                game.SlotsTournamentPanel_N.NextTime = Named<UnityEngine.UI.Text>(game.SlotsTournamentPanel_N.ResultPanel, "NextTime", true);
                 game.SlotsTournamentPanel_N.PlayerItem = Resources.Load<SlotsTournamentPlayerItem>("Tournament/PlayerItem");   // the row template
                 // The out-of-chips offers: three price/chips/old-chips labels.
                 var keep = Child<KeepOnSpinningView>(root, false);
@@ -305,7 +316,12 @@ namespace Player
                 var rebuy = Child<RePurchaseView>(root, false);
                 Set(rebuy, "wheelPanelTextList", Labels(rebuy.gameObject, 16));   // the rebuy wheel's 16 multiples
                 Child<RePurchaseQuitView>(root, false);
-                // The "waiting for purchase" panel with its text, shown while a purchase is under way.
+                // The items' loading overlay, its panel hidden until it shows; the "waiting for purchase" panel with its text, shown while a purchase is under way.
+                var loading = root.GetComponent<StoreControllers>().LoadingItemPanel = Named<LoadingView>(root, "LoadingItemPanel", true);
+                loading.LoadingPanel = Node(loading.gameObject, "LoadingPanel");
+                loading.LoadingIcon = Node(loading.LoadingPanel, "LoadingIcon");
+                loading.LoadingText = Named<UnityEngine.UI.Text>(loading.LoadingPanel, "LoadingText", true);
+                loading.LoadingPanel.SetActive(false);
                 root.GetComponent<StoreControllers>().LoadingPanel = Node(root, "LoadingPanel");
                 root.GetComponent<StoreControllers>().LoadingText = Named<UnityEngine.UI.Text>(root.GetComponent<StoreControllers>().LoadingPanel, "LoadingText", true);
                 root.GetComponent<StoreControllers>().LoadingPanel.SetActive(false);
@@ -504,7 +520,12 @@ namespace Player
                     go.AddComponent<ABSlotMachineItem>().BannerItemAnimation = banner;
                 });
             }
-            Host.RegisterPrefab("Home/SlotMachineItem", go => go.AddComponent<SlotMachineItem>());
+            Host.RegisterPrefab("Home/SlotMachineItem", go =>   // a lobby tile: its download progress on its downloading panel
+            {
+                var tile = go.AddComponent<SlotMachineItem>();
+                tile.DownloadingPanel = Node(go, "DownloadingPanel");
+                tile.ProgressText = Named<UnityEngine.UI.Text>(tile.DownloadingPanel, "ProgressText", true);
+            });
             Host.RegisterPrefab("Home/BannerItem", go => go.AddComponent<UnityEngine.UI.Image>().gameObject.AddComponent<UnityEngine.UI.Button>());   // a banner page: its picture, tapped
             Host.RegisterPrefab("Tournament/PlayerItem", go => go.AddComponent<SlotsTournamentPlayerItem>().gameObject.AddComponent<UnityEngine.UI.Image>());   // a rank row, on its background
             // PotOfLuck's pot, tapped as a button.

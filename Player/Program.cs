@@ -168,11 +168,12 @@ namespace Player
             Console.WriteLine("scene: " + (scene == null ? "-" : scene.name) + " (open: " + string.Join(", ", open) + ")" + (zone == null ? "" :
                 "  chips: " + zone.chips + "  level: " + zone.game_level + "  exp: " + zone.exp + "/" + zone.need_exp + "  avatar: " + zone.user_info.avatar)
                 + (machine == null ? "" : "  machine: " + machine.name));
-            // A view: a panel (not a label) that is up, with a game component or parts of its own; the machine's too.
+            // A view: a panel (not a label) that is up, with parts of its own up, or else a game component; the machine's too.
             foreach (var root in roots.Concat(machine == null ? new GameObject[0] : new[] { machine.gameObject }))
             {
-                var views = root.transform.Cast<Transform>().Where(t => t.gameObject.activeSelf && t.GetComponent<Text>() == null && (t.childCount > 0
-                    || t.GetComponents<MonoBehaviour>().Any(c => c.GetType().Assembly == typeof(MainController).Assembly))).Select(t => Path(t)).ToList();
+                var views = root.transform.Cast<Transform>().Where(t => t.gameObject.activeSelf && t.GetComponent<Text>() == null
+                    && (t.childCount > 0 ? t.Cast<Transform>().Any(c => c.gameObject.activeSelf)
+                        : t.GetComponents<MonoBehaviour>().Any(c => c.GetType().Assembly == typeof(MainController).Assembly))).Select(t => Path(t)).ToList();
                 if (views.Count > 0) Console.WriteLine("  " + root.name + " shows: " + string.Join(", ", views));
             }
             var active = Host.AllObjects.Where(g => g.activeInHierarchy).ToList();
