@@ -42,11 +42,17 @@ public class SlotFeatureTests
         GameRun.Until(() => SlotJackpotManager.ClaimJackpotRespList?.ContainsKey(21) == true);
         // The grand jackpot (bet multiplier 1 at this bet) shows its pool as the game holds it from the last refresh.
         var grand = ((SlotMachineController_GoldDiggin)SlotMachineController.Instance).JackpotValue4;
-        var text = (UnityEngine.UI.Text)typeof(NumberStepJackpot).GetField("numberText", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(grand);
+        var text = NumberText(grand);
         GameRun.Until(() => text.text == GrandPool().ToString("N0"));
         long first = GrandPool();
         bar.OnSpin();   // a bet feeds every pool, which the next refresh brings
         GameRun.Until(() => GrandPool() > first && text.text == GrandPool().ToString("N0"), 4000);
+    }
+
+    /// <summary>The text a jackpot label (NumberStep…Jackpot) counts on.</summary>
+    static UnityEngine.UI.Text NumberText(object label)
+    {
+        return (UnityEngine.UI.Text)label.GetType().GetField("numberText", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(label);
     }
 
     /// <summary>GoldDiggin's grand pool as the game holds it: its start and what it gathered.</summary>
@@ -61,7 +67,7 @@ public class SlotFeatureTests
     {
         Enter(code, 8);   // at the machine's first bet: its jackpots' multiple 1 (bet = min_bet)
         var labels = SlotMachineController.Instance.GetComponentsInChildren<MonoBehaviour>().Where(c => c.GetType().Name.StartsWith("NumberStep") && c.GetType().Name.EndsWith("Jackpot"))
-            .Select(c => (UnityEngine.UI.Text)c.GetType().GetField("numberText", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(c)).ToList();
+            .Select(c => NumberText(c)).ToList();
         // The pools as the game holds them: PinkStorm's and the magnets' start plus what they gathered; Mammoth's grand at its 10,000 bet (100 times).
         Func<long[]> pools = () => code == 22 ? SlotJackpotManager.WickedJackpotCurInfo?.jackpot_list.ToArray()
             : code == 23 ? SlotJackpotManager.DiamondJackpotCurInfo?.init_list.Zip(SlotJackpotManager.DiamondJackpotCurInfo.jackpot_list, (i, j) => i + j).ToArray()
@@ -199,7 +205,7 @@ public class SlotFeatureTests
         var mammoth = (SlotMachineController_Mammoth)SlotMachineController.Instance;
         var wheel = mammoth.FreeSpinStartStartTip.GetComponent<SlotsMiniGame_Mammoth>();
         var view = mammoth.JackpotWinView;
-        var label = (UnityEngine.UI.Text)typeof(NumberStepJackpot).GetField("numberText", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(mammoth.JackpotValueTextList[1]);
+        var label = NumberText(mammoth.JackpotValueTextList[1]);
         long before = SlotJackpotManager.MammothJackpotCurInfo.jackpot_list[1];
         bar.BetMax();   // 500, five times min_bet
         bar.OnSpin();
@@ -248,7 +254,7 @@ public class SlotFeatureTests
     {
         var bar = Enter(23, 144);   // seed 144: the first spin stops the top symbol on every reel of a line
         var pink = (SlotMachineController_PinkStorm)SlotMachineController.Instance;
-        var label = (UnityEngine.UI.Text)typeof(NumberStepDiamondJackpot).GetField("numberText", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(pink.JackpotValueTextList[4]);
+        var label = NumberText(pink.JackpotValueTextList[4]);
         var held = new Func<ProtoMessage.DiamondJackpot>(() => SlotJackpotManager.DiamondJackpotCurInfo);
         GameRun.Until(() => held() != null && label.text == (held().init_list[4] + held().jackpot_list[4]).ToString("N0"));   // at bet 100 (min_bet) the grand shows its pool
         long shown = long.Parse(label.text, System.Globalization.NumberStyles.AllowThousands), chips = ClientBase.JoinZoneResp_N.chips;
