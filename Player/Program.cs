@@ -157,7 +157,7 @@ namespace Player
         /// <summary>Where the object is on the screen (the engine's screen centre is the world's origin).</summary>
         static Vector2 ScreenPoint(GameObject go) { return (Vector2)go.transform.position + new Vector2(Screen.width / 2f, Screen.height / 2f); }
 
-        /// <summary>Prints the scene, the player's numbers, the views up, and each active object showing a text.</summary>
+        /// <summary>Prints the scene, the player's numbers, the views up, the machine's reels, and each active object showing a text.</summary>
         public static void Show()
         {
             var zone = ClientBase.JoinZoneResp_N;
@@ -175,6 +175,13 @@ namespace Player
                     && (t.childCount > 0 ? t.Cast<Transform>().Any(c => c.gameObject.activeSelf)
                         : t.GetComponents<MonoBehaviour>().Any(c => c.GetType().Assembly == typeof(MainController).Assembly))).Select(t => Path(t)).ToList();
                 if (views.Count > 0) Console.WriteLine("  " + root.name + " shows: " + string.Join(", ", views));
+            }
+            // The machine's reels as they stand after the stop: each row's symbol ids, top row first (the controller holds each reel bottom first).
+            if (machine != null && machine.CurReelSymbolResultListDic != null)
+            {
+                var reels = machine.CurReelSymbolResultListDic.OrderBy(r => r.Key).Select(r => r.Value).ToList();
+                for (int row = reels.Max(r => r.Count) - 1; row >= 0; row--)
+                    Console.WriteLine("  reels: " + string.Join(" ", reels.Select(r => row < r.Count && r[row] != null && r[row].CurSymbolData != null ? r[row].CurSymbolData.Id.ToString() : "-")));
             }
             var active = Host.AllObjects.Where(g => g.activeInHierarchy).ToList();
             var lines = active.SelectMany(g => g.GetComponents<Text>()).Where(t => !string.IsNullOrEmpty(t.text)).Select(t => Path(t.transform) + ": " + t.text)

@@ -157,7 +157,7 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Takes the bet (not on a free spin), stops each reel at random on its strip, pays every
+        /// Takes the bet (not on a free spin), stops each reel at random on its strip (a held reel where it is held), pays every
         /// line left to right by the pay table (wilds stand in, win = amount * bet / BaseBet times its golden wilds' multiples),
         /// awards free spins for scatters, then pushes updatechips and updateexp before the reply.
         /// </summary>
@@ -181,8 +181,10 @@ namespace GameServer
             var r = new SpinResp { feature_mode = free ? run.Mode : 0 };
             for (int i = 0; i < reels; i++)
             {
-                int[] strip = free && m.FreeStrips.Count == reels ? m.FreeStrips[i] : m.Strips[i];
-                int stop = Random.Next(strip.Length);
+                // A reel the game holds keeps its stop, so the lines are paid on what it shows.
+                bool held = run.Held.ContainsKey(i);
+                int[] strip = free && m.FreeStrips.Count == reels && !held ? m.FreeStrips[i] : m.Strips[i];
+                int stop = held ? run.Held[i] : Random.Next(strip.Length);
                 r.strip_start_indexes.Add(stop + 1);
                 for (int row = 0; row < m.Rows; row++)
                     grid[i, row] = strip[(stop + row) % strip.Length];
@@ -241,6 +243,8 @@ namespace GameServer
                 run.Left += r.free_spin_num;
             }
             r.left_free_spin_num = run.Left;
+            if (free && run.Left == 0)
+                run.Held.Clear();   // the run's last spin lets its held reels go
             if (!free)
                 SpinBonus(m, grid, q.bet, r);
             r.win_sum = win;

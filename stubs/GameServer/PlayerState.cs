@@ -45,11 +45,12 @@ namespace GameServer
         public Dictionary<int, FreeSpinRun> FreeSpins = new Dictionary<int, FreeSpinRun>();   // machine code -> free spins won and not yet played
     }
 
-    /// <summary>A machine's free spins: left to play, played, their win so far, and the bet and mode that won them.</summary>
+    /// <summary>A machine's free spins: left to play, played, their win so far, and the bet and mode that won them; the reels its feature holds still.</summary>
     public class FreeSpinRun
     {
         public int Left, Played, Bet, Mode;
         public long Win;
+        public Dictionary<int, int> Held = new Dictionary<int, int>();   // reel -> the stop it keeps (0-based on its base strip) while the game holds it
 
         /// <summary>A new run won at this bet: nothing played or won yet, in free-spin mode.</summary>
         public void Start(int bet)
@@ -58,6 +59,7 @@ namespace GameServer
             Win = 0;
             Bet = bet;
             Mode = 1;
+            Held.Clear();
         }
     }
 
