@@ -201,6 +201,7 @@ namespace GameServer
             {
                 int[] rows = m.LineRows[li];
                 int sym = 0, count = 0, mul = 1;
+                var wildMuls = new List<int>();   // the multiples of the line's wilds, in their order along it
                 for (int i = 0; i < reels; i++)
                 {
                     int s = grid[i, rows[i]];
@@ -209,7 +210,10 @@ namespace GameServer
                         break;
                     bool wild = type == 1 || type == 12;
                     if (wild)
+                    {
+                        wildMuls.Add(wildMul[i, rows[i]]);
                         mul *= wildMul[i, rows[i]];
+                    }
                     if (!wild && sym == 0)
                         sym = s;
                     else if (!wild && s != sym)
@@ -222,7 +226,10 @@ namespace GameServer
                 jackpotHit |= sym == m.TopSymbol && count == reels;
                 long lineWin = (long)amount * q.bet / m.BaseBet * mul;
                 win += lineWin;
-                r.line_pay.Add(new LinePay { type = sym, value = lineWin, index = li });
+                var pay = new LinePay { type = sym, value = lineWin, index = li };
+                if (wildMuls.Any(x => x > 1))
+                    pay.multipliers.AddRange(wildMuls);   // the game shows each wild's multiple on a paying line
+                r.line_pay.Add(pay);
             }
             int scatters = 0;
             foreach (int s in grid)
