@@ -53,7 +53,7 @@ namespace Player
                     gold.FreespinEndViewText = Child<NumberStepWin>(gold.FreespineEndView.gameObject, true);
                     gold.FreespinEndViewText.CurText = gold.FreespinEndViewText.GetComponent<UnityEngine.UI.Text>();
                     gold.ChipBonusStartViewAnimtion = Child<Spine.Unity.SkeletonGraphic>(gold.ChipBonusStartView.gameObject, true);
-                    gold.FreespinTipBg = Child<UnityEngine.UI.Image>(go, false);   // the free-spin tip shows on its background, hidden with it
+                    gold.FreespinTipBg = Named<UnityEngine.UI.Image>(go, "FreespinTipBg", false);   // the free-spin tip shows on its background, hidden with it
                     gold.FreespinTipText = Child<UnityEngine.UI.Text>(gold.FreespinTipBg.gameObject, true);
                     // Its jackpot win view, hidden with its panel and background, the count-up number on its own text; a label per jackpot level.
                     var view = gold.JackpotWinView = Child<TipJackpotWin>(go, false);
@@ -107,7 +107,6 @@ namespace Player
                     mammoth.FreeSpinWheelStartTipAnimaiton = Child<Spine.Unity.SkeletonGraphic>(mammoth.FreeSpinWheelStartTip, true);   // the wheel tip's animation plays on it
                     mammoth.FreeSpinWithMultTip = Child<TipFreeSpinStartStart>(go, false).gameObject;
                     mammoth.FreeSpinRetriggerTip = Node(go, "FreeSpinRetriggerTip");   // the added free spins show on it, hidden with it
-                    mammoth.FreeSpinRetriggerTipBg = Child<UnityEngine.UI.Image>(mammoth.FreeSpinRetriggerTip, true);
                     mammoth.FreeSpinRetriggerTipText = Child<UnityEngine.UI.Text>(mammoth.FreeSpinRetriggerTip, true);
                     mammoth.FreeSpinRetriggerTip.SetActive(false);
                     mammoth.JackpotValueTextList = Children<NumberStepJackpot>(go, 5, true);   // a label per pool
@@ -229,7 +228,7 @@ namespace Player
                 bottom.ReadyBH = Node(bottom.gameObject, "ReadyBH");
                 bottom.HourlyCreditsTextReady = Named<UnityEngine.UI.Text>(bottom.ReadyBH, "HourlyCreditsTextReady", true);
                 // The hourly bonus's video button: shown while the hourly timer runs and a video can play.
-                var video = Child<ShowRewardedVideo>(root, true);
+                var video = VideoButton(root);
                 video.CurPlace = RewardAdManager.RewardAdPlace.rewarded_hourly;
                 video.CurEntrance = DataAnalysisManager.POSITION_TYPE.lobby_bottom;
             });
@@ -299,7 +298,7 @@ namespace Player
                 var keep = Child<KeepOnSpinningView>(root, false);
                 keep.PrizeText = Labels(keep.gameObject, 3); keep.ChipsText = Labels(keep.gameObject, 3); keep.OldChipsText = Labels(keep.gameObject, 3);
                 // The free-coins video button that slides in over the machine while a video can play.
-                var video = Child<ShowRewardedVideo>(game.Front, true);
+                var video = VideoButton(game.Front);
                 video.CurPlace = RewardAdManager.RewardAdPlace.rewarded_freecoins;
                 video.CurEntrance = DataAnalysisManager.POSITION_TYPE.slotRoom;
                 game.VideoButton = video.gameObject;
@@ -427,12 +426,22 @@ namespace Player
             Broadcast(bar.BroadcastPanel_N = Named<BroadcastPanelInSlot>(bar.gameObject, "BroadcastPanel_N", true));
         }
 
+        /// <summary>A video bonus panel: the button the game shows and hides on it, the reward on the button.</summary>
+        static ShowRewardedVideo VideoButton(GameObject parent)
+        {
+            var video = Child<ShowRewardedVideo>(parent, true);
+            video.VideoBonusPanel = video.gameObject;
+            video.BonusVideoBtn = Node(video.gameObject, "BonusVideoBtn");
+            video.RewardText = Named<UnityEngine.UI.Text>(video.BonusVideoBtn, "RewardText", true);
+            return video;
+        }
+
         /// <summary>A big-win broadcast panel (the top bar's or the lobby's): its texts and the winner on its content panel, which the game hides.</summary>
         static void Broadcast(MonoBehaviour panel)
         {
             var content = Node(panel.gameObject, "ContentPanel");
             panel.GetType().GetField("ContentPanel").SetValue(panel, content);
-            foreach (var name in "Text_Win_Title Text_Win Text_On Text_Machine".Split(' '))
+            foreach (var name in "Text_Win Text_Machine".Split(' '))
                 if (panel.GetType().GetField(name) != null) panel.GetType().GetField(name).SetValue(panel, Named<UnityEngine.UI.Text>(content, name, true));
             panel.GetType().GetField("userInfoPanel").SetValue(panel, Named<UserInfoPanel>(content, "userInfoPanel", true));
         }
@@ -525,6 +534,7 @@ namespace Player
                 var tile = go.AddComponent<SlotMachineItem>();
                 tile.DownloadingPanel = Node(go, "DownloadingPanel");
                 tile.ProgressText = Named<UnityEngine.UI.Text>(tile.DownloadingPanel, "ProgressText", true);
+                tile.DownloadLoadingText = Named<UnityEngine.UI.Text>(tile.DownloadingPanel, "DownloadLoadingText", true);
             });
             Host.RegisterPrefab("Home/BannerItem", go => go.AddComponent<UnityEngine.UI.Image>().gameObject.AddComponent<UnityEngine.UI.Button>());   // a banner page: its picture, tapped
             Host.RegisterPrefab("Tournament/PlayerItem", go => go.AddComponent<SlotsTournamentPlayerItem>().gameObject.AddComponent<UnityEngine.UI.Image>());   // a rank row, on its background

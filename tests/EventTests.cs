@@ -88,6 +88,23 @@ public class EventTests
     }
 
     [Fact]
+    public void ATournamentTierCountsOnlyTheWinsPlayedInIt()
+    {
+        var bar = Enter(s => Player.Boot.Server.Settings.BetLevels[3] = 1);   // bet 1,000 (tier 2) open at level 1
+        var player = Player.Boot.Server.Player;
+        GameRun.Until(() => player.Tournaments.ContainsKey(1));
+        Spin(bar);
+        long tier1 = player.Tournaments[1].WinSum;
+        for (int i = 0; i < 3; i++) bar.BetAdd();   // 100 -> 1,000
+        GameRun.Until(() => player.Tournaments.ContainsKey(2));
+        Spin(bar);
+        long won = ClientBase.Svr_SpinEventData_N.SpinResp_N.win_sum;
+        Assert.True(won > 0);
+        Assert.Equal(tier1, player.Tournaments[1].WinSum);
+        Assert.Equal(won, player.Tournaments[2].WinSum);
+    }
+
+    [Fact]
     public void WordPuzzleLetterFromASpinCompletesItsBoardWhichPaysTheReward()
     {
         var bar = Enter(s => s.SetAttributeValue("wordPuzzleMaxBet", 100));   // a letter with each spin at the least bet

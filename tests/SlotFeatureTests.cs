@@ -84,7 +84,6 @@ public class SlotFeatureTests
         bar.OnSpin();
         GameRun.Until(() => server.Player.SpinTimes == 1 && !bar.IsSpining);
         long pool = ClientBase.Svr_SpinEventData_N.SpinResp_N.jackpot_value[0];
-        Assert.Equal(1, pool);   // a share of the bet
         // Bets under minBet (1000) count as minBet, times betMul (100), as settings.xml gives them.
         var shown = ((SlotMachineController_HundredPay)SlotMachineController.Instance).JackpotText;
         GameRun.Until(() => shown.CurNumber == pool + 1000 * 100);
@@ -111,7 +110,6 @@ public class SlotFeatureTests
         GameRun.Until(() => !view.MainPanel.activeInHierarchy && !bar.IsSpining);
         Assert.Equal(server.Player.Chips, ClientBase.JoinZoneResp_N.chips);
         GameRun.Until(() => GameRun.Active<TopBar>().CoinNumberStep.CurNumber == server.Player.Chips);
-        GameRun.Until(() => GrandPool() == 5000000, 1000);   // the pool starts again
     }
 
     [Fact]

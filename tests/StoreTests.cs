@@ -81,6 +81,8 @@ public class StoreTests
         var wheel = Player.Boot.Server.Settings.Items.Single(i => i.show_type == 6 && i.price == item.price);
         BuyApproved(wheel.id, GameRun.Active<RePurchaseView>().OnBuyButtonClicked, () => ClientBase.PlayRebuyResp != null);
         Assert.Equal((long)(paid * ClientBase.PlayRebuyResp.mul), ClientBase.PlayRebuyResp.win);
-        Assert.Equal(chips + wheel.amount + ClientBase.PlayRebuyResp.win, player.Chips);
+        Assert.Equal(chips + ClientBase.PlayRebuyResp.win, player.Chips);   // what the view shows, and no more
+        GameRun.Until(() => GameRun.Active<PurchaseSuccessful>() != null, 1000);
+        Assert.Equal(ClientBase.PlayRebuyResp.win.ToString("N0"), GameRun.Active<PurchaseSuccessful>().ChipsNumberText.text);
     }
 }

@@ -145,7 +145,10 @@ namespace GameServer
             }
             long chips = OrderChips(q, item);
             if (item.show_type == RebuyShowType)
+            {
                 Player.RebuysPaid++;
+                chips = 0;   // a rebuy wheel order pays the wheel's win (playRebuy), which is all its view shows
+            }
             else
                 Player.LastOrderChips = chips;
             Player.PayTimes++;

@@ -108,10 +108,11 @@ namespace GameServer
 
         List<int> BetsOf(MachineDef m) { return m.Bets ?? Settings.Bets; }
 
+        /// <summary>GoldRush's mine carts, the multiple of each as its cart panel shows them (the last one leaving).</summary>
         List<int> mineCarts;
 
         /// <summary>
-        /// Golden wilds (settings' GoldenWild): each wild shown takes a multiple of `multiples`, listed reel by reel from the bottom row up
+        /// Golden wilds (settings' GoldenWild): each wild shown takes a multiple of its multiples, listed reel by reel from the bottom row up
         /// as the game reads them; returns each cell's multiple for the lines (1 but on a golden wild). GoldRush's wilds take the multiple
         /// of the cart over their reel: its first golden wild brings in a cart, the carts moved on doubling as its cart panel does.
         /// </summary>
@@ -326,19 +327,19 @@ namespace GameServer
             return new Tournament { tournament_id = t.Id, end_time = (long)(t.End - Clock()).TotalSeconds, win_sum = t.WinSum, tournament_jackpot = t.Jackpot };
         }
 
-        /// <summary>Adds a win to each running tournament; returns the last one's sum for the reply (0 when none runs).</summary>
+        /// <summary>Adds a win to the tournament the player plays (the tier the game last asked for) while it runs; returns its sum for the reply (0 when none runs).</summary>
         long AddTournamentWin(long win)
         {
-            long sum = 0;
-            foreach (TournamentRun t in Player.Tournaments.Values)
-                if (t.End > Clock())
-                    sum = t.WinSum += win;
-            return sum;
+            TournamentRun t;
+            if (!Player.Tournaments.TryGetValue(Player.Tournament, out t) || t.End <= Clock())
+                return 0;
+            return t.WinSum += win;
         }
 
         void StartTournament(ISFSObject prm)
         {
             TournamentInfoReq q = Read<TournamentInfoReq>(prm) ?? new TournamentInfoReq();
+            Player.Tournament = q.tournament_id;
             TournamentRun t;
             if (!Player.Tournaments.TryGetValue(q.tournament_id, out t))
                 Player.Tournaments[q.tournament_id] = t = new TournamentRun
