@@ -39,11 +39,17 @@ namespace Player
                     Set(slot, "nervousSpinEffectList", Children<Spine.Unity.SkeletonGraphic>(go, 5, false));
                 } },
             // Wheel, HundredPay, Wolf: the wheel game, the jackpot win tip and the free-spin wild, held hidden until shown.
-            { "4", (go, slot) => ((SlotMachineController_Wheel)slot).MiniGameLayer = Named<SlotsMiniGame_Wheel>(go, "MiniGameLayer", false) },
+            { "4", (go, slot) =>
+                {
+                    var wheel = ((SlotMachineController_Wheel)slot).MiniGameLayer = Named<SlotsMiniGame_Wheel>(go, "MiniGameLayer", false);
+                    wheel.ValueTextList = Labels(wheel.gameObject, 12);   // a label per segment
+                    wheel.TextPrize = Named<NumberStepWin>(wheel.gameObject, "TextPrize", true); wheel.TextPrize.CurText = wheel.TextPrize.GetComponent<UnityEngine.UI.Text>();
+                    wheel.TextWin = Named<NumberStepWin>(wheel.gameObject, "TextWin", true); wheel.TextWin.CurText = wheel.TextWin.GetComponent<UnityEngine.UI.Text>();
+                } },
             { "12", (go, slot) => ((SlotMachineController_HundredPay)slot).JackpotWinTip = Named<SlotsJackpotWin>(go, "JackpotWinTip", false) },
             { "26", (go, slot) => ((SlotMachineController_Wolf)slot).FreeSpinWildItem_Wolf_N = Named<FreeSpinWildItem_Wolf>(go, "FreeSpinWildItem_Wolf_N", false) },
-            // Diamond: the three bonus symbols its fake reel shows.
-            { "7", (go, slot) => ((SlotMachineController_Diamond)slot).SymbolNumberForFake = new System.Collections.Generic.List<int> { 3, 4, 5 } },
+            // Diamond: the three respin wilds its fake reel shows (bonus ids 1..3).
+            { "7", (go, slot) => ((SlotMachineController_Diamond)slot).SymbolNumberForFake = new System.Collections.Generic.List<int> { 11, 12, 13 } },
             // GoldDiggin: its free-spin start/end and chip bonus views, held hidden until shown, with the free spins' count, the free spins' total and the bonus's animation on them.
             { "21", (go, slot) =>
                 {

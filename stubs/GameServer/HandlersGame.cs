@@ -192,6 +192,7 @@ namespace GameServer
             for (int row = 0; row < m.Rows; row++)
                 for (int i = 0; i < reels; i++)
                     r.element.Add(grid[i, row]);
+            DiamondCells(m, run, free, grid, r);
             int[,] wildMul = GoldenWilds(m, free, grid, r);
 
             long win = 0;
@@ -231,6 +232,8 @@ namespace GameServer
                     pay.multipliers.AddRange(wildMuls);   // the game shows each wild's multiple on a paying line
                 r.line_pay.Add(pay);
             }
+            win += WheelBonus(m, grid, q.bet, r);
+            win = CandyPartyReel(m, grid, win, r);
             int scatters = 0;
             foreach (int s in grid)
                 if (m.SymbolType[s] == 2)
@@ -249,6 +252,7 @@ namespace GameServer
                     run.Start(q.bet);
                 run.Left += r.free_spin_num;
             }
+            DiamondHold(m, run, free, r);
             r.left_free_spin_num = run.Left;
             if (free && run.Left == 0)
                 run.Held.Clear();   // the run's last spin lets its held reels go

@@ -1,0 +1,73 @@
+// Machines 4, 5 and 7: Wheel's wheel bonus, CandyParty's bonus reel, Diamond's respins on its held middle reel.
+using System.Linq;
+using Xunit;
+
+public class MachineWheelCandyPartyDiamondTests
+{
+    [Fact]
+    public void ThreeNinesOnTheMiddleRowSpinTheWheelWhichPaysTheBetTimesItsSegment()
+    {
+        var bar = Enter(4, 16);   // seed 16: the spin stops three 9s on the middle row
+        var server = Player.Boot.Server;
+        long chips = server.Player.Chips;
+        bar.OnSpin();
+        var wheel = ((SlotMachineController_Wheel)SlotMachineController.Instance).MiniGameLayer;
+        GameRun.Until(() => wheel.gameObject.activeSelf);
+        var resp = ClientBase.Svr_SpinEventData_N.SpinResp_N;
+        var bonus = resp.bonusInfo.Single();
+        System.Console.WriteLine("wheel " + bonus.index + " x" + bonus.multiple + " win " + resp.win_sum + " lines " + string.Join(",", resp.line_pay.Select(p => p.value)));
+        // Its twelve labels are the Bonus row's multiples; the segment drawn holds the multiple paid.
+        Assert.Equal(new[] { 2, 3, 5, 2, 3, 10, 2, 3, 5, 2, 3, 20 }.Select(x => x.ToString()), wheel.ValueTextList.Select(t => t.text));
+        Assert.Equal(wheel.ValueTextList[bonus.index].text, bonus.multiple.ToString());
+        Assert.Equal(resp.line_pay.Sum(p => p.value) + 100L * bonus.multiple, resp.win_sum);
+        Assert.Equal(chips - 100 + (long)resp.win_sum, server.Player.Chips);
+        wheel.OpSpin();
+        GameRun.Until(() => !wheel.gameObject.activeSelf, 6000);
+        GameRun.Until(() => GameRun.Active<TopBar>().CoinNumberStep.CurNumber == server.Player.Chips, 3000);
+    }
+
+    [Fact]
+    public void TheBonusReelShowsItsStopAndMultipliesTheLineWins()
+    {
+        var bar = Enter(5, 41);   // seed 41: 7 7 7 on the middle row, the bonus reel 9 10 11 (10: three times)
+        var server = Player.Boot.Server;
+        long chips = server.Player.Chips;
+        bar.OnSpin();
+        GameRun.Until(() => server.Player.SpinTimes == 1 && !bar.IsSpining);
+        var reels = SlotMachineController.Instance.CurReelSymbolResultListDic;
+        System.Console.WriteLine(string.Join(" / ", Enumerable.Range(0, 3).Select(r => string.Join(" ", reels.Values.Select(l => l[2 - r].CurSymbolData.Id)))));
+        Assert.Equal(new[] { 11, 10, 9 }, reels[3].Select(s => s.CurSymbolData.Id));   // bottom first
+        Assert.Equal(new[] { 7, 7, 7 }, Enumerable.Range(0, 3).Select(i => reels[i][1].CurSymbolData.Id));
+        var pay = ClientBase.Svr_SpinEventData_N.SpinResp_N.line_pay.Single();
+        Assert.Equal(5 * 100 / 20 * 3, pay.value);   // symbol 7's three times the bonus reel's multiple
+        Assert.Equal(chips - 100 + 75, server.Player.Chips);
+        GameRun.Until(() => GameRun.Active<TopBar>().CoinNumberStep.CurNumber == server.Player.Chips);
+    }
+
+    [Fact]
+    public void TheRespinsHoldTheMiddleReelWithItsWildAndEnd()
+    {
+        var bar = Enter(7, 347);   // seed 347: three scatters, reel 1's in the middle cell
+        var server = Player.Boot.Server;
+        long chips = server.Player.Chips;
+        bar.OnSpin();
+        GameRun.Until(() => server.Player.SpinTimes == 1);
+        var run = server.Player.FreeSpins[7];
+        var reels = SlotMachineController.Instance.CurReelSymbolResultListDic;
+        GameRun.Until(() => !bar.IsSpining && reels[1][1].CurSymbolData.Id > 10, 3000);
+        int[] held = reels[1].Select(s => s.CurSymbolData.Id).ToArray();
+        System.Console.WriteLine("held " + string.Join(" ", held) + " run " + run.Left + " " + string.Join(",", run.Held));
+        GameRun.Until(() => run.Left == 0 && !bar.IsSpining, 20000);
+        System.Console.WriteLine("after " + string.Join(" ", reels[1].Select(s => s.CurSymbolData.Id)) + " played " + run.Played + " win " + run.Win + " chips " + server.Player.Chips + " was " + chips);
+        Assert.Equal(held, reels[1].Select(s => s.CurSymbolData.Id));
+        Assert.Empty(run.Held);
+    }
+
+    static BottomBar Enter(int code, int seed)
+    {
+        GameRun.ToLobby();
+        var bar = SlotMachineTests.Enter(code);
+        Player.Boot.Server.Random = new System.Random(seed);   // the spin's stops come first from the seed
+        return bar;
+    }
+}
