@@ -15,7 +15,6 @@ public class MachineWheelCandyPartyDiamondTests
         GameRun.Until(() => wheel.gameObject.activeSelf);
         var resp = ClientBase.Svr_SpinEventData_N.SpinResp_N;
         var bonus = resp.bonusInfo.Single();
-        System.Console.WriteLine("wheel " + bonus.index + " x" + bonus.multiple + " win " + resp.win_sum + " lines " + string.Join(",", resp.line_pay.Select(p => p.value)));
         // Its twelve labels are the Bonus row's multiples; the segment drawn holds the multiple paid.
         Assert.Equal(new[] { 2, 3, 5, 2, 3, 10, 2, 3, 5, 2, 3, 20 }.Select(x => x.ToString()), wheel.ValueTextList.Select(t => t.text));
         Assert.Equal(wheel.ValueTextList[bonus.index].text, bonus.multiple.ToString());
@@ -35,7 +34,6 @@ public class MachineWheelCandyPartyDiamondTests
         bar.OnSpin();
         GameRun.Until(() => server.Player.SpinTimes == 1 && !bar.IsSpining);
         var reels = SlotMachineController.Instance.CurReelSymbolResultListDic;
-        System.Console.WriteLine(string.Join(" / ", Enumerable.Range(0, 3).Select(r => string.Join(" ", reels.Values.Select(l => l[2 - r].CurSymbolData.Id)))));
         Assert.Equal(new[] { 11, 10, 9 }, reels[3].Select(s => s.CurSymbolData.Id));   // bottom first
         Assert.Equal(new[] { 7, 7, 7 }, Enumerable.Range(0, 3).Select(i => reels[i][1].CurSymbolData.Id));
         var pay = ClientBase.Svr_SpinEventData_N.SpinResp_N.line_pay.Single();
@@ -47,20 +45,27 @@ public class MachineWheelCandyPartyDiamondTests
     [Fact]
     public void TheRespinsHoldTheMiddleReelWithItsWildAndEnd()
     {
-        var bar = Enter(7, 347);   // seed 347: three scatters, reel 1's in the middle cell
+        var bar = Enter(7, 347);   // seed 347: three scatters, reel 1's in the middle cell (it goes up a row for the wild)
         var server = Player.Boot.Server;
         long chips = server.Player.Chips;
         bar.OnSpin();
         GameRun.Until(() => server.Player.SpinTimes == 1);
         var run = server.Player.FreeSpins[7];
+        long triggerWin = server.Player.Chips - chips + 100;
+        Assert.Equal(new[] { 1 }, run.Held.Keys);
+        // The middle cell shows 10, then the wild of the bonus id; reel 1 stays so through the respins, on the server too.
         var reels = SlotMachineController.Instance.CurReelSymbolResultListDic;
-        GameRun.Until(() => !bar.IsSpining && reels[1][1].CurSymbolData.Id > 10, 3000);
+        GameRun.Until(() => !bar.IsSpining && reels[1][1].CurSymbolData.Id > 10);
         int[] held = reels[1].Select(s => s.CurSymbolData.Id).ToArray();
-        System.Console.WriteLine("held " + string.Join(" ", held) + " run " + run.Left + " " + string.Join(",", run.Held));
+        Assert.Equal(2, held[2]);   // the scatter, a row up
         GameRun.Until(() => run.Left == 0 && !bar.IsSpining, 20000);
-        System.Console.WriteLine("after " + string.Join(" ", reels[1].Select(s => s.CurSymbolData.Id)) + " played " + run.Played + " win " + run.Win + " chips " + server.Player.Chips + " was " + chips);
+        var last = ClientBase.Svr_SpinEventData_N.SpinResp_N.element;
+        Assert.Equal(new[] { 5, 6 }, new[] { run.Played, server.Player.SpinTimes });
         Assert.Equal(held, reels[1].Select(s => s.CurSymbolData.Id));
-        Assert.Empty(run.Held);
+        Assert.Equal(held.Reverse(), new[] { last[1], last[4], last[7] });
+        Assert.Empty(run.Held);   // let go at the run's end
+        Assert.Equal(chips - 100 + triggerWin + run.Win, server.Player.Chips);
+        GameRun.Until(() => GameRun.Active<TopBar>().CoinNumberStep.CurNumber == server.Player.Chips);
     }
 
     static BottomBar Enter(int code, int seed)
