@@ -21,6 +21,7 @@ public class MachineWheelCandyPartyDiamondTests
         Assert.Equal(resp.line_pay.Sum(p => p.value) + 100L * bonus.multiple, resp.win_sum);
         Assert.Equal(chips - 100 + (long)resp.win_sum, server.Player.Chips);
         wheel.OpSpin();
+        GameRun.Until(() => wheel.TextWin.CurText.text == (100 * bonus.multiple).ToString("N0"), 6000);   // the wheel's win: the bet times its segment
         GameRun.Until(() => !wheel.gameObject.activeSelf, 6000);
         GameRun.Until(() => GameRun.Active<TopBar>().CoinNumberStep.CurNumber == server.Player.Chips, 3000);
     }
