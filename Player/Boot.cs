@@ -43,6 +43,7 @@ namespace Player
                 {
                     var wheel = ((SlotMachineController_Wheel)slot).MiniGameLayer = Named<SlotsMiniGame_Wheel>(go, "MiniGameLayer", false);
                     wheel.ValueTextList = Labels(wheel.gameObject, 12);   // a label per segment
+                    // The multiple won and the chips won count on their own texts.
                     wheel.TextPrize = Named<NumberStepWin>(wheel.gameObject, "TextPrize", true); wheel.TextPrize.CurText = wheel.TextPrize.GetComponent<UnityEngine.UI.Text>();
                     wheel.TextWin = Named<NumberStepWin>(wheel.gameObject, "TextWin", true); wheel.TextWin.CurText = wheel.TextWin.GetComponent<UnityEngine.UI.Text>();
                 } },
