@@ -41,7 +41,13 @@ namespace Player
             // Wheel, HundredPay, Wolf: the wheel game, the jackpot win tip and the free-spin wild, held hidden until shown.
             { "4", (go, slot) => ((SlotMachineController_Wheel)slot).MiniGameLayer = Named<SlotsMiniGame_Wheel>(go, "MiniGameLayer", false) },
             { "12", (go, slot) => ((SlotMachineController_HundredPay)slot).JackpotWinTip = Named<SlotsJackpotWin>(go, "JackpotWinTip", false) },
-            { "26", (go, slot) => ((SlotMachineController_Wolf)slot).FreeSpinWildItem_Wolf_N = Named<FreeSpinWildItem_Wolf>(go, "FreeSpinWildItem_Wolf_N", false) },
+            { "26", (go, slot) =>
+                {
+                    ((SlotMachineController_Wolf)slot).FreeSpinWildItem_Wolf_N = Named<FreeSpinWildItem_Wolf>(go, "FreeSpinWildItem_Wolf_N", false);
+                    slot.EnterRoomSymbolList = new System.Collections.Generic.List<int> { 0, 1 };   // reel 1 laid with its wild in the middle, as its run holds it (reel 0 at random)
+                } },
+            // WildDragon: reel 1 laid with its wild in the middle, as its run holds it (reel 0 at random).
+            { "20", (go, slot) => slot.EnterRoomSymbolList = new System.Collections.Generic.List<int> { 0, 1 } },
             // Diamond: the three bonus symbols its fake reel shows.
             { "7", (go, slot) => ((SlotMachineController_Diamond)slot).SymbolNumberForFake = new System.Collections.Generic.List<int> { 3, 4, 5 } },
             // GoldDiggin: its free-spin start/end and chip bonus views, held hidden until shown, with the free spins' count, the free spins' total and the bonus's animation on them.

@@ -49,6 +49,7 @@ namespace GameServer
     public class FreeSpinRun
     {
         public int Left, Played, Bet, Mode;
+        public int WildMultiple;   // Wolf: the multiple of the wild its run holds
         public long Win;
         public Dictionary<int, int> Held = new Dictionary<int, int>();   // reel -> the stop it keeps (0-based on its base strip) while the game holds it
 
