@@ -148,6 +148,15 @@ namespace Player
                     pink.FreespinTipText = Child<UnityEngine.UI.Text>(pink.FreespinTip, true);
                     pink.FreespinTip.SetActive(false);
                 } },
+            // HotChili: the free spins' wild panel with a wild per cell (top row first), held hidden until free spins; a chili tip per FeatureTipType, on its art.
+            { "11", (go, slot) =>
+                {
+                    var chili = (SlotMachineController_HotChili)slot;
+                    chili.FreeSpinWildPanel = Node(go, "FreeSpinWildPanel");
+                    chili.FreeSpinWildList = Children<HotChiliFreeSpinWildItem>(chili.FreeSpinWildPanel, 9, true);
+                    chili.FreeSpinWildPanel.SetActive(false);
+                    chili.FeatureTipList = "ThreeChili TwoChili OneMoreChili OneChili".Split(' ').Select(n => Child<UnityEngine.UI.Image>(Node(go, n + "Tip"), true).transform.parent.gameObject).ToList();
+                } },
             // IceRiches: the ice panel with six icons/panels/effects, five multiplier columns of three and the total; its win view, held hidden.
             { "13", (go, slot) =>
                 {

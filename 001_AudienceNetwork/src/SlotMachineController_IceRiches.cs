@@ -170,9 +170,9 @@ public class SlotMachineController_IceRiches : SlotMachineController
             //特殊图标数量
             if (Svr_SpinEventData_N.SpinResp_N.iceIndexes.Count >= 6)
             {
-                // Six or more ice positions square the bonus, so 1000 becomes 1000000 before any
-                // doubling.
-                win_sum = win_sum * win_sum;
+                // Six or more ice positions multiply the bonus by 10, as the win view shows, so 1000
+                // becomes 10000 before any doubling.
+                win_sum = win_sum * 10;
             }
 
 
@@ -482,7 +482,7 @@ public class SlotMachineController_IceRiches : SlotMachineController
             //特殊图标数量
             if (Svr_SpinEventData_N.SpinResp_N.iceIndexes.Count >= 6)
             {
-                win_sum = win_sum * win_sum;
+                win_sum = win_sum * 10;
             }
 
             if (Svr_SpinEventData_N.SpinResp_N.is_double_win)

@@ -100,6 +100,7 @@ namespace GameServer
                 r.strip_info.Add(strips);
             }
             r.jackpot_info = JackpotInfoOf(m.Code);
+            JoinStickyWilds(m, run, r);
             if (m.Code == 9)
                 mineCarts = new List<int> { 2, 2, 2, 2 };   // GoldRush's carts as its panel starts them
             JoinBonus(m.Code, r);
@@ -189,12 +190,14 @@ namespace GameServer
                 for (int row = 0; row < m.Rows; row++)
                     grid[i, row] = strip[(stop + row) % strip.Length];
             }
+            StickyWilds(m, free, run, grid, r);
             for (int row = 0; row < m.Rows; row++)
                 for (int i = 0; i < reels; i++)
                     r.element.Add(grid[i, row]);
             int[,] wildMul = GoldenWilds(m, free, grid, r);
 
             long win = 0;
+            win += IceBonus(m, q.bet, r);
             bool jackpotHit = false;
             int lines = Math.Min(m.LineRows.Count, q.line > 0 ? q.line : m.Lines);
             for (int li = 0; li < lines; li++)
