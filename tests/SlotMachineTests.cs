@@ -88,7 +88,7 @@ public class SlotMachineTests
             for (int spin = 1; spin <= spins; spin++)
             {
                 // The player taps spin until the spin starts (a tap may first end a win show) and answers the free-spin tips,
-                // a new level's higher bet, a big win, the first big win's Rate popup and an ended tournament's prize.
+                // a new level's higher bet, a big win, IceRiches' ice bonus, the first big win's Rate popup and an ended tournament's prize.
                 GameRun.Until(() =>
                 {
                     if (server.Player.SpinTimes < spin && !bar.IsSpining) bar.OnSpin();
@@ -98,6 +98,7 @@ public class SlotMachineTests
                     Tap<RateControllers>(t => t.OnCloseButtonClicked());
                     Tap<SlotsTournamentWinner>(t => t.OnCollect());
                     Tap<TipBigWin>(t => { if (t.BigWinCollectBtn.interactable) t.OnWinBigEffectEnd(); });
+                    Tap<SlotsIceRichesWin>(t => t.OnWinBigEffectEnd());
                     var gold = SlotMachineController.Instance as SlotMachineController_GoldDiggin;   // its own free-spin and bonus views
                     if (gold != null && gold.FreespinStartView.gameObject.activeInHierarchy) gold.OnClickFreespinStart();
                     if (gold != null && gold.ChipBonusStartView.gameObject.activeInHierarchy) gold.OnClickChipBonusStart();
