@@ -268,14 +268,14 @@ public class SlotFeatureTests
     [Fact]
     public void AGoldenWildBringsGoldRushANewCartAndItsLineWinsTimesTheCartOverItsReel()
     {
-        var bar = Enter(9, 38);   // seed 38: the first spin's one wild (reel 1) is on its one winning line, four 8s (15 x bet / 20)
+        var bar = Enter(9, 61);   // seed 61: the first spin's one wild (on the last reel) is on its one winning line, three 6s (8 x bet / 20)
         bar.OnSpin();
         GameRun.Until(() => Player.Boot.Server.Player.SpinTimes == 1 && !bar.IsSpining);
         var reply = ClientBase.Svr_SpinEventData_N.SpinResp_N;
         var carts = SlotMachineController.Instance.GetComponentsInChildren<SlotsGoldRushMineCar>().Where(c => c.name == "Car").OrderBy(c => c.transform.localPosition.x).ToList();
         // The carts moved on: the new one holds the golden wild's multiple, the next two doubled theirs (x2).
         GameRun.Until(() => carts.Select(c => c.MultText.text).SequenceEqual(new[] { reply.golden_wild_multipliers[0], 4, 4, 2 }.Select(m => "x<size=40>" + m + "</size>")));
-        Assert.Equal(15 * 100 / 20 * 4, reply.win_sum);
+        Assert.Equal(8 * 100 / 20 * 4, reply.win_sum);
     }
 
     [Fact]

@@ -103,6 +103,7 @@ namespace GameServer
             if (m.Code == 9)
                 mineCarts = new List<int> { 2, 2, 2, 2 };   // GoldRush's carts as its panel starts them
             JoinBonus(m.Code, r);
+            HalloweenJoin(m, r);
             Send("joinRoom", r);
         }
 
@@ -134,7 +135,7 @@ namespace GameServer
                 mineCarts = new List<int> { r.golden_wild_multipliers[0], mineCarts[0] * 2, mineCarts[1] * 2, mineCarts[2] };
                 for (int i = 0; i < mul.GetLength(0); i++)
                     for (int row = 0; row < m.Rows; row++)
-                        mul[i, row] = mul[i, row] > 1 && i < mineCarts.Count ? mineCarts[i] : 1;
+                        mul[i, row] = mul[i, row] > 1 ? mineCarts[i] : 1;
             }
             return mul;
         }
@@ -179,6 +180,7 @@ namespace GameServer
             int reels = m.Strips.Count;
             var grid = new int[reels, m.Rows];
             var r = new SpinResp { feature_mode = free ? run.Mode : 0 };
+            var heldReels = run.Held.Keys.ToList();   // the reels this spin keeps where they stood
             for (int i = 0; i < reels; i++)
             {
                 // A reel the game holds keeps its stop, so the lines are paid on what it shows.
@@ -235,6 +237,7 @@ namespace GameServer
             foreach (int s in grid)
                 if (m.SymbolType[s] == 2)
                     scatters++;
+            scatters -= heldReels.Sum(i => Enumerable.Range(0, m.Rows).Count(row => m.SymbolType[grid[i, row]] == 2));   // a held reel's scatters counted when it stopped
             if (free)
             {
                 run.Left--;
@@ -252,10 +255,11 @@ namespace GameServer
             r.left_free_spin_num = run.Left;
             if (free && run.Left == 0)
                 run.Held.Clear();   // the run's last spin lets its held reels go
+            Fire777Hold(m, free, run, r);
+            HalloweenLocks(m, grid, heldReels, run, r);
             if (!free)
                 SpinBonus(m, grid, q.bet, r);
             r.win_sum = win;
-            r.big_win = win >= 50L * q.bet ? 3 : win >= 30L * q.bet ? 2 : win >= 15L * q.bet ? 1 : 0;   // the game's tiers (BigWinType)
 
             List<long> pools;
             if (!free && Jackpots.TryGetValue(m.Code, out pools))
@@ -264,6 +268,7 @@ namespace GameServer
             long jackpotWin = Jackpot(m, q.bet, jackpotHit, r);
             if (jackpotWin > 0 && r.jackpot_type == 0)
                 win = r.win_sum = jackpotWin;   // a one-pool jackpot is the spin's whole win
+            r.big_win = win >= 50L * q.bet ? 3 : win >= 30L * q.bet ? 2 : win >= 15L * q.bet ? 1 : 0;   // the game's tiers (BigWinType), from the whole win
             Player.SpinTimes++;
             int n;
             Player.MachineSpins[m.Code] = (Player.MachineSpins.TryGetValue(m.Code, out n) ? n : 0) + 1;

@@ -1,0 +1,18 @@
+// Stand-in for the game's server (written for this project): Fire777's free spins, whose reel 1 stays as the spin that won them stopped it.
+using ProtoMessage;
+
+namespace GameServer
+{
+    public partial class SlotServer
+    {
+        /// <summary>
+        /// Fire777: the game never spins reel 1 in free spins and keeps the symbols the winning spin stopped there, so a paid spin
+        /// that wins free spins holds reel 1 at its stop for them (the run's end lets it go).
+        /// </summary>
+        void Fire777Hold(MachineDef m, bool free, FreeSpinRun run, SpinResp r)
+        {
+            if (m.Code == 8 && !free && r.free_spin_num > 0)
+                run.Held[1] = r.strip_start_indexes[1] - 1;
+        }
+    }
+}

@@ -1,0 +1,77 @@
+// Machines 8, 10 and 12: Fire777's free spins keep reel 1, Halloween's wilds lock their reels (also across a restart), HundredPay's jackpot is tiered as a whole win.
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class MachineFire777HalloweenHundredPayTests
+{
+    [Fact]
+    public void Fire777sFreeSpinsKeepReelOneAsTheSpinThatWonThemStoppedIt()
+    {
+        var bar = Enter(8, 390);   // seed 390: the first spin's scatters win free spins
+        var server = Player.Boot.Server;
+        bar.OnSpin();
+        GameRun.Until(() => server.Player.FreeSpins[8].Left > 0 && ClientBase.Svr_SpinEventData_N != null);
+        var won = ClientBase.Svr_SpinEventData_N.SpinResp_N;
+        GameRun.Until(() => server.Player.SpinTimes == 2 && ClientBase.Svr_SpinEventData_N.SpinResp_N != won, 4000);   // the game plays the first free spin by itself
+        var free = ClientBase.Svr_SpinEventData_N.SpinResp_N;
+        Assert.Equal(Reel(won, 1), Reel(free, 1));   // paid on reel 1 as it stood
+        GameRun.Until(() => Enumerable.Range(0, 5).All(i => Shown(i).SequenceEqual(Reel(free, i))));   // and shown so, the other reels as they stopped
+    }
+
+    [Fact]
+    public void AHalloweenWildInTheMiddleRowLocksItsReelForTheNextSpinsAlsoAfterARestart()
+    {
+        var bar = Enter(10, 2);   // seed 2: the first spin stops a wild in the middle row of reel 2 only
+        bar.OnSpin();
+        GameRun.Until(() => Player.Boot.Server.Player.SpinTimes == 1 && !bar.IsSpining);
+        var first = ClientBase.Svr_SpinEventData_N.SpinResp_N;
+        Assert.Equal(new[] { 0, 0, 1, 0, 0 }, first.wild_indexes);
+
+        // A new start on the same save: the join brings the lock back, the bet held.
+        GameRun.ToLobby(Host.DataPath);
+        var server = Player.Boot.Server;
+        server.Random = new System.Random(4);   // seed 4: a new wild in the middle row of reel 1, on a line with reel 2's
+        bar = SlotMachineTests.Enter(10);
+        Assert.False(bar.BtnBetAdd.interactable);
+        bar.OnSpin();
+        GameRun.Until(() => server.Player.SpinTimes == 2 && !bar.IsSpining);
+        var next = ClientBase.Svr_SpinEventData_N.SpinResp_N;
+        Assert.Equal(Reel(first, 2), Reel(next, 2));   // the locked reel kept its stop
+        Assert.Equal(new[] { 0, 1, 1, 0, 0 }, next.wild_indexes);
+        Assert.Contains(next.line_pay, p => p.index == 0);   // the middle row, through both wilds
+        Assert.All(Enumerable.Range(0, 5), i => Assert.Equal(Reel(next, i), Shown(i)));   // the reels shown are the ones paid
+    }
+
+    [Fact]
+    public void AHundredPayJackpotIsTieredAsTheWholeWin()
+    {
+        var bar = Enter(12, 1213, p => p.Level = 2);   // seed 1213: the first spin stops the top symbol on every reel of a line; level 2 opens the 1,000 bet
+        bar.BetMax();
+        Assert.Equal(1000, bar.BetEventData.Bet);   // the jackpot's minBet
+        bar.OnSpin();
+        GameRun.Until(() => GameRun.Active<TipBigWin>() != null, 4000);
+        Assert.True(ClientBase.Svr_SpinEventData_N.SpinResp_N.win_sum >= 100 * 1000);   // the pool plus the bet times betMul, not the line's 15 times the bet
+        Assert.True(GameRun.Active<TipBigWin>().BigWin_3_Animation.activeSelf);   // 50 times the bet or more
+    }
+
+    /// <summary>A reel's symbols in a spin reply, top row first (elements go row by row).</summary>
+    static int[] Reel(ProtoMessage.SpinResp r, int reel)
+    {
+        int reels = r.strip_start_indexes.Count;
+        return Enumerable.Range(0, r.element.Count / reels).Select(row => r.element[row * reels + reel]).ToArray();
+    }
+
+    /// <summary>A reel's symbols as the machine shows them after the stop, top row first (it holds them bottom first).</summary>
+    static int[] Shown(int reel)
+    {
+        return SlotMachineController.Instance.CurReelSymbolResultListDic[reel].Select(s => s.CurSymbolData.Id).Reverse().ToArray();
+    }
+
+    static BottomBar Enter(int code, int seed, System.Action<GameServer.PlayerState> newPlayer = null)
+    {
+        GameRun.ToLobby(newPlayer: newPlayer);
+        Player.Boot.Server.Random = new System.Random(seed);
+        return SlotMachineTests.Enter(code);
+    }
+}
