@@ -50,9 +50,10 @@ public class MachineFire777HalloweenHundredPayTests
         bar.BetMax();
         Assert.Equal(1000, bar.BetEventData.Bet);   // the jackpot's minBet
         bar.OnSpin();
-        GameRun.Until(() => GameRun.Active<TipBigWin>() != null, 4000);
+        var machine = (SlotMachineController_HundredPay)SlotMachineController.Instance;
+        GameRun.Until(() => machine.JackpotWinTip.gameObject.activeSelf, 4000);   // its jackpot view, which a big win opens
         Assert.True(ClientBase.Svr_SpinEventData_N.SpinResp_N.win_sum >= 100 * 1000);   // the pool plus the bet times betMul, not the line's 15 times the bet
-        Assert.True(GameRun.Active<TipBigWin>().BigWin_3_Animation.activeSelf);   // 50 times the bet or more
+        Assert.Equal((int)BigWinType.MEGA, machine.SpinEventDataN.BigWinType);   // 50 times the bet or more
     }
 
     /// <summary>A reel's symbols in a spin reply, top row first (elements go row by row).</summary>
