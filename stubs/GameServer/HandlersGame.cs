@@ -160,7 +160,7 @@ namespace GameServer
         /// <summary>
         /// Takes the bet (not on a free spin), stops each reel at random on its strip (a held reel where it is held), pays every
         /// line left to right by the pay table (wilds stand in, win = amount * bet / BaseBet times its golden wilds' multiples),
-        /// awards free spins for scatters, then pushes updatechips and updateexp before the reply.
+        /// awards free spins for scatters (a held reel's counted when it stopped, not again), then pushes updatechips and updateexp before the reply.
         /// </summary>
         void Spin(ISFSObject prm)
         {
