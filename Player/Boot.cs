@@ -44,8 +44,6 @@ namespace Player
             { "26", (go, slot) => ((SlotMachineController_Wolf)slot).FreeSpinWildItem_Wolf_N = Named<FreeSpinWildItem_Wolf>(go, "FreeSpinWildItem_Wolf_N", false) },
             // Diamond: the three bonus symbols its fake reel shows.
             { "7", (go, slot) => ((SlotMachineController_Diamond)slot).SymbolNumberForFake = new System.Collections.Generic.List<int> { 3, 4, 5 } },
-            // Halloween: the symbol each reel shows on entering, which its controller replaces by a locked reel's stop on a join during its locks.
-            { "10", (go, slot) => slot.EnterRoomSymbolList = new System.Collections.Generic.List<int> { 3, 4, 5, 8, 9 } },
             // GoldDiggin: its free-spin start/end and chip bonus views, held hidden until shown, with the free spins' count, the free spins' total and the bonus's animation on them.
             { "21", (go, slot) =>
                 {
@@ -90,6 +88,8 @@ namespace Player
                     xmas.MiniGameEndLayer.TextTotalWin = Child<NumberStepWin>(xmas.MiniGameEndLayer.gameObject, true);
                     xmas.MiniGameEndLayer.TextTotalWin.CurText = xmas.MiniGameEndLayer.TextTotalWin.GetComponent<UnityEngine.UI.Text>();
                 } },
+            // Halloween: the symbol each reel shows on entering, which its controller replaces by a locked reel's stop on a join during its locks.
+            { "10", (go, slot) => slot.EnterRoomSymbolList = new System.Collections.Generic.List<int> { 3, 4, 5, 8, 9 } },
             // Mammoth: its wheel game in place of the free-spin start tip, its wheel tip and free-spin start tip, and the jackpot win view they share, held hidden.
             { "24", (go, slot) =>
                 {
