@@ -101,6 +101,8 @@ namespace Player
                     xmas.MiniGameEndLayer.TextTotalWin = Child<NumberStepWin>(xmas.MiniGameEndLayer.gameObject, true);
                     xmas.MiniGameEndLayer.TextTotalWin.CurText = xmas.MiniGameEndLayer.TextTotalWin.GetComponent<UnityEngine.UI.Text>();
                 } },
+            // Halloween: the symbol each reel shows on entering, which its controller replaces by a locked reel's stop on a join during its locks.
+            { "10", (go, slot) => slot.EnterRoomSymbolList = new System.Collections.Generic.List<int> { 3, 4, 5, 8, 9 } },
             // Mammoth: its wheel game in place of the free-spin start tip, its wheel tip and free-spin start tip, and the jackpot win view they share, held hidden.
             { "24", (go, slot) =>
                 {
