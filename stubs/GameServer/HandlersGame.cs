@@ -78,6 +78,7 @@ namespace GameServer
                 return;
             }
             JoinRoomEvent(m);
+            SlidingStrip(m);
             // Free spins left from an earlier visit go on with their bet, mode and win so far.
             FreeSpinRun run = FreeRun(m.Code);
             List<int> bets = BetsOf(m), levels = m.BetLevels ?? Settings.BetLevels;
@@ -192,7 +193,9 @@ namespace GameServer
             for (int row = 0; row < m.Rows; row++)
                 for (int i = 0; i < reels; i++)
                     r.element.Add(grid[i, row]);
+            SlideWilds(m, grid);   // the lines are read after a wild slides (SlidingWild, ThanksGiving)
             int[,] wildMul = GoldenWilds(m, free, grid, r);
+            Lucky88Multiple(m, wildMul, r);
 
             long win = 0;
             bool jackpotHit = false;
@@ -252,7 +255,7 @@ namespace GameServer
             r.left_free_spin_num = run.Left;
             if (free && run.Left == 0)
                 run.Held.Clear();   // the run's last spin lets its held reels go
-            if (!free)
+            if (!free || m.Code == 15)   // PotOfLuck deals its pots on free spins too
                 SpinBonus(m, grid, q.bet, r);
             r.win_sum = win;
             r.big_win = win >= 50L * q.bet ? 3 : win >= 30L * q.bet ? 2 : win >= 15L * q.bet ? 1 : 0;   // the game's tiers (BigWinType)

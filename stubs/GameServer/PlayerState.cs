@@ -108,7 +108,7 @@ namespace GameServer
             {
                 d.Rows = (int)r.Attribute("Count");
                 d.StripTexts.Add((string)r.Attribute("Value"));
-                d.Strips.Add(((string)r.Attribute("Value")).Split('.').Select(int.Parse).ToArray());
+                d.Strips.Add(((string)r.Attribute("Value")).Split(new[] { '.' }, StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToArray());   // a strip may end with a separator
                 if (r.Attribute("ValueFreeSpin") != null)
                 {
                     d.FreeStripTexts.Add((string)r.Attribute("ValueFreeSpin"));
