@@ -23,6 +23,73 @@ public class MachineLucky88PotOfLuckSlidingWildSuperFruitThanksGivingTests
         GameRun.Until(() => GameRun.Active<TopBar>().CoinNumberStep.CurNumber == chips - bar.BetEventData.Bet + reply.win_sum);
     }
 
+    [Fact]
+    public void SlidingWildsReelTwoShowsTheIdsItsCodeAppendsToTheStrip()
+    {
+        var bar = Enter(16, 3);   // seed 3: reel 2 stops on the appended 0.1.0 (blank, wild, blank)
+        bar.OnSpin();
+        GameRun.Until(() => Player.Boot.Server.Player.SpinTimes == 1 && !bar.IsSpining);
+        var reply = ClientBase.Svr_SpinEventData_N.SpinResp_N;
+        var reel = SlotMachineController.Instance.CurReelSymbolResultDataListDic[2].Select(s => s.Id).Reverse();   // top row first
+        Assert.Equal(new[] { 0, 1, 0 }, reel);
+        Assert.Equal(new[] { reply.element[2], reply.element[5], reply.element[8] }, reel);   // what the server drew
+    }
+
+    [Theory, InlineData(14, 6), InlineData(15, 2), InlineData(17, 10)]
+    public void AWildOnAPayingLineShowsItsMultipleAndTheLinePaysTimesIt(int code, int seed)
+    {
+        var bar = Enter(code, seed);   // seeds 6, 2, 10: the first spin pays a line through a wild
+        long chips = Player.Boot.Server.Player.Chips;
+        bar.OnSpin();
+        GameRun.Until(() => Player.Boot.Server.Player.SpinTimes == 1 && !bar.IsSpining);
+        var reply = ClientBase.Svr_SpinEventData_N.SpinResp_N;
+        var slot = SlotMachineController.Instance;
+        var pay = reply.line_pay.First(p => p.multipliers.Count > 0);
+        var line = slot.CurLineRewardDataDic[pay.index];
+        Assert.Equal(pay.multipliers, line.WildMultipliers);   // the multiples the game puts on the line's wilds
+        var cells = line.IndexList.Select((row, reel) => slot.CurReelSymbolResultDataListDic[reel][row]).ToList();
+        int count = cells.TakeWhile(s => s.Type == 1 || s.Id == pay.type).Count();
+        Assert.Equal(pay.multipliers.Count, cells.Take(count).Count(s => s.Type == 1));
+        int amount = slot.CurSlotData.SymbolDataGet_Id(pay.type).SymbolRewardData.Single(r => r.Count == count).BonusAmount;
+        Assert.Equal((long)amount * bar.BetEventData.Bet / slot.CurSlotData.BetData.BaseBet * pay.multipliers.Aggregate(1, (a, b) => a * b), pay.value);
+        if (code == 14)
+            Assert.Equal(pay.multipliers[0], reply.sticky_list[0]);   // Lucky88's wild label
+        GameRun.Until(() => GameRun.Active<TopBar>().CoinNumberStep.CurNumber == chips - bar.BetEventData.Bet + reply.win_sum);
+    }
+
+    [Fact]
+    public void PotOfLucksPotsOnAFreeSpinOpenThePotGameWhichPaysWhatItShows()
+    {
+        GameRun.ToLobby(newPlayer: p => p.FreeSpins[15] = new GameServer.FreeSpinRun { Left = 1, Bet = 100, Mode = 1 });   // a free spin left from an earlier visit
+        var server = Player.Boot.Server;
+        server.Random = new System.Random(705);   // seed 705: the spin stops three pot symbols on the middle row
+        long chips = server.Player.Chips;
+        var bar = SlotMachineTests.Enter(15);
+        GameRun.Until(() => GameRun.Active<TipFreeSpinStartStart>() != null);
+        GameRun.Active<TipFreeSpinStartStart>().OnOk();
+        var pots = ((SlotMachineController_PotOfLuck)SlotMachineController.Instance).MiniGameLayer;
+        GameRun.Until(() => pots.gameObject.activeInHierarchy);
+        var game = server.Player.Bonus;
+        Assert.Equal(game.Prizes, ClientBase.Svr_SpinEventData_N.SpinResp_N.sticky_list);
+        var items = Host.AllObjects.Select(g => g.GetComponent<SlotsMiniGame_PotOfLuck_Item>()).Where(i => i != null).ToList();
+        foreach (int pick in new[] { 1, 2, 3 })
+        {
+            UnityEngine.EventSystems.EventSystem.current.SetSelectedGameObject(items[pick].gameObject);
+            items[pick].ItemButton.onClick.Invoke();
+        }
+        GameRun.Until(() => pots.EndView.gameObject.activeInHierarchy && pots.EndView.TextTotalWin.CurNumber == game.Reward);
+        pots.EndView.OnGetCredits();
+        GameRun.Until(() => !pots.EndView.gameObject.activeInHierarchy && server.Player.Bonus == null);
+        GameRun.Until(() => GameRun.IsOpen("Rate"));   // the first big win's end (the pots) asks for a rating
+        RateControllers.Instance.OnCloseButtonClicked();
+        GameRun.Until(() => GameRun.Active<TipFreeSpinEndStart>() != null);
+        Assert.Equal(chips + ClientBase.Svr_SpinEventData_N.SpinResp_N.win_sum + game.Reward, server.Player.Chips);
+        var tip = GameRun.Active<TipFreeSpinEndStart>();
+        GameRun.Until(() => { tip.OnBackToGame(); return !tip.gameObject.activeSelf; });
+        Assert.Equal((ClientBase.Svr_SpinEventData_N.SpinResp_N.win_sum + game.Reward).ToString("N0"), tip.WinAmountText.text);   // the free spins' win shown: the line wins and the pots
+        GameRun.Until(() => GameRun.Active<TopBar>().CoinNumberStep.CurNumber == server.Player.Chips);
+    }
+
     static BottomBar Enter(int code, int seed, Action<GameServer.PlayerState> newPlayer = null)
     {
         GameRun.ToLobby(newPlayer: newPlayer);
