@@ -42,6 +42,8 @@ namespace Player
             { "4", (go, slot) => ((SlotMachineController_Wheel)slot).MiniGameLayer = Named<SlotsMiniGame_Wheel>(go, "MiniGameLayer", false) },
             { "12", (go, slot) => ((SlotMachineController_HundredPay)slot).JackpotWinTip = Named<SlotsJackpotWin>(go, "JackpotWinTip", false) },
             { "26", (go, slot) => ((SlotMachineController_Wolf)slot).FreeSpinWildItem_Wolf_N = Named<FreeSpinWildItem_Wolf>(go, "FreeSpinWildItem_Wolf_N", false) },
+            // Lucky88: its wild's win effect (the data's Effect), whose label shows the spin's multiple.
+            { "14", (go, slot) => go.GetComponent<ABSlotEffectPrefab>().SymbolPrefabs = new System.Collections.Generic.List<GameObject> { Named<SymbolEffectController_Lucky88>(go, "WildEffect", false).gameObject } },
             // Diamond: the three bonus symbols its fake reel shows.
             { "7", (go, slot) => ((SlotMachineController_Diamond)slot).SymbolNumberForFake = new System.Collections.Generic.List<int> { 3, 4, 5 } },
             // GoldDiggin: its free-spin start/end and chip bonus views, held hidden until shown, with the free spins' count, the free spins' total and the bonus's animation on them.

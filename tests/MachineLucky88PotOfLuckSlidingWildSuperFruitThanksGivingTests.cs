@@ -52,8 +52,8 @@ public class MachineLucky88PotOfLuckSlidingWildSuperFruitThanksGivingTests
         Assert.Equal(pay.multipliers.Count, cells.Take(count).Count(s => s.Type == 1));
         int amount = slot.CurSlotData.SymbolDataGet_Id(pay.type).SymbolRewardData.Single(r => r.Count == count).BonusAmount;
         Assert.Equal((long)amount * bar.BetEventData.Bet / slot.CurSlotData.BetData.BaseBet * pay.multipliers.Aggregate(1, (a, b) => a * b), pay.value);
-        if (code == 14)
-            Assert.Equal(pay.multipliers[0], reply.sticky_list[0]);   // Lucky88's wild label
+        if (code == 14)   // Lucky88's wild label shows it
+            GameRun.Until(() => Host.AllObjects.Select(g => g.GetComponent<SymbolEffectController_Lucky88>()).Any(e => e != null && e.gameObject.activeInHierarchy && e.MultiText.text == "x" + pay.multipliers[0]));
         GameRun.Until(() => GameRun.Active<TopBar>().CoinNumberStep.CurNumber == chips - bar.BetEventData.Bet + reply.win_sum);
     }
 

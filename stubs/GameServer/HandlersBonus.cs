@@ -30,7 +30,7 @@ namespace GameServer
         XElement BonusDef(int code) { return Settings.Root.Elements("Bonus").FirstOrDefault(x => (int)x.Attribute("code") == code); }
 
         /// <summary>
-        /// On a paid spin, the machine's bonus symbol on the middle row at least minCount times starts its bonus game:
+        /// On a paid spin (PotOfLuck's free spins too), the machine's bonus symbol on the middle row at least minCount times starts its bonus game:
         /// PotOfLuck deals one prize per symbol from its pots (sticky_list), Christmas opens its boxes (bonus).
         /// </summary>
         void SpinBonus(MachineDef m, int[,] grid, int bet, SpinResp r)
