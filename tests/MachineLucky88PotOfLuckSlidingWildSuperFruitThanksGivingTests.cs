@@ -64,7 +64,7 @@ public class MachineLucky88PotOfLuckSlidingWildSuperFruitThanksGivingTests
         var server = Player.Boot.Server;
         server.Random = new System.Random(705);   // seed 705: the spin stops three pot symbols on the middle row
         long chips = server.Player.Chips;
-        var bar = SlotMachineTests.Enter(15);
+        SlotMachineTests.Enter(15);
         GameRun.Until(() => GameRun.Active<TipFreeSpinStartStart>() != null);
         GameRun.Active<TipFreeSpinStartStart>().OnOk();
         var pots = ((SlotMachineController_PotOfLuck)SlotMachineController.Instance).MiniGameLayer;
@@ -90,9 +90,10 @@ public class MachineLucky88PotOfLuckSlidingWildSuperFruitThanksGivingTests
         GameRun.Until(() => GameRun.Active<TopBar>().CoinNumberStep.CurNumber == server.Player.Chips);
     }
 
-    static BottomBar Enter(int code, int seed, Action<GameServer.PlayerState> newPlayer = null)
+    /// <summary>Enters the machine from its lobby tile, then seeds the server's random numbers for the first spin.</summary>
+    static BottomBar Enter(int code, int seed)
     {
-        GameRun.ToLobby(newPlayer: newPlayer);
+        GameRun.ToLobby();
         var bar = SlotMachineTests.Enter(code);
         Player.Boot.Server.Random = new System.Random(seed);
         return bar;
