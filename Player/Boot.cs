@@ -57,6 +57,8 @@ namespace Player
             { "20", (go, slot) => slot.EnterRoomSymbolList = new System.Collections.Generic.List<int> { 0, 1 } },
             // Diamond: the three respin wilds its fake reel shows (bonus ids 1..3).
             { "7", (go, slot) => ((SlotMachineController_Diamond)slot).SymbolNumberForFake = new System.Collections.Generic.List<int> { 11, 12, 13 } },
+            // Lucky88: its wild's win effect (the data's Effect), whose label shows the spin's multiple.
+            { "14", (go, slot) => go.GetComponent<ABSlotEffectPrefab>().SymbolPrefabs = new System.Collections.Generic.List<GameObject> { Named<SymbolEffectController_Lucky88>(go, "WildEffect", false).gameObject } },
             // GoldDiggin: its free-spin start/end and chip bonus views, held hidden until shown, with the free spins' count, the free spins' total and the bonus's animation on them.
             { "21", (go, slot) =>
                 {

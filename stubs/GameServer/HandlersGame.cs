@@ -78,6 +78,7 @@ namespace GameServer
                 return;
             }
             JoinRoomEvent(m);
+            SlidingStrip(m);
             // Free spins left from an earlier visit go on with their bet, mode and win so far.
             FreeSpinRun run = FreeRun(m.Code);
             List<int> bets = BetsOf(m), levels = m.BetLevels ?? Settings.BetLevels;
@@ -199,8 +200,10 @@ namespace GameServer
                 for (int i = 0; i < reels; i++)
                     r.element.Add(grid[i, row]);
             DiamondCells(m, run, free, grid, r);
+            SlideWilds(m, grid);   // the lines are read after a wild slides (SlidingWild, ThanksGiving)
             int[,] wildMul = GoldenWilds(m, free, grid, r);
             Respin(m, free, q.bet, run, grid, wildMul, r);
+            Lucky88Multiple(m, wildMul, r);
 
             long win = 0;
             win += IceBonus(m, q.bet, r);
@@ -267,7 +270,7 @@ namespace GameServer
                 run.Held.Clear();   // the run's last spin lets its held reels go
             Fire777Hold(m, free, run, r);
             HalloweenLocks(m, grid, heldReels, run, r);
-            if (!free)
+            if (!free || m.Code == 15)   // PotOfLuck deals its pots on free spins too
                 SpinBonus(m, grid, q.bet, r);
             r.win_sum = win;
 
