@@ -264,7 +264,7 @@ public class SlotMachineController_BeadDash : SlotMachineController
 
     public override IEventData OnFreeSpinEndStartTip(IEventData EventData)
     {
-        return null;
+        return base.OnFreeSpinEndStartTip(EventData);
     }
 
     public override IEventData OnFreeSpinEndEndTip(IEventData EventData)
