@@ -7,6 +7,25 @@ using Xunit;
 public class MachineAmericanBeadDashBuffaloTests
 {
     [Fact]
+    public void AmericansFull777ScreenPaysItsSettingsMultipleShownOnTheWholeScreen()
+    {
+        var bar = Enter(1, 36423);   // seed 36423: the first spin stops reel 0 full of 1s, reel 1 of 2s, reel 2 of 3s
+        var server = Player.Boot.Server;
+        long chips = server.Player.Chips;
+        bar.OnSpin();
+        GameRun.Until(() => server.Player.SpinTimes == 1 && ClientBase.Svr_SpinEventData_N != null);
+        var reply = ClientBase.Svr_SpinEventData_N.SpinResp_N;
+        Assert.Equal(Enumerable.Repeat(new[] { 1, 2, 3 }, 3).SelectMany(x => x), reply.element);
+        Assert.Equal(100 * bar.BetEventData.Bet, reply.win_sum);   // settings' FullScreen: 100 times the bet, no line
+        Assert.Empty(reply.line_pay);
+        Assert.Equal(chips - bar.BetEventData.Bet + reply.win_sum, server.Player.Chips);
+        // The game lights every symbol of the screen as the win.
+        var reels = SlotMachineController.Instance.CurReelSymbolResultListDic;
+        GameRun.Until(() => reels.Values.Sum(r => r.Count) == 9 && reels.Values.SelectMany(r => r).All(s => s.IsLineRewardEffect));
+        Assert.Equal(new[] { 1, 2, 3 }, reels.OrderBy(r => r.Key).Select(r => r.Value.Select(s => s.CurSymbolData.Id).Distinct().Single()));
+    }
+
+    [Fact]
     public void BeadDashsScatterBeadsWinFreeSpinsThatEndAndPaidSpinsGoOn()
     {
         var bar = Enter(2, 45);   // seed 45: the first spin stops five scatter beads (ids 6 and 7)

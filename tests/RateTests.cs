@@ -16,7 +16,7 @@ public class RateTests
         GameRun.Run(60);
         var bar = GameRun.Active<BottomBar>();
         server.Settings.Root.Element("FortuneBooster").SetAttributeValue("tier", 4);   // no fortune booster offer before the popup
-        server.Random = new Random(60);   // machine 1's reels stop on a win of 16x the bet: a big win (BIG)
+        server.Random = new Random(1565);   // machine 1's reels stop on a win of 16x the bet: a big win (BIG)
         bar.OnSpin();
         GameRun.Until(() => GameRun.IsOpen("Rate"));
         Assert.Equal(1, ClientBase.Svr_SpinEventData_N.SpinResp_N.big_win);

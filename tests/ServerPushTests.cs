@@ -11,7 +11,7 @@ public class ServerPushTests
         var server = Player.Boot.Server;
         server.Settings.Root.Element("FortuneBooster").SetAttributeValue("tier", boosterTier);
         var bar = SlotMachineTests.Enter(1);
-        server.Random = new System.Random(60);
+        server.Random = new System.Random(1565);
         bar.OnSpin();
         GameRun.Until(() => server.Player.SpinTimes == 1 && !bar.IsSpining);
         Assert.Equal(1, ClientBase.Svr_SpinEventData_N.SpinResp_N.big_win);
@@ -112,7 +112,7 @@ public class ServerPushTests
         GameRun.ToLobby();
         SlotMachineTests.Enter(1).OnSlotInfo();   // the bottom bar's info button opens the pay table
         var labels = SlotMachineController.Instance.PayTableTip.GetComponentsInChildren<UnityEngine.UI.Text>().Select(t => t.text);
-        Assert.Equal(new[] { "x20", "x80", "x300", "x15", "x50", "x200" }, labels.Take(6));   // SlotData_1's symbols 3 and 4
+        Assert.Equal(new[] { "x100", "x80", "x60", "x20", "x15", "x10" }, labels.Take(6));   // SlotData_1's symbols 1 to 6
     }
 
     [Fact]

@@ -9,7 +9,7 @@ public class SlotFeatureTests
     [Fact]
     public void ScattersWinFreeSpinsPlayedWithoutBetsAndPaidThenNormalSpinsReturn()
     {
-        var bar = Enter(1, 9);   // seed 9: the first spin stops three scatters on machine 1
+        var bar = Enter(1, 136);   // seed 136: the first spin stops three scatters on machine 1
         var server = Player.Boot.Server;
         bar.OnSpin();
         GameRun.Until(() => GameRun.Active<TipFreeSpinStartStart>() != null);

@@ -231,6 +231,7 @@ namespace GameServer
                     pay.multipliers.AddRange(wildMuls);   // the game shows each wild's multiple on a paying line
                 r.line_pay.Add(pay);
             }
+            win = FullScreen(m, grid, q.bet, win, r);
             int scatters = 0;
             foreach (int s in grid)
                 if (m.SymbolType[s] == 2)
