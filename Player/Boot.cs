@@ -42,6 +42,15 @@ namespace Player
             { "4", (go, slot) => ((SlotMachineController_Wheel)slot).MiniGameLayer = Named<SlotsMiniGame_Wheel>(go, "MiniGameLayer", false) },
             { "12", (go, slot) => ((SlotMachineController_HundredPay)slot).JackpotWinTip = Named<SlotsJackpotWin>(go, "JackpotWinTip", false) },
             { "26", (go, slot) => ((SlotMachineController_Wolf)slot).FreeSpinWildItem_Wolf_N = Named<FreeSpinWildItem_Wolf>(go, "FreeSpinWildItem_Wolf_N", false) },
+            // Buffalo: its free-spin wild panel, up, with a wild item per cell (0..8, row-major from the top) on its own animation, held hidden; a start animation per reel, held hidden.
+            { "3", (go, slot) =>
+                {
+                    var buffalo = (SlotMachineController_Buffalo)slot;
+                    buffalo.FreeSpinWildPanel = Node(go, "FreeSpinWildPanel");
+                    buffalo.FreeSpinWildList = Children<BuffaloFreeSpinWildItem>(buffalo.FreeSpinWildPanel, 9, false);
+                    buffalo.FreeSpinWildList.ForEach(w => w.WildEffect = Child<Spine.Unity.SkeletonGraphic>(w.gameObject, true));
+                    buffalo.FreespinStartAnimation = Children<Spine.Unity.SkeletonGraphic>(go, 3, false);
+                } },
             // Diamond: the three bonus symbols its fake reel shows.
             { "7", (go, slot) => ((SlotMachineController_Diamond)slot).SymbolNumberForFake = new System.Collections.Generic.List<int> { 3, 4, 5 } },
             // GoldDiggin: its free-spin start/end and chip bonus views, held hidden until shown, with the free spins' count, the free spins' total and the bonus's animation on them.

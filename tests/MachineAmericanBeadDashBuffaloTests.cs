@@ -49,6 +49,57 @@ public class MachineAmericanBeadDashBuffaloTests
         Assert.Equal(chips - bar.BetEventData.Bet + ClientBase.Svr_SpinEventData_N.SpinResp_N.win_sum, server.Player.Chips);
     }
 
+    [Fact]
+    public void BuffalosMiddleRow7sStartFreeSpinsWhoseWildsStayAndPayTimesTheirReelsGrowingMultiple()
+    {
+        var bar = Enter(3, 303);   // seed 303: the first spin stops 7, wild, 7 across the middle row; a wild lands top left on the second free spin
+        var server = Player.Boot.Server;
+        var buffalo = (SlotMachineController_Buffalo)SlotMachineController.Instance;
+        long chips = server.Player.Chips;
+        bar.OnSpin();
+        // Each reply as it comes (the game changes its lists later), until the free spins are over.
+        var replies = new System.Collections.Generic.List<ProtoMessage.SpinResp>();
+        var seen = new System.Collections.Generic.List<string>();
+        GameRun.Until(() =>
+        {
+            var r = ClientBase.Svr_SpinEventData_N?.SpinResp_N;
+            if (r != null && !replies.Contains(r))
+            {
+                replies.Add(r);
+                seen.Add(r.free_spin_num + " " + r.element[4] + " [" + string.Join(",", r.sticky_list) + "] x" + string.Join(",", r.wild_times.Distinct())
+                    + " " + string.Join(" ", r.line_pay.Where(l => l.multipliers.Count > 0).Select(l => string.Join("*", l.multipliers))));
+            }
+            return replies.Count == 4 && !buffalo.SpinEventDataN.IsFreeSpin && !bar.IsSpining;
+        }, 3000);
+        // Settings' FreeSpinBonus: three free spins. The middle wild stays on every free spin, the one landed joins it;
+        // each free spin's wilds pay times its multiple, one more each spin, listed on their lines.
+        Assert.Equal(new[] { "3 1 [4] x1 ", "0 1 [4] x1 ", "0 1 [0,4] x2 2 2*2", "0 1 [0,4] x3 3*3" }, seen);
+        Assert.Equal(chips - bar.BetEventData.Bet + replies.Sum(r => r.win_sum), server.Player.Chips);
+        // The game shows the wilds kept over their cells.
+        Assert.Equal("100010000", string.Concat(buffalo.FreeSpinWildList.Select(w => w.gameObject.activeInHierarchy ? 1 : 0)));
+    }
+
+    [Fact]
+    public void ARejoinDuringBuffalosFreeSpinsShowsItsWildsKeptAtTheirNextMultiple()
+    {
+        string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "slots-test-" + Guid.NewGuid().ToString("N"));
+        GameRun.ToLobby(dir);
+        Player.Boot.Server.Random = new System.Random(303);   // as above: the middle wild kept from the start
+        var bar = SlotMachineTests.Enter(3);
+        bar.OnSpin();
+        GameRun.Until(() => Player.Boot.Server.Player.FreeSpins[3].Played == 1 && !bar.IsSpining);
+
+        // Restarted and back in the machine: the wild kept stands over its cell at the second free spin's multiple, and the spins go on.
+        GameRun.ToLobby(dir);
+        SlotMachineTests.Enter(3);
+        Assert.Equal(new[] { 4 }, ClientBase.JoinRoomResp_N.sticky_list);
+        Assert.Equal(new[] { 2, 2, 2 }, ClientBase.JoinRoomResp_N.wild_times);
+        var items = ((SlotMachineController_Buffalo)SlotMachineController.Instance).FreeSpinWildList;
+        Assert.Equal("000010000", string.Concat(items.Select(w => w.gameObject.activeInHierarchy ? 1 : 0)));
+        Assert.Equal("animation2", typeof(BuffaloFreeSpinWildItem).GetField("CurAnimationName", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(items[4]));
+        GameRun.Until(() => Player.Boot.Server.Player.FreeSpins[3].Left == 0);
+    }
+
     /// <summary>Enters the machine from its lobby tile, with the server's random numbers seeded.</summary>
     static BottomBar Enter(int code, int seed)
     {

@@ -103,6 +103,7 @@ namespace GameServer
             if (m.Code == 9)
                 mineCarts = new List<int> { 2, 2, 2, 2 };   // GoldRush's carts as its panel starts them
             JoinBonus(m.Code, r);
+            JoinStickyWilds(m, run, r);
             Send("joinRoom", r);
         }
 
@@ -193,6 +194,7 @@ namespace GameServer
                 for (int i = 0; i < reels; i++)
                     r.element.Add(grid[i, row]);
             int[,] wildMul = GoldenWilds(m, free, grid, r);
+            StickyWilds(m, free, run, q.bet, grid, wildMul, r);
 
             long win = 0;
             bool jackpotHit = false;

@@ -51,6 +51,7 @@ namespace GameServer
         public int Left, Played, Bet, Mode;
         public long Win;
         public Dictionary<int, int> Held = new Dictionary<int, int>();   // reel -> the stop it keeps (0-based on its base strip) while the game holds it
+        public List<int> Sticky = new List<int>();   // the cells (0.., row-major from the top) whose wilds the run keeps in place (Buffalo)
 
         /// <summary>A new run won at this bet: nothing played or won yet, in free-spin mode.</summary>
         public void Start(int bet)
