@@ -32,11 +32,15 @@ namespace Player
         static readonly System.Collections.Generic.Dictionary<string, Action<GameObject, SlotMachineController>> MachineExtras =
             new System.Collections.Generic.Dictionary<string, Action<GameObject, SlotMachineController>>
         {
-            // BeadDash: nine one-symbol reels, each with its own symbol parent; reels 4..8 have an anticipation effect.
+            // BeadDash: nine one-symbol reels, each with its own symbol parent; reels 4..8 have an anticipation effect; the free-spin count shows on its tip, hidden with it.
             { "2", (go, slot) =>
                 {
                     Set(slot, "curSlotReelParentList", Enumerable.Range(0, 9).Select(i => Node(go.transform.Find("Reels").gameObject, "Reel" + i).transform).ToList());
                     Set(slot, "nervousSpinEffectList", Children<Spine.Unity.SkeletonGraphic>(go, 5, false));
+                    var tip = Node(go, "freeSpinTipTransform");
+                    Set(slot, "freeSpinTipTransform", tip.transform);
+                    Set(slot, "freeSpinTipText", Named<UnityEngine.UI.Text>(tip, "freeSpinTipText", true));
+                    tip.SetActive(false);
                 } },
             // Wheel, HundredPay, Wolf: the wheel game, the jackpot win tip and the free-spin wild, held hidden until shown.
             { "4", (go, slot) => ((SlotMachineController_Wheel)slot).MiniGameLayer = Named<SlotsMiniGame_Wheel>(go, "MiniGameLayer", false) },
