@@ -32,11 +32,15 @@ namespace Player
         static readonly System.Collections.Generic.Dictionary<string, Action<GameObject, SlotMachineController>> MachineExtras =
             new System.Collections.Generic.Dictionary<string, Action<GameObject, SlotMachineController>>
         {
-            // BeadDash: nine one-symbol reels, each with its own symbol parent; reels 4..8 have an anticipation effect.
+            // BeadDash: nine one-symbol reels, each with its own symbol parent; reels 4..8 have an anticipation effect; the free-spin count shows on its tip, hidden with it.
             { "2", (go, slot) =>
                 {
                     Set(slot, "curSlotReelParentList", Enumerable.Range(0, 9).Select(i => Node(go.transform.Find("Reels").gameObject, "Reel" + i).transform).ToList());
                     Set(slot, "nervousSpinEffectList", Children<Spine.Unity.SkeletonGraphic>(go, 5, false));
+                    var tip = Node(go, "freeSpinTipTransform");
+                    Set(slot, "freeSpinTipTransform", tip.transform);
+                    Set(slot, "freeSpinTipText", Named<UnityEngine.UI.Text>(tip, "freeSpinTipText", true));
+                    tip.SetActive(false);
                 } },
             // Wheel, HundredPay, Wolf: the wheel game, the jackpot win tip and the free-spin wild, held hidden until shown.
             { "4", (go, slot) =>
@@ -59,6 +63,15 @@ namespace Player
             { "7", (go, slot) => ((SlotMachineController_Diamond)slot).SymbolNumberForFake = new System.Collections.Generic.List<int> { 11, 12, 13 } },
             // Lucky88: its wild's win effect (the data's Effect), whose label shows the spin's multiple.
             { "14", (go, slot) => go.GetComponent<ABSlotEffectPrefab>().SymbolPrefabs = new System.Collections.Generic.List<GameObject> { Named<SymbolEffectController_Lucky88>(go, "WildEffect", false).gameObject } },
+            // Buffalo: its free-spin wild panel, up, with a wild item per cell (0..8, row-major from the top) on its own animation, held hidden; a start animation per reel, held hidden.
+            { "3", (go, slot) =>
+                {
+                    var buffalo = (SlotMachineController_Buffalo)slot;
+                    buffalo.FreeSpinWildPanel = Node(go, "FreeSpinWildPanel");
+                    buffalo.FreeSpinWildList = Children<BuffaloFreeSpinWildItem>(buffalo.FreeSpinWildPanel, 9, false);
+                    buffalo.FreeSpinWildList.ForEach(w => w.WildEffect = Child<Spine.Unity.SkeletonGraphic>(w.gameObject, true));
+                    buffalo.FreespinStartAnimation = Children<Spine.Unity.SkeletonGraphic>(go, 3, false);
+                } },
             // GoldDiggin: its free-spin start/end and chip bonus views, held hidden until shown, with the free spins' count, the free spins' total and the bonus's animation on them.
             { "21", (go, slot) =>
                 {

@@ -107,6 +107,7 @@ namespace GameServer
             JoinBonus(m.Code, r);
             JoinWolf(m.Code, run, r);
             HalloweenJoin(m, r);
+            JoinBuffaloFreeSpins(m, run, r);
             Send("joinRoom", r);
         }
 
@@ -204,6 +205,7 @@ namespace GameServer
             int[,] wildMul = GoldenWilds(m, free, grid, r);
             Respin(m, free, q.bet, run, grid, wildMul, r);
             Lucky88Multiple(m, wildMul, r);
+            BuffaloFreeSpins(m, free, run, q.bet, grid, wildMul, r);
 
             long win = 0;
             win += IceBonus(m, q.bet, r);
@@ -245,6 +247,7 @@ namespace GameServer
             }
             win += WheelBonus(m, grid, q.bet, r);
             win = CandyPartyReel(m, grid, win, r);
+            win = FullScreen(m, grid, q.bet, win, r);
             int scatters = 0;
             foreach (int s in grid)
                 if (m.SymbolType[s] == 2)
