@@ -113,9 +113,10 @@ namespace Player
                     mammoth.JackpotValueTextList = Children<NumberStepJackpot>(go, 5, true);   // a label per pool
                 } },
             // ReelVegas: a jackpot odd picture and arrow per odd tier (0..2); a jackpot label per pool (1..6, as the spin's jackpot type counts them);
-            // its jackpot win tip, held hidden; its tuning data on the machine.
+            // its jackpot win tip, held hidden; its tuning data on the machine; its symbol's picture per bonus reel level (ids 17..22).
             { "22", (go, slot) =>
                 {
+                    Set(go.GetComponent<ABSlotSymbolPrefab>().Symbol.GetComponent<SymbolController_ReelVegas>(), "jackpotSpriteList", Enumerable.Range(17, 6).Select(i => new Sprite { name = "jackpot_" + i }).ToList());
                     Set(slot, "NumberStepReelVegasJackpotValueTextList", Children<NumberStepReelVegasJackpot>(go, 7, true));
                     Set(slot, "jackpotOddSpriteList", Enumerable.Range(0, 3).Select(i => new Sprite { name = "jackpot_odd" + i }).ToList());
                     Set(slot, "jackpotArrowSpriteList", Enumerable.Range(0, 3).Select(i => new Sprite { name = "jackpot_arrow" + i }).ToList());

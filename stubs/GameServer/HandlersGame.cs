@@ -176,7 +176,7 @@ namespace GameServer
                 SendError("spin", m == null ? "no machine joined" : "bet not allowed");
                 return;
             }
-            int reels = m.Strips.Count;
+            int reels = MainReels(m);
             var grid = new int[reels, m.Rows];
             var r = new SpinResp { feature_mode = free ? run.Mode : 0 };
             for (int i = 0; i < reels; i++)
@@ -299,6 +299,8 @@ namespace GameServer
         /// </summary>
         long Jackpot(MachineDef m, int bet, bool hit, SpinResp r)
         {
+            if (m.Code == 22)
+                return ReelVegasJackpot(m, bet, hit, r);
             List<long> pools = Pools(m.Code), inits = Inits(m.Code);
             JackpotInfo info = JackpotInfoOf(m.Code);
             long won = 0;

@@ -1,0 +1,42 @@
+// Stand-in for the game's server (written for this project): ReelVegas (22), its bonus reel and the jackpots it stops on.
+using System;
+using System.Collections.Generic;
+using ProtoMessage;
+
+namespace GameServer
+{
+    public partial class SlotServer
+    {
+        /// <summary>
+        /// The reels the server stops and pays: all of a machine's, but ReelVegas's bonus reel (its last), whose symbols the game
+        /// deals itself around the spin's jackpot level.
+        /// </summary>
+        int MainReels(MachineDef m) { return m.Code == 22 ? m.Strips.Count - 1 : m.Strips.Count; }
+
+        /// <summary>ReelVegas's jackpot multiple for a bet, as its labels show the pools (the game's betMultiDictionary: 1, 10 or 100 by bet group).</summary>
+        static int ReelVegasBetMul(int bet) { return bet >= 100000 ? 100 : bet >= 5000 ? 10 : 1; }
+
+        /// <summary>
+        /// ReelVegas's bonus reel: a jackpot hit stops it on one of its six levels at random (the middle row, 17 + level - 1), which
+        /// pays that pool times the bet's multiple, as the label shows it; otherwise it stops anywhere (the game shows it between two
+        /// symbols). Its stop goes last in strip_start_indexes; returns the win, the level in the reply.
+        /// </summary>
+        long ReelVegasJackpot(MachineDef m, int bet, bool hit, SpinResp r)
+        {
+            List<long> pools = Pools(m.Code);
+            int strip = m.Strips[m.Strips.Count - 1].Length;
+            if (!hit)
+            {
+                r.strip_start_indexes.Add(Random.Next(strip) + 1);
+                return 0;
+            }
+            int k = Random.Next(pools.Count);
+            r.strip_start_indexes.Add((k + strip - 1) % strip + 1);   // the top row one before the middle
+            long won = pools[k] * ReelVegasBetMul(bet);
+            r.jackpot_type = k + 1;
+            r.jackpot_value.Add(won);
+            pools[k] = Inits(m.Code)[k];
+            return won;
+        }
+    }
+}

@@ -1,0 +1,59 @@
+// ReelVegas (22) and GoldDiggin (21): ReelVegas's bonus reel and its jackpots, its respins; GoldDiggin's jackpot tiers, free spins and chips.
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class MachineReelVegasGoldDigginTests
+{
+    static BottomBar Enter(int code, int seed, Action<GameServer.PlayerState> newPlayer = null)
+    {
+        GameRun.ToLobby(newPlayer: newPlayer);
+        Player.Boot.Server.Random = new System.Random(seed);
+        return SlotMachineTests.Enter(code);
+    }
+
+    /// <summary>The symbol ids the machine shows after the stop, reel by reel, top row first.</summary>
+    static int[][] Reels()
+    {
+        return SlotMachineController.Instance.CurReelSymbolResultListDic.OrderBy(r => r.Key)
+            .Select(r => r.Value.Select(s => s.CurSymbolData.Id).Reverse().ToArray()).ToArray();
+    }
+
+    /// <summary>The text a jackpot label counts on.</summary>
+    static UnityEngine.UI.Text NumberText(object label)
+    {
+        return (UnityEngine.UI.Text)label.GetType().GetField("numberText", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(label);
+    }
+
+    [Fact]
+    public void AReelVegasJackpotStopsItsBonusReelOnTheLevelAndPaysWhatTheLabelShowed()
+    {
+        var bar = Enter(22, 3);
+        var server = Player.Boot.Server;
+        var machine = server.Machine(22);
+        for (int i = 0; i < 5; i++)
+            machine.Strips[i] = Enumerable.Repeat(3, 10).ToArray();   // the top symbol everywhere: a line of it on every reel
+        var game = (SlotMachineController_ReelVegas)SlotMachineController.Instance;
+        var labels = (System.Collections.Generic.List<NumberStepReelVegasJackpot>)typeof(SlotMachineController_ReelVegas).GetField("NumberStepReelVegasJackpotValueTextList", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(game);
+        GameRun.Until(() => NumberText(labels[6]).text == "300,000");
+        long chips = server.Player.Chips;
+        bar.OnSpin();
+        var view = (TipReelVegasJackpotWin)typeof(SlotMachineController_ReelVegas).GetField("tipReelVegasJackpotWin", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(game);
+        GameRun.Until(() => view.BgImage.gameObject.activeInHierarchy);
+        var reply = ClientBase.Svr_SpinEventData_N.SpinResp_N;
+        int type = reply.jackpot_type;
+        long won = reply.jackpot_value[0];
+        // The bonus reel stops its level's symbol in the middle row; the pool paid is the one its label showed (multiple 1 at bet 200).
+        Assert.Equal(16 + type, Reels()[5][1]);
+        Assert.Equal(new[] { 4000L, 10000, 40000, 100000, 160000, 300000 }[type - 1] + 2, won);   // the start and this bet's share
+        Assert.Equal(chips - 200 + reply.win_sum + won, server.Player.Chips);
+        GameRun.Until(() => view.IsJackpotEndAuto);
+        Assert.Equal(won.ToString("N0"), view.WinNumberText.CurText.text);
+        view.OnJackpotEffectEnd();
+        GameRun.Until(() => !view.BgImage.gameObject.activeInHierarchy && !bar.IsSpining);
+        // The label restarts where the pool does.
+        Assert.Equal(server.Jackpots[22][type - 1].ToString("N0"), NumberText(labels[type]).text);
+        Assert.Equal(server.Player.Chips, ClientBase.JoinZoneResp_N.chips);
+    }
+}
