@@ -40,13 +40,13 @@ public class SlotFeatureTests
     {
         var bar = Enter(21, 8);
         GameRun.Until(() => SlotJackpotManager.ClaimJackpotRespList?.ContainsKey(21) == true);
-        // The grand jackpot (bet multiplier 1 at this bet) shows its pool as the game holds it from the last refresh.
-        var grand = ((SlotMachineController_GoldDiggin)SlotMachineController.Instance).JackpotValue4;
-        var text = NumberText(grand);
-        GameRun.Until(() => text.text == GrandPool().ToString("N0"));
-        long first = GrandPool();
+        // The mini jackpot (type 4, bet multiplier 1 at this bet) shows its pool as the game holds it from the last refresh.
+        var mini = ((SlotMachineController_GoldDiggin)SlotMachineController.Instance).JackpotValue4;
+        var text = NumberText(mini);
+        GameRun.Until(() => text.text == Pool(4).ToString("N0"));
+        long first = Pool(4);
         bar.OnSpin();   // a bet feeds every pool, which the next refresh brings
-        GameRun.Until(() => GrandPool() > first && text.text == GrandPool().ToString("N0"), 4000);
+        GameRun.Until(() => Pool(4) > first && text.text == Pool(4).ToString("N0"), 4000);
     }
 
     /// <summary>The text a jackpot label (NumberStep…Jackpot) counts on.</summary>
@@ -55,11 +55,11 @@ public class SlotFeatureTests
         return (UnityEngine.UI.Text)label.GetType().GetField("numberText", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(label);
     }
 
-    /// <summary>GoldDiggin's grand pool as the game holds it: its start and what it gathered.</summary>
-    static long GrandPool()
+    /// <summary>A GoldDiggin pool (type 1 its grand, 4 its mini) as the game holds it: its start and what it gathered.</summary>
+    static long Pool(int type)
     {
-        var grand = SlotJackpotManager.ClaimJackpotRespList[21].jackpotType[3];
-        return (long)grand.jackpot_win + grand.basics_mul;
+        var pool = SlotJackpotManager.ClaimJackpotRespList[21].jackpotType[type - 1];
+        return (long)pool.jackpot_win + pool.basics_mul;
     }
 
     [Theory, InlineData(22), InlineData(23), InlineData(24), InlineData(25)]
@@ -93,15 +93,16 @@ public class SlotFeatureTests
     [Fact]
     public void TheTopSymbolOnEveryReelWinsTheGrandJackpotShownInItsView()
     {
-        var bar = Enter(21, 507);   // seed 507: the first spin stops the top symbol on every reel of a line
+        var bar = Enter(21, 507, p => p.Level = 5);   // seed 507: the first spin stops the top symbol on every reel of a line; level 5 opens the 5,000 bet
         var server = Player.Boot.Server;
         GameRun.Until(() => SlotJackpotManager.ClaimJackpotRespList?.ContainsKey(21) == true);
-        long chips = server.Player.Chips, grand = GrandPool() + 1;   // the pool as this spin's bet feeds it
+        bar.BetMax();   // the grand (type 1) opens at 5,000, where the labels show the pools times 50
+        long chips = server.Player.Chips, grand = (Pool(1) + 50) * 50;   // the pool as this spin's bet feeds it, as its label shows it
         bar.OnSpin();
         var view = ((SlotMachineController_GoldDiggin)SlotMachineController.Instance).JackpotWinView;
         GameRun.Until(() => view.MainPanel.activeInHierarchy);
         var reply = ClientBase.Svr_SpinEventData_N.SpinResp_N;
-        Assert.Equal(4, reply.jackpot_type);
+        Assert.Equal(1, reply.jackpot_type);
         Assert.Equal(chips - bar.BetEventData.Bet + reply.win_sum + grand, server.Player.Chips);
 
         // The view counts up to the win; closed, the game's chips are the server's.
@@ -111,7 +112,7 @@ public class SlotFeatureTests
         GameRun.Until(() => !view.MainPanel.activeInHierarchy && !bar.IsSpining);
         Assert.Equal(server.Player.Chips, ClientBase.JoinZoneResp_N.chips);
         GameRun.Until(() => GameRun.Active<TopBar>().CoinNumberStep.CurNumber == server.Player.Chips);
-        GameRun.Until(() => GrandPool() == 5000000, 1000);   // the pool starts again
+        GameRun.Until(() => Pool(1) == 5000000, 1000);   // the pool starts again
     }
 
     [Fact]

@@ -65,13 +65,13 @@ public class NumberStep : MonoBehaviour {
                 // Each step covers 1/RollTime of the remaining gap, at least 1. Example: 0 to 1000
                 // with RollTime 5 gives +200, then +160, +128 and so on. Once the gap is under
                 // RollTime, steps of 1 land exactly on the target.
-                if (((float)TarNumber - (float)CurNumber) / RollTime < 1) {
+                if (((double)TarNumber - (double)CurNumber) / RollTime < 1) {
                     CurNumber += 1;
                 } else {
                     CurNumber += (TarNumber - CurNumber) / RollTime;
                 }
             } else if (CurNumber > TarNumber) {
-                if (((float)CurNumber - (float)TarNumber) / RollTime < 1) {
+                if (((double)CurNumber - (double)TarNumber) / RollTime < 1) {
                     CurNumber -= 1;
                 } else {
                     CurNumber -= (CurNumber - TarNumber) / RollTime;

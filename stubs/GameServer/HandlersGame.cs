@@ -303,6 +303,7 @@ namespace GameServer
                 return ReelVegasJackpot(m, bet, hit, r);
             List<long> pools = Pools(m.Code), inits = Inits(m.Code);
             JackpotInfo info = JackpotInfoOf(m.Code);
+            int top = m.Code == 21 ? 0 : pools.Count - 1;   // the top level: GoldDiggin's grand is its type 1
             long won = 0;
             if (hit && info != null && bet >= info.minBet)
             {
@@ -310,9 +311,9 @@ namespace GameServer
                 r.line_pay.Clear();
                 pools[0] = inits[0];
             }
-            else if (hit && info == null && pools.Count > 0 && bet >= LevelMinBet(m.Code, pools.Count - 1))
+            else if (hit && info == null && pools.Count > 0 && bet >= LevelMinBet(m.Code, top))
             {
-                int k = pools.Count - 1;
+                int k = top;
                 won = m.Code == 23 || m.Code == 25 ? inits[k] * bet / Settings.Bets[0] + pools[k] - inits[k] : pools[k] * Math.Max(1, bet / 100);
                 r.jackpot_type = k + 1;
                 r.jackpot_value.Add(won);
