@@ -56,4 +56,19 @@ public class MachineReelVegasGoldDigginTests
         Assert.Equal(server.Jackpots[22][type - 1].ToString("N0"), NumberText(labels[type]).text);
         Assert.Equal(server.Player.Chips, ClientBase.JoinZoneResp_N.chips);
     }
+
+    [Theory, InlineData(21), InlineData(22)]
+    public void AWinningLineLightsOnlyTheReelsItPaysOn(int code)
+    {
+        var bar = Enter(code, 3);
+        var machine = Player.Boot.Server.Machine(code);
+        for (int i = 0; i < 5; i++)
+            machine.Strips[i] = Enumerable.Repeat(i < 3 ? 7 : 9, 10).ToArray();   // every line pays three 7s, then 9s
+        bar.OnSpin();
+        GameRun.Until(() => Player.Boot.Server.Player.SpinTimes == 1 && !bar.IsSpining);
+        var reels = SlotMachineController.Instance.CurReelSymbolResultListDic;
+        GameRun.Until(() => reels[0].All(s => s.IsLineRewardEffect));
+        Assert.True(reels[1].Concat(reels[2]).All(s => s.IsLineRewardEffect));
+        Assert.DoesNotContain(reels.Where(r => r.Key >= 3).SelectMany(r => r.Value), s => s.IsLineRewardEffect);
+    }
 }

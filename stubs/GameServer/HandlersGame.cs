@@ -226,7 +226,7 @@ namespace GameServer
                 jackpotHit |= sym == m.TopSymbol && count == reels;
                 long lineWin = (long)amount * q.bet / m.BaseBet * mul;
                 win += lineWin;
-                var pay = new LinePay { type = sym, value = lineWin, index = li };
+                var pay = new LinePay { type = LinePayType(m, sym, count), value = lineWin, index = li };
                 if (wildMuls.Any(x => x > 1))
                     pay.multipliers.AddRange(wildMuls);   // the game shows each wild's multiple on a paying line
                 r.line_pay.Add(pay);
