@@ -71,4 +71,38 @@ public class MachineReelVegasGoldDigginTests
         Assert.True(reels[1].Concat(reels[2]).All(s => s.IsLineRewardEffect));
         Assert.DoesNotContain(reels.Where(r => r.Key >= 3).SelectMany(r => r.Value), s => s.IsLineRewardEffect);
     }
+
+    [Fact]
+    public void GoldDigginsFreeSpinsPayTheColossalSymbolTheyShow()
+    {
+        var bar = Enter(21, 3);
+        var server = Player.Boot.Server;
+        var machine = server.Machine(21);
+        for (int i = 0; i < 5; i++)
+        {
+            machine.Strips[i] = i % 2 == 0 ? new[] { 2, 5, 6 } : new[] { 7, 8, 9 };   // a scatter on reels 0, 2 and 4: five free spins
+            machine.FreeStrips[i] = i == 0 ? new[] { 11, 9, 8 } : i == 2 ? new[] { 0, 11, 0 } : new[] { 9, 9, 9 };
+        }
+        var gold = (SlotMachineController_GoldDiggin)SlotMachineController.Instance;
+        bar.OnSpin();
+        GameRun.Until(() => gold.FreespinStartView.gameObject.activeInHierarchy);
+        var run = server.Player.FreeSpins[21];
+        Assert.Equal(5, run.Left);
+        gold.OnClickFreespinStart();
+        // Each free spin shows an 11 on reel 0 and a colossal 11 on reels 1 to 3 (reel 2's middle, reels 1 and 3 hidden):
+        // each line from the 11's row pays four 11s (5 times bet/BaseBet), whatever the hidden reels' strips hold.
+        long win = 0;
+        for (int n = 1; n <= 5; n++)
+        {
+            GameRun.Until(() => run.Played == n && !bar.IsSpining);
+            int row = Array.IndexOf(Reels()[0], 11);
+            Assert.Equal(11, Reels()[2][1]);
+            Assert.Equal(machine.LineRows.Count(l => l[0] == row) * 5 * 100 / 20, ClientBase.Svr_SpinEventData_N.SpinResp_N.win_sum);
+            win += ClientBase.Svr_SpinEventData_N.SpinResp_N.win_sum;
+        }
+        GameRun.Until(() => gold.FreespineEndView.gameObject.activeInHierarchy);
+        Assert.Equal(win, run.Win);
+        GameRun.Until(() => { gold.OnClickFreeSpinEnd(); return !gold.FreespineEndView.gameObject.activeInHierarchy && !bar.IsSpining; });
+        Assert.Equal(server.Player.Chips, ClientBase.JoinZoneResp_N.chips);
+    }
 }

@@ -189,6 +189,7 @@ namespace GameServer
                 for (int row = 0; row < m.Rows; row++)
                     grid[i, row] = strip[(stop + row) % strip.Length];
             }
+            GoldDigginColossal(m, free, grid, r);
             for (int row = 0; row < m.Rows; row++)
                 for (int i = 0; i < reels; i++)
                     r.element.Add(grid[i, row]);
