@@ -116,6 +116,7 @@ namespace Player
             // its jackpot win tip, held hidden; its tuning data on the machine; its symbol's picture per bonus reel level (ids 17..22).
             { "22", (go, slot) =>
                 {
+                    slot.EnterRoomSymbolList = new System.Collections.Generic.List<int> { 0, 0, 0, 0, 0, 0 };   // where each reel starts when the room is joined (a held reel where it holds)
                     Set(go.GetComponent<ABSlotSymbolPrefab>().Symbol.GetComponent<SymbolController_ReelVegas>(), "jackpotSpriteList", Enumerable.Range(17, 6).Select(i => new Sprite { name = "jackpot_" + i }).ToList());
                     Set(slot, "NumberStepReelVegasJackpotValueTextList", Children<NumberStepReelVegasJackpot>(go, 7, true));
                     Set(slot, "jackpotOddSpriteList", Enumerable.Range(0, 3).Select(i => new Sprite { name = "jackpot_odd" + i }).ToList());

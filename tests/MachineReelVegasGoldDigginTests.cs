@@ -105,4 +105,27 @@ public class MachineReelVegasGoldDigginTests
         GameRun.Until(() => { gold.OnClickFreeSpinEnd(); return !gold.FreespineEndView.gameObject.activeInHierarchy && !bar.IsSpining; });
         Assert.Equal(server.Player.Chips, ClientBase.JoinZoneResp_N.chips);
     }
+
+    [Fact]
+    public void AReelOfWildsHoldsReelVegasForARespinThatPaysOnIt()
+    {
+        var bar = Enter(22, 72);   // seed 72: the first spin stops reel 1 on its three wilds
+        var server = Player.Boot.Server;
+        long chips = server.Player.Chips;
+        bar.OnSpin();
+        GameRun.Until(() => ClientBase.Svr_SpinEventData_N != null);
+        var reply = ClientBase.Svr_SpinEventData_N.SpinResp_N;
+        Assert.Equal(new[] { 1 }, reply.sticky_list);
+        Assert.Equal(1, reply.free_spin_num);
+        long first = reply.win_sum;
+        var run = server.Player.FreeSpins[22];
+        // The game plays the respin by itself, its reel 1 held: the server pays it as shown, at no bet.
+        GameRun.Until(() => server.Player.SpinTimes == 2 && !bar.IsSpining, 6000);
+        Assert.Equal(new[] { 1, 1, 1 }, Reels()[1]);
+        reply = ClientBase.Svr_SpinEventData_N.SpinResp_N;
+        Assert.Equal(new[] { 1, 1, 1 }, new[] { reply.element[1], reply.element[6], reply.element[11] });
+        Assert.Equal(new[] { 0, 0 }, new[] { run.Left, run.Held.Count });
+        Assert.Equal(chips - 200 + first + reply.win_sum, server.Player.Chips);
+        GameRun.Until(() => !bar.IsSpining && server.Player.SpinTimes == 2 && ClientBase.JoinZoneResp_N.chips == server.Player.Chips);
+    }
 }

@@ -103,6 +103,7 @@ namespace GameServer
             if (m.Code == 9)
                 mineCarts = new List<int> { 2, 2, 2, 2 };   // GoldRush's carts as its panel starts them
             JoinBonus(m.Code, r);
+            ReelVegasJoin(m, run, r);
             Send("joinRoom", r);
         }
 
@@ -250,6 +251,7 @@ namespace GameServer
                     run.Start(q.bet);
                 run.Left += r.free_spin_num;
             }
+            jackpotHit &= !ReelVegasRespin(m, free, q.bet, grid, run, r);
             r.left_free_spin_num = run.Left;
             if (free && run.Left == 0)
                 run.Held.Clear();   // the run's last spin lets its held reels go

@@ -1,6 +1,8 @@
-// Stand-in for the game's server (written for this project): ReelVegas (22), its bonus reel and the jackpots it stops on.
+// Stand-in for the game's server (written for this project): ReelVegas (22), its bonus reel and the jackpots it stops on, its respins.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Linq;
 using ProtoMessage;
 
 namespace GameServer
@@ -40,6 +42,43 @@ namespace GameServer
             r.jackpot_value.Add(won);
             pools[k] = Inits(m.Code)[k];
             return won;
+        }
+
+        /// <summary>
+        /// ReelVegas's respin (settings' Respin): a spin showing any of `reels` full of `symbol` holds those reels (and the game its bonus
+        /// reel) for one respin, a free spin at the same bet counted in free_spin_num, the held reels in sticky_list, in feature mode.
+        /// The respin itself neither starts another nor wins a jackpot (its bonus reel is held): it returns true, and its held reels go.
+        /// </summary>
+        bool ReelVegasRespin(MachineDef m, bool free, int bet, int[,] grid, FreeSpinRun run, SpinResp r)
+        {
+            XElement d = Settings.Root.Elements("Respin").FirstOrDefault(x => (int)x.Attribute("code") == m.Code);
+            if (d == null)
+                return false;
+            if (free && run.Held.Count > 0)
+            {
+                run.Held.Clear();
+                return true;
+            }
+            int symbol = (int)d.Attribute("symbol");
+            List<int> held = Settings.Ints((string)d.Attribute("reels")).Where(i => Enumerable.Range(0, m.Rows).All(row => grid[i, row] == symbol)).ToList();
+            if (held.Count == 0)
+                return false;
+            if (!free && r.free_spin_num == 0)
+                run.Start(bet);
+            foreach (int i in held)
+                run.Held[i] = r.strip_start_indexes[i] - 1;
+            r.sticky_list.AddRange(held);
+            r.free_spin_num++;
+            r.feature_mode = 1;
+            run.Left++;
+            return false;
+        }
+
+        /// <summary>ReelVegas joined in a respin: the reels it holds, in sticky_list (left_free_spin_number counts the respin).</summary>
+        void ReelVegasJoin(MachineDef m, FreeSpinRun run, JoinRoomResp r)
+        {
+            if (m.Code == 22)
+                r.sticky_list.AddRange(run.Held.Keys.OrderBy(i => i));
         }
     }
 }
