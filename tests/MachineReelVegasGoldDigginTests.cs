@@ -128,4 +128,24 @@ public class MachineReelVegasGoldDigginTests
         Assert.Equal(chips - 200 + first + reply.win_sum, server.Player.Chips);
         GameRun.Until(() => !bar.IsSpining && server.Player.SpinTimes == 2 && ClientBase.JoinZoneResp_N.chips == server.Player.Chips);
     }
+
+    [Fact]
+    public void ReelVegasJoinedInARespinShowsItsHeldReelAndPlaysIt()
+    {
+        GameRun.ToLobby();
+        var server = Player.Boot.Server;
+        var run = new GameServer.FreeSpinRun { Left = 1, Bet = 200, Mode = 1 };
+        run.Held[3] = 12;   // reel 3 held on its three wilds
+        server.Player.FreeSpins[22] = run;
+        var bar = SlotMachineTests.Enter(22);
+        Assert.Equal(new[] { 3 }, ClientBase.JoinRoomResp_N.sticky_list);
+        var reel = SlotMachineController.Instance.CurReelSymbolListDic[3];
+        Assert.Equal(new[] { 1, 1, 1 }, reel.Skip(1).Take(3).Select(x => x.CurSymbolData.Id));   // its rows, above the one below them
+        string[] faults = GameRun.Faults(() => { bar.OnSpin(); GameRun.Until(() => server.Player.SpinTimes == 1 && !bar.IsSpining, 6000); });   // the player spins the respin
+        Assert.Empty(faults);
+        var reply = ClientBase.Svr_SpinEventData_N.SpinResp_N;
+        Assert.Equal(new[] { 1, 1, 1 }, Reels()[3]);
+        Assert.Equal(new[] { 1, 1, 1 }, new[] { reply.element[3], reply.element[8], reply.element[13] });
+        Assert.Equal(new[] { 0, 0 }, new[] { run.Left, run.Held.Count });
+    }
 }
