@@ -296,9 +296,9 @@ namespace GameServer
         /// <summary>
         /// A line of the machine's top symbol on every reel wins its jackpot (the game's own rule is in features
         /// not played here): a machine with one pool (jackpot_info) pays pool + bet * betMul from minBet up as a
-        /// win without lines; a machine with levels pays its top level's pool times the bet multiplier (from the level's bet), or for
+        /// win without lines; a machine with levels pays its top level's pool (GoldDiggin's type 1, its grand) times the bet multiplier (from the level's bet), or for
         /// PinkStorm and the magnets machine what their label shows (the start times bet/min_bet, plus what the pool gathered), pushed as
-        /// updateJackpotBonus. The pool starts again; a one-pool machine's reply carries its pool.
+        /// updateJackpotBonus (ReelVegas: the level its bonus reel stops on, ReelVegasJackpot). The pool starts again; a one-pool machine's reply carries its pool.
         /// </summary>
         long Jackpot(MachineDef m, int bet, bool hit, SpinResp r)
         {

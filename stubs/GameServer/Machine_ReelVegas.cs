@@ -1,5 +1,4 @@
 // Stand-in for the game's server (written for this project): ReelVegas (22), its bonus reel and the jackpots it stops on, its respins.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
