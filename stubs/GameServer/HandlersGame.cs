@@ -108,6 +108,7 @@ namespace GameServer
             JoinWolf(m.Code, run, r);
             HalloweenJoin(m, r);
             JoinBuffaloFreeSpins(m, run, r);
+            ReelVegasJoin(m, run, r);
             Send("joinRoom", r);
         }
 
@@ -182,7 +183,7 @@ namespace GameServer
                 SendError("spin", m == null ? "no machine joined" : "bet not allowed");
                 return;
             }
-            int reels = m.Strips.Count;
+            int reels = MainReels(m);
             var grid = new int[reels, m.Rows];
             var r = new SpinResp { feature_mode = free ? run.Mode : 0 };
             var heldReels = run.Held.Keys.ToList();   // the reels this spin keeps where they stood
@@ -197,6 +198,7 @@ namespace GameServer
                     grid[i, row] = strip[(stop + row) % strip.Length];
             }
             StickyWilds(m, free, run, grid, r);
+            GoldDigginColossal(m, free, grid, r);
             for (int row = 0; row < m.Rows; row++)
                 for (int i = 0; i < reels; i++)
                     r.element.Add(grid[i, row]);
@@ -240,7 +242,7 @@ namespace GameServer
                 jackpotHit |= sym == m.TopSymbol && count == reels;
                 long lineWin = (long)amount * q.bet / m.BaseBet * mul;
                 win += lineWin;
-                var pay = new LinePay { type = sym, value = lineWin, index = li };
+                var pay = new LinePay { type = LinePayType(m, sym, count), value = lineWin, index = li };
                 if (wildMuls.Any(x => x > 1))
                     pay.multipliers.AddRange(wildMuls);   // the game shows each wild's multiple on a paying line
                 r.line_pay.Add(pay);
@@ -268,6 +270,7 @@ namespace GameServer
                 run.Left += r.free_spin_num;
             }
             DiamondHold(m, run, free, r);
+            jackpotHit &= !ReelVegasRespin(m, free, q.bet, grid, run, r);
             r.left_free_spin_num = run.Left;
             if (free && run.Left == 0)
                 run.Held.Clear();   // the run's last spin lets its held reels go
@@ -314,14 +317,17 @@ namespace GameServer
         /// <summary>
         /// A line of the machine's top symbol on every reel wins its jackpot (the game's own rule is in features
         /// not played here): a machine with one pool (jackpot_info) pays pool + bet * betMul from minBet up as a
-        /// win without lines; a machine with levels pays its top level's pool times the bet multiplier (from the level's bet), or for
+        /// win without lines; a machine with levels pays its top level's pool (GoldDiggin's type 1, its grand) times the bet multiplier (from the level's bet), or for
         /// PinkStorm and the magnets machine what their label shows (the start times bet/min_bet, plus what the pool gathered), pushed as
-        /// updateJackpotBonus. The pool starts again; a one-pool machine's reply carries its pool.
+        /// updateJackpotBonus (ReelVegas: the level its bonus reel stops on, ReelVegasJackpot). The pool starts again; a one-pool machine's reply carries its pool.
         /// </summary>
         long Jackpot(MachineDef m, int bet, bool hit, SpinResp r)
         {
+            if (m.Code == 22)
+                return ReelVegasJackpot(m, bet, hit, r);
             List<long> pools = Pools(m.Code), inits = Inits(m.Code);
             JackpotInfo info = JackpotInfoOf(m.Code);
+            int top = m.Code == 21 ? 0 : pools.Count - 1;   // the top level: GoldDiggin's grand is its type 1
             long won = 0;
             if (hit && info != null && bet >= info.minBet)
             {
@@ -329,9 +335,9 @@ namespace GameServer
                 r.line_pay.Clear();
                 pools[0] = inits[0];
             }
-            else if (hit && info == null && pools.Count > 0 && bet >= LevelMinBet(m.Code, pools.Count - 1))
+            else if (hit && info == null && pools.Count > 0 && bet >= LevelMinBet(m.Code, top))
             {
-                int k = pools.Count - 1;
+                int k = top;
                 won = m.Code == 23 || m.Code == 25 ? inits[k] * bet / Settings.Bets[0] + pools[k] - inits[k] : pools[k] * Math.Max(1, bet / 100);
                 r.jackpot_type = k + 1;
                 r.jackpot_value.Add(won);
