@@ -27,7 +27,7 @@ namespace GameServer
         }
 
         /// <summary>settings.xml's Bonus of a machine: its symbol, how many on the middle row start it, the prizes in multiples of the bet.</summary>
-        XElement BonusDef(int code) { return Settings.Root.Elements("Bonus").FirstOrDefault(x => (int)x.Attribute("code") == code); }
+        XElement BonusDef(int code) { return Settings.Row("Bonus", code); }
 
         /// <summary>
         /// On a paid spin (PotOfLuck's free spins too), the machine's bonus symbol on the middle row at least minCount times starts its bonus game:

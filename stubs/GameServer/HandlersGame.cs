@@ -42,7 +42,7 @@ namespace GameServer
 
         List<long> Inits(int code)
         {
-            XElement j = Settings.Root.Elements("Jackpot").FirstOrDefault(x => (int)x.Attribute("code") == code);
+            XElement j = Settings.Row("Jackpot", code);
             return j == null ? new List<long>() : ((string)j.Attribute("init")).Split(',').Select(long.Parse).ToList();
         }
 

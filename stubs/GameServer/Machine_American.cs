@@ -13,7 +13,7 @@ namespace GameServer
         /// </summary>
         long FullScreen(MachineDef m, int[,] grid, int bet, long win, SpinResp r)
         {
-            XElement d = Settings.Root.Elements("FullScreen").FirstOrDefault(x => (int)x.Attribute("code") == m.Code);
+            XElement d = Settings.Row("FullScreen", m.Code);
             if (d == null)
                 return win;
             var ids = Settings.Ints((string)d.Attribute("reels"));

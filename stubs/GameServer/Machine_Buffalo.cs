@@ -8,7 +8,7 @@ namespace GameServer
     public partial class SlotServer
     {
         /// <summary>settings' FreeSpinBonus of a machine: its symbol, how many on the middle row start its free spins, how many, the wilds' first multiple.</summary>
-        XElement FreeSpinBonusDef(int code) { return Settings.Root.Elements("FreeSpinBonus").FirstOrDefault(x => (int)x.Attribute("code") == code); }
+        XElement FreeSpinBonusDef(int code) { return Settings.Row("FreeSpinBonus", code); }
 
         /// <summary>
         /// Buffalo (settings' FreeSpinBonus): on a paid spin, its symbol (or a wild standing in) on minCount cells of the middle row starts

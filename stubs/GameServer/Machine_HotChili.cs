@@ -8,7 +8,7 @@ namespace GameServer
     public partial class SlotServer
     {
         /// <summary>The settings' StickyWild of a machine (HotChili's), else null.</summary>
-        XElement StickyWildDef(int code) { return Settings.Root.Elements("StickyWild").FirstOrDefault(x => (int)x.Attribute("code") == code); }
+        XElement StickyWildDef(int code) { return Settings.Row("StickyWild", code); }
 
         /// <summary>
         /// HotChili's free spins (settings' StickyWild): its sticky cells (0..8, top row first) show its wild and pay as one; the chilis shown

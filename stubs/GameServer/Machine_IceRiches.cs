@@ -19,7 +19,7 @@ namespace GameServer
         /// </summary>
         long IceBonus(MachineDef m, int bet, SpinResp r)
         {
-            XElement d = Settings.Root.Elements("IceBonus").FirstOrDefault(x => (int)x.Attribute("code") == m.Code);
+            XElement d = Settings.Row("IceBonus", m.Code);
             if (d == null)
                 return 0;
             int reels = m.Strips.Count;

@@ -50,7 +50,7 @@ namespace GameServer
         /// </summary>
         bool ReelVegasRespin(MachineDef m, bool free, int bet, int[,] grid, FreeSpinRun run, SpinResp r)
         {
-            XElement d = Settings.Root.Elements("StackRespin").FirstOrDefault(x => (int)x.Attribute("code") == m.Code);
+            XElement d = Settings.Row("StackRespin", m.Code);
             if (d == null)
                 return false;
             if (free && run.Held.Count > 0)

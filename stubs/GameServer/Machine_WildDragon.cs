@@ -8,7 +8,7 @@ namespace GameServer
     public partial class SlotServer
     {
         /// <summary>settings.xml's Respin row of a machine (WildDragon, Wolf): the free spins its wild starts, Wolf's wild multiples; else null.</summary>
-        XElement RespinDef(int code) { return Settings.Root.Elements("Respin").FirstOrDefault(x => (int)x.Attribute("code") == code); }
+        XElement RespinDef(int code) { return Settings.Row("Respin", code); }
 
         /// <summary>
         /// A machine with a Respin row (WildDragon, Wolf): a paid spin with a wild in the middle of reel 1 starts a run of `count` free spins

@@ -143,6 +143,8 @@ namespace GameServer
         public List<Item> Items = new List<Item>();
 
         public string Attr(string name) { return (string)Root.Attribute(name); }
+        /// <summary>A machine's row of that name (by its code), else null.</summary>
+        public XElement Row(string name, int code) { return Root.Elements(name).FirstOrDefault(x => (int)x.Attribute("code") == code); }
         public static List<int> Ints(string s) { return s.Split(',').Select(x => int.Parse(x.Trim())).ToList(); }
 
         public static Settings Load(string path)
