@@ -123,15 +123,21 @@ namespace Player
                     Set(slot, "slotMachineConsoleData", go.AddComponent<SlotMachineConsoleData>());
                     Set(slot, "jackpotTextEffect", Child<CanvasGroup>(go, false).gameObject.AddComponent<UnityEngine.UI.Image>());   // the jackpot text fades as a group
                 } },
-            // MagnetRespin: a label per pool, on the reels and in the feature (on its panel, held hidden); its jackpot win view, held hidden.
+            // MagnetRespin: a label per pool (three, as its win highlight has three places), on the reels and in the feature (on its panel, held hidden); its jackpot win view, held hidden.
             { "25", (go, slot) =>
                 {
                     var magnet = (SlotMachineController_MagnetRespin)slot;
-                    magnet.JackpotValueTextList = Children<NumberStepDiamondJackpot>(go, 5, true);
+                    magnet.JackpotValueTextList = Children<NumberStepDiamondJackpot>(go, 3, true);
                     magnet.FeatureJackpotPanel = Node(go, "FeatureJackpotPanel");
-                    magnet.FeatureJackpotValueTextList = Children<NumberStepDiamondJackpot>(magnet.FeatureJackpotPanel, 5, true);
+                    magnet.FeatureJackpotValueTextList = Children<NumberStepDiamondJackpot>(magnet.FeatureJackpotPanel, 3, true);
                     magnet.FeatureJackpotPanel.SetActive(false);
-                    magnet.JackpotWinView = Named<TipJackpotWin>(go, "JackpotWinView", false);
+                    // Its jackpot win view as GoldDiggin's: its panel and background hidden, the count-up number on its own text.
+                    var view = magnet.JackpotWinView = Named<TipJackpotWin>(go, "JackpotWinView", false);
+                    view.MainPanel = Node(view.gameObject, "MainPanel"); view.MainPanel.SetActive(false);
+                    view.BgImage = Child<UnityEngine.UI.Image>(view.gameObject, false);
+                    view.WinNumberText = Child<NumberStepBigWin>(view.MainPanel, true);
+                    view.WinNumberText.CurText = view.WinNumberText.GetComponent<UnityEngine.UI.Text>();
+                    view.CloseButton = Child<UnityEngine.UI.Button>(view.MainPanel, true);
                 } },
             // PinkStorm: a label per pool with its highlight (hidden); its own free-spin start tip, whose button is the machine's
             // OnFreeSpinStartEndTipButtonClicked (not TipFreeSpinStartStart, which it never Shows), and a diamond column effect per reel, held hidden.
@@ -142,7 +148,13 @@ namespace Player
                     pink.JackpotHighLightEffectList = Hidden(go, "JackpotHighLight", 5);
                     slot.FreeSpinStartStartTip = Hidden(go, "FreeSpinStartTip", 1)[0];
                     Child<UnityEngine.UI.Button>(slot.FreeSpinStartStartTip, true).onClick.AddListener(pink.OnFreeSpinStartEndTipButtonClicked);
-                    pink.JackpotWinView = Child<TipJackpotWin>(go, false);   // its jackpot win view, held hidden until a jackpot shows it
+                    // Its jackpot win view, held hidden until a jackpot shows it, built as GoldDiggin's: its panel and background hidden, the count-up number on its own text.
+                    var view = pink.JackpotWinView = Child<TipJackpotWin>(go, false);
+                    view.MainPanel = Node(view.gameObject, "MainPanel"); view.MainPanel.SetActive(false);
+                    view.BgImage = Child<UnityEngine.UI.Image>(view.gameObject, false);
+                    view.WinNumberText = Child<NumberStepBigWin>(view.MainPanel, true);
+                    view.WinNumberText.CurText = view.WinNumberText.GetComponent<UnityEngine.UI.Text>();
+                    view.CloseButton = Child<UnityEngine.UI.Button>(view.MainPanel, true);
                     pink.AddDiamondColumnEffectList = Hidden(go, "AddDiamondColumnEffect", 5);
                     pink.FreespinTip = Node(go, "FreespinTip");   // the free-spin count shows on its tip, hidden with it
                     pink.FreespinTipText = Child<UnityEngine.UI.Text>(pink.FreespinTip, true);

@@ -270,16 +270,17 @@ namespace GameServer
             Player.GreatestWin = Math.Max(Player.GreatestWin, win);
             r.tournament_win = AddTournamentWin(win);
 
-            AddChips("spin", win - (free ? 0 : q.bet));
-            if (!free)
-                AddExp(Math.Max(1, (int)(q.bet * Settings.ExpPerBet)));
-            Send("spin", r);
-            BigWinPushes(m, q.bet, free, run, win, r.big_win);
+            // The jackpot's chips go first, so the spin's update, which the game shows as the reels stop, holds them too.
             if (jackpotWin > 0 && r.jackpot_type > 0)
             {
                 Send("updateJackpotBonus", new UpdateJackpotResp { jackpot_type = r.jackpot_type, win = jackpotWin });
                 AddChips("updateJackpotBonus", jackpotWin);
             }
+            AddChips("spin", win - (free ? 0 : q.bet));
+            if (!free)
+                AddExp(Math.Max(1, (int)(q.bet * Settings.ExpPerBet)));
+            Send("spin", r);
+            BigWinPushes(m, q.bet, free, run, win, r.big_win);
 
             WinnerChallenge w = Player.WinnerChallenges.Where(x => !x.is_finish).OrderBy(x => x.id).FirstOrDefault();
             if (w != null && win > 0 && LeftMs(Player.WinnerChallengeEnd) > 0)
