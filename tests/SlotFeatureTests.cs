@@ -50,7 +50,7 @@ public class SlotFeatureTests
     }
 
     /// <summary>The text a jackpot label (NumberStep…Jackpot) counts on.</summary>
-    static UnityEngine.UI.Text NumberText(object label)
+    internal static UnityEngine.UI.Text NumberText(object label)
     {
         return (UnityEngine.UI.Text)label.GetType().GetField("numberText", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(label);
     }

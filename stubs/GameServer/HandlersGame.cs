@@ -231,6 +231,7 @@ namespace GameServer
                     pay.multipliers.AddRange(wildMuls);   // the game shows each wild's multiple on a paying line
                 r.line_pay.Add(pay);
             }
+            jackpotHit = m.Code == 23 ? PinkStorm(m, grid, jackpotHit, r) : m.Code == 25 ? MagnetJackpot(m, grid, r) : jackpotHit && m.Code != 24;   // Mammoth's jackpots come from its wheel only
             int scatters = 0;
             foreach (int s in grid)
                 if (m.SymbolType[s] == 2)
@@ -249,6 +250,7 @@ namespace GameServer
                     run.Start(q.bet);
                 run.Left += r.free_spin_num;
             }
+            MagnetRespins(m, free, q.bet, grid, run, r);
             r.left_free_spin_num = run.Left;
             if (free && run.Left == 0)
                 run.Held.Clear();   // the run's last spin lets its held reels go
@@ -311,7 +313,7 @@ namespace GameServer
             }
             else if (hit && info == null && pools.Count > 0 && bet >= LevelMinBet(m.Code, pools.Count - 1))
             {
-                int k = pools.Count - 1;
+                int k = r.jackpot_type > 0 ? r.jackpot_type - 1 : pools.Count - 1;   // the level a machine's own rule named, else the top one
                 won = m.Code == 23 || m.Code == 25 ? inits[k] * bet / Settings.Bets[0] + pools[k] - inits[k] : pools[k] * Math.Max(1, bet / 100);
                 r.jackpot_type = k + 1;
                 r.jackpot_value.Add(won);

@@ -1,0 +1,48 @@
+// Stand-in for the game's server (written for this project): MagnetRespin's respins, its outer reels held, and its jackpots.
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Linq;
+using ProtoMessage;
+
+namespace GameServer
+{
+    public partial class SlotServer
+    {
+        /// <summary>settings.xml's Respin of a machine: its magnet symbols, the respins they start, the weights of its jackpot levels.</summary>
+        XElement RespinDef(int code) { return Settings.Root.Elements("Respin").FirstOrDefault(x => (int)x.Attribute("code") == code); }
+
+        /// <summary>
+        /// MagnetRespin: the middle row all magnets wins a jackpot, its level drawn by settings' jackpotWeights and named by the reply's
+        /// jackpot_type; no other line wins one. Returns whether a jackpot is won.
+        /// </summary>
+        bool MagnetJackpot(MachineDef m, int[,] grid, SpinResp r)
+        {
+            XElement d = RespinDef(m.Code);
+            List<int> magnets = Settings.Ints((string)d.Attribute("symbols")), weights = Settings.Ints((string)d.Attribute("jackpotWeights"));
+            if (!Enumerable.Range(0, m.Strips.Count).All(i => magnets.Contains(grid[i, 1])))
+                return false;
+            int draw = Random.Next(weights.Sum()), k = 0;
+            while (draw >= weights[k])
+                draw -= weights[k++];
+            r.jackpot_type = k + 1;
+            return true;
+        }
+
+        /// <summary>
+        /// MagnetRespin: on a paid spin, a magnet on the middle row of the first and of the last reel starts the settings' respins (free
+        /// spins in the reply), those two reels held at their stops while the middle one spins.
+        /// </summary>
+        void MagnetRespins(MachineDef m, bool free, int bet, int[,] grid, FreeSpinRun run, SpinResp r)
+        {
+            XElement d = RespinDef(m.Code);
+            int last = m.Strips.Count - 1;
+            if (d == null || free || !Settings.Ints((string)d.Attribute("symbols")).Contains(grid[0, 1]) || !Settings.Ints((string)d.Attribute("symbols")).Contains(grid[last, 1]))
+                return;
+            run.Start(bet);
+            run.Left = r.free_spin_num = (int)d.Attribute("spins");
+            r.feature_mode = 1;
+            run.Held[0] = r.strip_start_indexes[0] - 1;
+            run.Held[last] = r.strip_start_indexes[last] - 1;
+        }
+    }
+}
