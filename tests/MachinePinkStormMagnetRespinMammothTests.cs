@@ -64,6 +64,95 @@ public class MachinePinkStormMagnetRespinMammothTests
         GameRun.Until(() => { if (magnet.JackpotWinView.MainPanel.activeSelf && magnet.JackpotWinView.IsJackpotEnd) magnet.JackpotWinView.OnJackpotEffectEnd(); return run.Left == 0 && !bar.IsSpining; }, 9000);   // another magnet row in a respin opens the view again
     }
 
+    [Fact]
+    public void PinkStormsDiamondsWinALowerJackpotShownByItsLabelItsViewTheTopBarAndTheChips()
+    {
+        var bar = Enter(23, 18);   // seed 18: the first spin shows four diamonds (settings' diamonds: type 2)
+        var pink = (SlotMachineController_PinkStorm)SlotMachineController.Instance;
+        var label = SlotFeatureTests.NumberText(pink.JackpotValueTextList[1]);
+        var held = new Func<ProtoMessage.DiamondJackpot>(() => SlotJackpotManager.DiamondJackpotCurInfo);
+        GameRun.Until(() => held() != null && label.text == (held().init_list[1] + held().jackpot_list[1]).ToString("N0"));
+        long shown = long.Parse(label.text, System.Globalization.NumberStyles.AllowThousands), chips = ClientBase.JoinZoneResp_N.chips;
+        bar.OnSpin();
+        GameRun.Until(() => pink.JackpotWinView.MainPanel.activeInHierarchy, 4000);
+        var reply = ClientBase.Svr_SpinEventData_N.SpinResp_N;
+        Assert.Equal(4, Reels().SelectMany(row => row).Count(id => id == 10));
+        Assert.Equal(new long[] { 2, shown + 1 }, new[] { reply.jackpot_type, reply.jackpot_value[0] });   // the pool as this spin's bet feeds it
+        GameRun.Until(() => pink.JackpotWinView.IsJackpotEnd, 4000);
+        Assert.Equal((shown + 1).ToString("N0"), pink.JackpotWinView.WinNumberText.CurText.text);
+        pink.JackpotWinView.OnJackpotEffectEnd();
+        GameRun.Until(() => !pink.JackpotWinView.MainPanel.activeInHierarchy && !bar.IsSpining);
+        Assert.Equal(chips - 100 + reply.win_sum + shown + 1, ClientBase.JoinZoneResp_N.chips);
+        GameRun.Until(() => GameRun.Active<TopBar>().CoinNumberStep.CurNumber == Player.Boot.Server.Player.Chips);
+    }
+
+    [Fact]
+    public void PinkStormsFreeSpinWildsPayTimesTheirMultipleWhichItsPanelShows()
+    {
+        GameRun.ToLobby(newPlayer: p => p.FreeSpins[23] = new GameServer.FreeSpinRun { Left = 10, Bet = 100, Mode = 1 });   // free spins left from an earlier visit
+        Player.Boot.Server.Random = new System.Random(1);
+        var bar = SlotMachineTests.Enter(23);
+        var pink = (SlotMachineController_PinkStorm)SlotMachineController.Instance;
+        var server = Player.Boot.Server;
+        GameRun.Until(() => server.Player.SpinTimes > 0 && ClientBase.Svr_SpinEventData_N.SpinResp_N.wild_multiplier > 0 && !bar.IsSpining, 9000);
+        var reply = ClientBase.Svr_SpinEventData_N.SpinResp_N;
+        var pay = reply.line_pay.First(p => p.multipliers.Count > 0);
+        Assert.Equal(Reels().SelectMany(row => row).Count(id => id == 1), reply.golden_wild_multipliers.Count);
+        GameRun.Until(() => pink.FreespinMultiText.text == "x" + reply.wild_multiplier && pink.FreespinMultiplePanel.activeInHierarchy);
+        Assert.Equal(reply.line_pay.Max(p => p.multipliers.Aggregate(1, (a, b) => a * b)), reply.wild_multiplier);
+    }
+
+    [Fact]
+    public void MammothsTopSymbolLineIsPaidAsALineNotAJackpot()
+    {
+        var bar = Enter(24, 3570);   // seed 3570: the first spin stops the top symbol (and wilds) all along a line
+        var server = Player.Boot.Server;
+        long chips = server.Player.Chips;
+        bar.OnSpin();
+        GameRun.Until(() => server.Player.SpinTimes == 1 && !bar.IsSpining);
+        var reply = ClientBase.Svr_SpinEventData_N.SpinResp_N;
+        Assert.Contains(reply.line_pay, p => p.type == 3);
+        Assert.Equal(0, reply.jackpot_type);
+        Assert.Equal(reply.line_pay.Sum(p => p.value), reply.win_sum);
+        Assert.Equal(chips - 100 + reply.win_sum, server.Player.Chips);
+        GameRun.Until(() => GameRun.Active<TopBar>().CoinNumberStep.CurNumber == server.Player.Chips);
+    }
+
+    [Fact]
+    public void AMammothWildOnAPayingLineTurnsIntoItsWonWild()
+    {
+        var bar = Enter(24, 8);   // seed 8: the first spin's wild on reel 0 starts a paying line
+        bar.OnSpin();
+        GameRun.Until(() => Player.Boot.Server.Player.SpinTimes == 1 && !bar.IsSpining);
+        Assert.Contains(1, Reels()[0].Concat(Reels()[1]).Concat(Reels()[2]));
+        // After the lines' first round the game draws it again as its symbol 15, a wild of the data.
+        GameRun.Until(() => Reels().Any(row => row.Contains(15)), 600);
+        var won = SlotMachineController.Instance.CurReelSymbolResultListDic.Values.SelectMany(r => r).First(c => c.CurSymbolData.Id == 15);
+        Assert.Equal(1, won.CurSymbolData.Type);
+    }
+
+    [Fact]
+    public void MammothsWheelJackpotStartsItsPoolAgainWhereItsLabelDoes()
+    {
+        var bar = Enter(24, 112);   // seed 112: three scatters on the first spin; the wheel stops on a pool kept for the second wheel (type 1)
+        var mammoth = (SlotMachineController_Mammoth)SlotMachineController.Instance;
+        var wheel = mammoth.FreeSpinStartStartTip.GetComponent<SlotsMiniGame_Mammoth>();
+        var label = SlotFeatureTests.NumberText(mammoth.JackpotValueTextList[1]);
+        bar.OnSpin();
+        GameRun.Until(() => mammoth.FreeSpinWheelStartTip.activeInHierarchy);
+        GameRun.Until(() => { mammoth.OnOpenWheelTip(); return wheel.gameObject.activeInHierarchy; });
+        GameRun.Until(() => wheel.SpinButton1.interactable);
+        wheel.OnSpin();
+        GameRun.Until(() => mammoth.JackpotWinView.CloseButton.interactable, 4000);
+        GameRun.Until(() => { wheel.OnClickClose(); return !mammoth.JackpotWinView.CloseButton.interactable; });
+        GameRun.Until(() => mammoth.JackpotWinView.CloseButton.interactable, 4000);
+        // The game sets the label to 100 times min_bet; the server's pool starts there too, so the next refresh keeps it there.
+        Assert.Equal(100L * 100, Player.Boot.Server.Jackpots[24][1]);
+        GameRun.Until(() => label.text == "10,000");
+        GameRun.Run(600);   // the next refreshes bring the server's pool
+        Assert.Equal(new[] { 10000d, 10000d }, new[] { SlotJackpotManager.MammothJackpotCurInfo.jackpot_list[1], double.Parse(label.text, System.Globalization.NumberStyles.AllowThousands) });
+    }
+
     /// <summary>Enters the machine from its lobby tile, with the server's random numbers seeded.</summary>
     static BottomBar Enter(int code, int seed)
     {

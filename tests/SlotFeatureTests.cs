@@ -231,7 +231,7 @@ public class SlotFeatureTests
     [Fact]
     public void PinkStormsOwnFreeSpinStartTipStartsTheFreeSpinsTheServerPlays()
     {
-        var bar = Enter(23, 282);   // seed 282: four scatters on the first spin, ten free spins
+        var bar = Enter(23, 127);   // seed 127: four scatters on the first spin, ten free spins
         var server = Player.Boot.Server;
         var pink = (SlotMachineController_PinkStorm)SlotMachineController.Instance;
         bar.OnSpin();
@@ -243,7 +243,7 @@ public class SlotFeatureTests
         pink.OnFreeSpinStartEndTipButtonClicked();   // the tip's button
         GameRun.Until(() => pink.AddDiamondColumnEffectList.Any(e => e.activeSelf));   // the diamonds drop column by column
         GameRun.Until(() => run.Left == 0 && GameRun.Active<TipFreeSpinEndStart>() != null, 8000);
-        Assert.Equal(15, run.Played);   // with the spins its free spins won again
+        Assert.Equal(25, run.Played);   // with the spins its free spins won again
         Assert.False(pink.FreespinTipText.gameObject.activeInHierarchy);   // the count hides with its tip
         Assert.Equal(run.Played + 1, server.Player.SpinTimes);
         Assert.Equal(chips + run.Win, server.Player.Chips);
