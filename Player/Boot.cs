@@ -111,6 +111,8 @@ namespace Player
                     mammoth.FreeSpinRetriggerTipText = Child<UnityEngine.UI.Text>(mammoth.FreeSpinRetriggerTip, true);
                     mammoth.FreeSpinRetriggerTip.SetActive(false);
                     mammoth.JackpotValueTextList = Children<NumberStepJackpot>(go, 5, true);   // a label per pool
+                    // Its scatter's (12) get effect is effect art, not here (as the machines' effect prefabs): left empty on its symbol.
+                    go.GetComponent<ABSlotSymbolPrefab>().Symbol.GetComponent<SymbolController_Mammoth>().ScaterGetPrefab1 = null;
                 } },
             // ReelVegas: a jackpot odd picture and arrow per odd tier (0..2); a jackpot label per pool (1..6, as the spin's jackpot type counts them);
             // its jackpot win tip, held hidden; its tuning data on the machine.

@@ -272,13 +272,17 @@ namespace GameServer
             Player.GreatestWin = Math.Max(Player.GreatestWin, win);
             r.tournament_win = AddTournamentWin(win);
 
-            // The jackpot's chips go first, so the spin's update, which the game shows as the reels stop, holds them too.
+            // The jackpot's chips go first, so the spin's update, which the game shows as the reels stop, holds them too; the jackpot's
+            // total holds the spin's change as well, for a game that shows it later (GoldDiggin, once its view closes).
+            long change = win - (free ? 0 : q.bet);
             if (jackpotWin > 0 && r.jackpot_type > 0)
             {
                 Send("updateJackpotBonus", new UpdateJackpotResp { jackpot_type = r.jackpot_type, win = jackpotWin });
+                Player.Chips += change;
                 AddChips("updateJackpotBonus", jackpotWin);
+                Player.Chips -= change;
             }
-            AddChips("spin", win - (free ? 0 : q.bet));
+            AddChips("spin", change);
             if (!free)
                 AddExp(Math.Max(1, (int)(q.bet * Settings.ExpPerBet)));
             Send("spin", r);
@@ -298,7 +302,8 @@ namespace GameServer
         /// not played here): a machine with one pool (jackpot_info) pays pool + bet * betMul from minBet up as a
         /// win without lines; a machine with levels pays its top level's pool times the bet multiplier (from the level's bet), or for
         /// PinkStorm and the magnets machine what their label shows (the start times bet/min_bet, plus what the pool gathered), pushed as
-        /// updateJackpotBonus. The pool starts again; a one-pool machine's reply carries its pool.
+        /// updateJackpotBonus; a level their own rule named in the reply's jackpot_type is won instead of the top one (Mammoth's come from
+        /// its wheel only). The pool starts again; a one-pool machine's reply carries its pool.
         /// </summary>
         long Jackpot(MachineDef m, int bet, bool hit, SpinResp r)
         {
