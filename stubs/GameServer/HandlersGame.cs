@@ -250,6 +250,7 @@ namespace GameServer
             win += WheelBonus(m, grid, q.bet, r);
             win = CandyPartyReel(m, grid, win, r);
             win = FullScreen(m, grid, q.bet, win, r);
+            jackpotHit = m.Code == 23 ? PinkStorm(m, grid, jackpotHit, r) : m.Code == 25 ? MagnetJackpot(m, grid, r) : jackpotHit && m.Code != 24;   // Mammoth's jackpots come from its wheel only
             int scatters = 0;
             foreach (int s in grid)
                 if (m.SymbolType[s] == 2)
@@ -271,6 +272,7 @@ namespace GameServer
             }
             DiamondHold(m, run, free, r);
             jackpotHit &= !ReelVegasRespin(m, free, q.bet, grid, run, r);
+            MagnetRespins(m, free, q.bet, grid, run, r);
             r.left_free_spin_num = run.Left;
             if (free && run.Left == 0)
                 run.Held.Clear();   // the run's last spin lets its held reels go
@@ -294,16 +296,21 @@ namespace GameServer
             Player.GreatestWin = Math.Max(Player.GreatestWin, win);
             r.tournament_win = AddTournamentWin(win);
 
-            AddChips("spin", win - (free ? 0 : q.bet));
+            // The jackpot's chips go first, so the spin's update, which the game shows as the reels stop, holds them too; the jackpot's
+            // total holds the spin's change as well, for a game that shows it later (GoldDiggin, once its view closes).
+            long change = win - (free ? 0 : q.bet);
+            if (jackpotWin > 0 && r.jackpot_type > 0)
+            {
+                Send("updateJackpotBonus", new UpdateJackpotResp { jackpot_type = r.jackpot_type, win = jackpotWin });
+                Player.Chips += change;
+                AddChips("updateJackpotBonus", jackpotWin);
+                Player.Chips -= change;
+            }
+            AddChips("spin", change);
             if (!free)
                 AddExp(Math.Max(1, (int)(q.bet * Settings.ExpPerBet)));
             Send("spin", r);
             BigWinPushes(m, q.bet, free, run, win, r.big_win);
-            if (jackpotWin > 0 && r.jackpot_type > 0)
-            {
-                Send("updateJackpotBonus", new UpdateJackpotResp { jackpot_type = r.jackpot_type, win = jackpotWin });
-                AddChips("updateJackpotBonus", jackpotWin);
-            }
 
             WinnerChallenge w = Player.WinnerChallenges.Where(x => !x.is_finish).OrderBy(x => x.id).FirstOrDefault();
             if (w != null && win > 0 && LeftMs(Player.WinnerChallengeEnd) > 0)
@@ -319,7 +326,8 @@ namespace GameServer
         /// not played here): a machine with one pool (jackpot_info) pays pool + bet * betMul from minBet up as a
         /// win without lines; a machine with levels pays its top level's pool (GoldDiggin's type 1, its grand) times the bet multiplier (from the level's bet), or for
         /// PinkStorm and the magnets machine what their label shows (the start times bet/min_bet, plus what the pool gathered), pushed as
-        /// updateJackpotBonus (ReelVegas: the level its bonus reel stops on, ReelVegasJackpot). The pool starts again; a one-pool machine's reply carries its pool.
+        /// updateJackpotBonus (ReelVegas: the level its bonus reel stops on, ReelVegasJackpot); a level their own rule named in the reply's jackpot_type
+        /// is won instead of the top one (Mammoth's come from its wheel only). The pool starts again; a one-pool machine's reply carries its pool.
         /// </summary>
         long Jackpot(MachineDef m, int bet, bool hit, SpinResp r)
         {
@@ -337,7 +345,7 @@ namespace GameServer
             }
             else if (hit && info == null && pools.Count > 0 && bet >= LevelMinBet(m.Code, top))
             {
-                int k = top;
+                int k = r.jackpot_type > 0 ? r.jackpot_type - 1 : top;   // the level a machine's own rule named, else the top one
                 won = m.Code == 23 || m.Code == 25 ? inits[k] * bet / Settings.Bets[0] + pools[k] - inits[k] : pools[k] * Math.Max(1, bet / 100);
                 r.jackpot_type = k + 1;
                 r.jackpot_value.Add(won);
