@@ -239,7 +239,7 @@ public class SlotFeatureTests
         Assert.Equal(10, run.Left);
         Assert.Null(GameRun.Active<TipFreeSpinStartStart>());   // its own tip, not the common one (whose OK needs Show)
         long chips = server.Player.Chips;
-        pink.OnFreeSpinStartEndTipButtonClicked();   // the tip's button
+        pink.FreeSpinStartStartTip.GetComponentInChildren<UnityEngine.UI.Button>().onClick.Invoke();   // the tip's button, as the prefab set it
         GameRun.Until(() => pink.AddDiamondColumnEffectList.Any(e => e.activeSelf));   // the diamonds drop column by column
         GameRun.Until(() => run.Left == 0 && GameRun.Active<TipFreeSpinEndStart>() != null, 8000);
         Assert.Equal(25, run.Played);   // with the spins its free spins won again

@@ -435,7 +435,17 @@ namespace UnityEngine
             if ((object)o != null) { Object m; return map.TryGetValue(o, out m) ? m : o; }
             var t = v.GetType();
             if (t.IsValueType || v is string) return v;
-            if (v is UnityEventBase) return Activator.CreateInstance(t, true);
+            if (v is UnityEventBase)
+            {
+                // A listener on the copied objects is a persistent one, which the copy calls on its own objects; the others stay behind.
+                var e = (UnityEventBase)Activator.CreateInstance(t, true);
+                foreach (var d in ((UnityEventBase)v).m_Calls)
+                {
+                    Object target;
+                    if (d.Target is Object && map.TryGetValue((Object)d.Target, out target)) e.m_Calls.Add(Delegate.CreateDelegate(d.GetType(), target, d.Method));
+                }
+                return e;
+            }
             if (depth > 8) return Skip;
             if (t.IsArray)
             {
