@@ -57,13 +57,13 @@ public class MachineReelVegasGoldDigginTests
         Assert.Equal(server.Player.Chips, ClientBase.JoinZoneResp_N.chips);
     }
 
-    [Theory, InlineData(21), InlineData(22)]
-    public void AWinningLineLightsOnlyTheReelsItPaysOn(int code)
+    [Theory, InlineData(21, 9), InlineData(22, 9), InlineData(23, 8)]
+    public void AWinningLineLightsOnlyTheReelsItPaysOn(int code, int other)
     {
         var bar = Enter(code, 3);
         var machine = Player.Boot.Server.Machine(code);
         for (int i = 0; i < 5; i++)
-            machine.Strips[i] = Enumerable.Repeat(i < 3 ? 7 : 9, 10).ToArray();   // every line pays three 7s, then 9s
+            machine.Strips[i] = Enumerable.Repeat(i < 3 ? 7 : other, 10).ToArray();   // every line pays three 7s, then another symbol
         bar.OnSpin();
         GameRun.Until(() => Player.Boot.Server.Player.SpinTimes == 1 && !bar.IsSpining);
         var reels = SlotMachineController.Instance.CurReelSymbolResultListDic;

@@ -14,8 +14,8 @@ namespace GameServer
         /// </summary>
         int MainReels(MachineDef m) { return m.Code == 22 ? m.Strips.Count - 1 : m.Strips.Count; }
 
-        /// <summary>A paying line's LinePay.type: its symbol, but the count of reels it pays on for ReelVegas and GoldDiggin, whose line highlights read it so.</summary>
-        static int LinePayType(MachineDef m, int sym, int count) { return m.Code == 21 || m.Code == 22 ? count : sym; }
+        /// <summary>A paying line's LinePay.type: its symbol, but the count of reels it pays on for GoldDiggin, ReelVegas and PinkStorm, whose line highlights read it so.</summary>
+        static int LinePayType(MachineDef m, int sym, int count) { return m.Code == 21 || m.Code == 22 || m.Code == 23 ? count : sym; }
 
         /// <summary>ReelVegas's jackpot multiple for a bet, as its labels show the pools (the game's betMultiDictionary: 1, 10 or 100 by bet group).</summary>
         static int ReelVegasBetMul(int bet) { return bet >= 100000 ? 100 : bet >= 5000 ? 10 : 1; }
