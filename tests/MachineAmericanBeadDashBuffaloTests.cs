@@ -3,6 +3,7 @@ using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static SlotMachineTests;
 
 public class MachineAmericanBeadDashBuffaloTests
 {
@@ -98,13 +99,5 @@ public class MachineAmericanBeadDashBuffaloTests
         Assert.Equal("000010000", string.Concat(items.Select(w => w.gameObject.activeInHierarchy ? 1 : 0)));
         Assert.Equal("animation2", typeof(BuffaloFreeSpinWildItem).GetField("CurAnimationName", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(items[4]));
         GameRun.Until(() => Player.Boot.Server.Player.FreeSpins[3].Left == 0);
-    }
-
-    /// <summary>Enters the machine from its lobby tile, with the server's random numbers seeded.</summary>
-    static BottomBar Enter(int code, int seed)
-    {
-        GameRun.ToLobby();
-        Player.Boot.Server.Random = new System.Random(seed);
-        return SlotMachineTests.Enter(code);
     }
 }

@@ -2,6 +2,7 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static SlotMachineTests;
 
 public class MachineFire777HalloweenHundredPayTests
 {
@@ -67,12 +68,5 @@ public class MachineFire777HalloweenHundredPayTests
     static int[] Shown(int reel)
     {
         return SlotMachineController.Instance.CurReelSymbolResultListDic[reel].Select(s => s.CurSymbolData.Id).Reverse().ToArray();
-    }
-
-    static BottomBar Enter(int code, int seed, System.Action<GameServer.PlayerState> newPlayer = null)
-    {
-        GameRun.ToLobby(newPlayer: newPlayer);
-        Player.Boot.Server.Random = new System.Random(seed);
-        return SlotMachineTests.Enter(code);
     }
 }

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Xunit;
+using static SlotMachineTests;
 
 public class MachineHotChiliIceRichesTests
 {
@@ -11,7 +12,7 @@ public class MachineHotChiliIceRichesTests
     public void HotChilisChilisEarnStickyWildsThatItsFreeSpinsShowAndPayAlsoAfterARestart()
     {
         string dir = Path.Combine(Path.GetTempPath(), "slots-test-" + Guid.NewGuid().ToString("N"));
-        var bar = Enter(11, 18, dir);   // seed 18: three scatters on the first spin; one chili on the first free spin, four on the second
+        var bar = Enter(11, 18, dataDir: dir);   // seed 18: three scatters on the first spin; one chili on the first free spin, four on the second
         var chili = (SlotMachineController_HotChili)SlotMachineController.Instance;
         long chips = Player.Boot.Server.Player.Chips;
         bar.OnSpin();
@@ -21,7 +22,7 @@ public class MachineHotChiliIceRichesTests
         Assert.Equal(new[] { 0, 3 }, run.Sticky);   // five chilis, two sticky wilds: the left reel's top two cells
 
         // A restart: the free spins go on with their sticky wilds, the tip the join reply gives.
-        bar = Enter(11, 5, dir);
+        bar = Enter(11, 5, dataDir: dir);
         chili = (SlotMachineController_HotChili)SlotMachineController.Instance;
         run = Player.Boot.Server.Player.FreeSpins[11];
         Assert.Equal(new[] { 0, 3 }, ClientBase.JoinRoomResp_N.sticky_list);
@@ -56,13 +57,5 @@ public class MachineHotChiliIceRichesTests
         Assert.Equal(chips - 100 + 355015, server.Player.Chips);
         view.OnWinBigEffectEnd();
         GameRun.Until(() => !view.gameObject.activeSelf && GameRun.Active<TopBar>().CoinNumberStep.CurNumber == server.Player.Chips);
-    }
-
-    /// <summary>Enters the machine from its lobby tile on that save folder (else a new one), with the server's random numbers seeded.</summary>
-    static BottomBar Enter(int code, int seed, string dataDir = null, Action<GameServer.PlayerState> newPlayer = null)
-    {
-        GameRun.ToLobby(dataDir, newPlayer);
-        Player.Boot.Server.Random = new System.Random(seed);
-        return SlotMachineTests.Enter(code);
     }
 }

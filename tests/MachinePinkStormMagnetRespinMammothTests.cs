@@ -3,6 +3,7 @@ using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static SlotMachineTests;
 
 public class MachinePinkStormMagnetRespinMammothTests
 {
@@ -151,13 +152,5 @@ public class MachinePinkStormMagnetRespinMammothTests
         GameRun.Until(() => label.text == "10,000");
         GameRun.Run(600);   // the next refreshes bring the server's pool
         Assert.Equal(new[] { 10000d, 10000d }, new[] { SlotJackpotManager.MammothJackpotCurInfo.jackpot_list[1], double.Parse(label.text, System.Globalization.NumberStyles.AllowThousands) });
-    }
-
-    /// <summary>Enters the machine from its lobby tile, with the server's random numbers seeded.</summary>
-    static BottomBar Enter(int code, int seed)
-    {
-        GameRun.ToLobby();
-        Player.Boot.Server.Random = new System.Random(seed);
-        return SlotMachineTests.Enter(code);
     }
 }

@@ -3,15 +3,10 @@ using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static SlotMachineTests;
 
 public class MachineReelVegasGoldDigginTests
 {
-    static BottomBar Enter(int code, int seed, Action<GameServer.PlayerState> newPlayer = null)
-    {
-        GameRun.ToLobby(newPlayer: newPlayer);
-        Player.Boot.Server.Random = new System.Random(seed);
-        return SlotMachineTests.Enter(code);
-    }
 
     /// <summary>The symbol ids the machine shows after the stop, reel by reel, top row first.</summary>
     static int[][] Reels()

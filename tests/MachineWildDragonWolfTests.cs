@@ -2,6 +2,7 @@
 using System;
 using System.Linq;
 using Xunit;
+using static SlotMachineTests;
 
 public class MachineWildDragonWolfTests
 {
@@ -100,12 +101,5 @@ public class MachineWildDragonWolfTests
     static int[] Shown()
     {
         return Enumerable.Range(0, 3).SelectMany(row => Enumerable.Range(0, 3).Select(reel => Column(reel)[row])).ToArray();
-    }
-
-    static BottomBar Enter(int code, int seed)
-    {
-        GameRun.ToLobby();
-        Player.Boot.Server.Random = new System.Random(seed);
-        return SlotMachineTests.Enter(code);
     }
 }

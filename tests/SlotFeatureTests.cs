@@ -3,6 +3,7 @@ using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static SlotMachineTests;
 
 public class SlotFeatureTests
 {
@@ -318,13 +319,5 @@ public class SlotFeatureTests
         GameRun.Until(() => !sale.gameObject.activeSelf);
         bar.OnSpin();
         GameRun.Until(() => server.Player.SpinTimes == 2 && !bar.IsSpining);
-    }
-
-    /// <summary>Enters the machine from its lobby tile, with the server's random numbers seeded.</summary>
-    static BottomBar Enter(int code, int seed, Action<GameServer.PlayerState> newPlayer = null)
-    {
-        GameRun.ToLobby(newPlayer: newPlayer);
-        Player.Boot.Server.Random = new System.Random(seed);
-        return SlotMachineTests.Enter(code);
     }
 }

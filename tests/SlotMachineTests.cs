@@ -134,6 +134,14 @@ public class SlotMachineTests
         return reply;
     }
 
+    /// <summary>Enters the machine from the lobby of a new player (or of the save in dataDir), the server's random numbers seeded first.</summary>
+    internal static BottomBar Enter(int code, int seed, System.Action<GameServer.PlayerState> newPlayer = null, string dataDir = null)
+    {
+        GameRun.ToLobby(dataDir, newPlayer);
+        Player.Boot.Server.Random = new System.Random(seed);
+        return Enter(code);
+    }
+
     /// <summary>Taps the machine's lobby tile (twice for a machine still to download) and waits for its game to start.</summary>
     internal static BottomBar Enter(int code)
     {
