@@ -59,8 +59,15 @@ namespace Player
                 } },
             // WildDragon: reel 1 laid with its wild in the middle, as its run holds it (reel 0 at random).
             { "20", (go, slot) => slot.EnterRoomSymbolList = new System.Collections.Generic.List<int> { 0, 1 } },
-            // Diamond: the three respin wilds its fake reel shows (bonus ids 1..3).
-            { "7", (go, slot) => ((SlotMachineController_Diamond)slot).SymbolNumberForFake = new System.Collections.Generic.List<int> { 11, 12, 13 } },
+            // Diamond: the three respin wilds its fake reel shows (bonus ids 1..3); the symbol each reel shows on entering (reel 1 a respin
+            // wild in the middle, reels 0 and 2 at random), reel 1's replaced by the middle of sticky_list on a join during its respins.
+            { "7", (go, slot) =>
+                {
+                    ((SlotMachineController_Diamond)slot).SymbolNumberForFake = new System.Collections.Generic.List<int> { 11, 12, 13 };
+                    slot.EnterRoomSymbolList = new System.Collections.Generic.List<int> { 0, 11, 0 };
+                } },
+            // Fire777: reel 1 laid with its wild in the middle (reel 0 at random), which its free spins keep on a join during them.
+            { "8", (go, slot) => slot.EnterRoomSymbolList = new System.Collections.Generic.List<int> { 0, 1 } },
             // Lucky88: its wild's win effect (the data's Effect), whose label shows the spin's multiple.
             { "14", (go, slot) => go.GetComponent<ABSlotEffectPrefab>().SymbolPrefabs = new System.Collections.Generic.List<GameObject> { Named<SymbolEffectController_Lucky88>(go, "WildEffect", false).gameObject } },
             // Buffalo: its free-spin wild panel, up, with a wild item per cell (0..8, row-major from the top) on its own animation, held hidden; a start animation per reel, held hidden.

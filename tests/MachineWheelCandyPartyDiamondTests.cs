@@ -46,7 +46,7 @@ public class MachineWheelCandyPartyDiamondTests
     [Fact]
     public void TheRespinsHoldTheMiddleReelWithItsWildAndEnd()
     {
-        var bar = Enter(7, 347);   // seed 347: three scatters, reel 1's in the middle cell (it goes up a row for the wild)
+        var bar = Enter(7, 347);   // seed 347: three scatters start the respins
         var server = Player.Boot.Server;
         long chips = server.Player.Chips;
         bar.OnSpin();
@@ -58,7 +58,7 @@ public class MachineWheelCandyPartyDiamondTests
         var reels = SlotMachineController.Instance.CurReelSymbolResultListDic;
         GameRun.Until(() => !bar.IsSpining && reels[1][1].CurSymbolData.Id > 10);
         int[] held = reels[1].Select(s => s.CurSymbolData.Id).ToArray();
-        Assert.Equal(2, held[2]);   // the scatter, a row up
+        Assert.Equal(new[] { 2, 12, 8 }, held);   // bottom first: reel 1 stopped at its wild 12, its scatter kept below it
         GameRun.Until(() => run.Left == 0 && !bar.IsSpining, 20000);
         var last = ClientBase.Svr_SpinEventData_N.SpinResp_N.element;
         Assert.Equal(new[] { 5, 6 }, new[] { run.Played, server.Player.SpinTimes });

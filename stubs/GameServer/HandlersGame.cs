@@ -109,6 +109,8 @@ namespace GameServer
             HalloweenJoin(m, r);
             JoinBuffaloFreeSpins(m, run, r);
             ReelVegasJoin(m, run, r);
+            DiamondJoin(m, run, r);
+            Fire777Join(m, run);
             Send("joinRoom", r);
         }
 
@@ -202,7 +204,7 @@ namespace GameServer
             for (int row = 0; row < m.Rows; row++)
                 for (int i = 0; i < reels; i++)
                     r.element.Add(grid[i, row]);
-            DiamondCells(m, run, free, grid, r);
+            DiamondCells(m, free, grid, r);
             SlideWilds(m, grid);   // the lines are read after a wild slides (SlidingWild, ThanksGiving)
             int[,] wildMul = GoldenWilds(m, free, grid, r);
             Respin(m, free, q.bet, run, grid, wildMul, r);

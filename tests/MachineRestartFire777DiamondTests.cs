@@ -1,0 +1,87 @@
+// Fire777 (8) and Diamond (7): a restart during the run that holds reel 1 comes back to it, the held reel shown as the server pays it, and ends it.
+using System.Linq;
+using Xunit;
+
+public class MachineRestartFire777DiamondTests
+{
+    [Fact]
+    public void ARestartDuringFire777sFreeSpinsComesBackToTheHeldReelAndEndsThem()
+    {
+        var run = PlayAndRestart(8, 390);   // seed 390: the first spin's scatters win 10 free spins
+        var server = Player.Boot.Server;
+        var faults = GameRun.Faults(() =>
+        {
+            System.Collections.Generic.List<int> laid = null;   // reel 1 as the game lays it on entering: its wild in the middle
+            for (int k = 3, last = 2 + run.Left; k <= last; k++)
+            {
+                GameRun.Until(() => server.Player.SpinTimes == k, 4000);
+                GameRun.Until(() => !Spinning());
+                laid = laid ?? Column(1);
+                Assert.Equal(new[] { 3, 1, 6 }, laid);
+                Assert.Equal(laid, Column(1));   // held through the run, and paid as shown
+                Assert.Equal(Shown(5), ClientBase.Svr_SpinEventData_N.SpinResp_N.element);
+            }
+            GameRun.Until(() => !SlotMachineController.Instance.SpinEventDataN.IsFreeSpin, 4000);
+            Assert.Equal(0, run.Left);
+            Assert.Empty(run.Held);
+            Assert.Equal(server.Player.Chips, ClientBase.JoinZoneResp_N.chips);
+        });
+        Assert.Empty(faults);
+    }
+
+    [Fact]
+    public void ARestartDuringDiamondsRespinsComesBackToTheHeldWildReelAndEndsThem()
+    {
+        var run = PlayAndRestart(7, 347);   // seed 347: three scatters start 5 respins
+        var server = Player.Boot.Server;
+        var faults = GameRun.Faults(() =>
+        {
+            for (int k = 3, last = 2 + run.Left; k <= last; k++)
+            {
+                GameRun.Until(() => server.Player.SpinTimes == k, 4000);
+                GameRun.Until(() => !Spinning());
+                Assert.Equal(held, Column(1));   // the reel as it stood before the restart, its wild in the middle
+                Assert.Equal(Shown(3), ClientBase.Svr_SpinEventData_N.SpinResp_N.element);
+            }
+            GameRun.Until(() => !SlotMachineController.Instance.SpinEventDataN.IsFreeSpin, 4000);
+            Assert.Equal(0, run.Left);
+            Assert.Equal(server.Player.Chips, ClientBase.JoinZoneResp_N.chips);
+        });
+        Assert.Empty(faults);
+    }
+
+    /// <summary>Reel 1 as the game showed it before the restart (top row first).</summary>
+    static System.Collections.Generic.List<int> held;
+
+    /// <summary>Enters a machine on a new save, plays the spin that starts its run and one spin of it, then starts the game again on the same folder and enters it again.</summary>
+    static GameServer.FreeSpinRun PlayAndRestart(int code, int seed)
+    {
+        GameRun.ToLobby();
+        var server = Player.Boot.Server;
+        if (code == 8)
+            server.Random = new System.Random(seed);   // Fire777's seed counts from before the entry, Diamond's from after it
+        var bar = SlotMachineTests.Enter(code);
+        if (code == 7)
+            server.Random = new System.Random(seed);
+        bar.OnSpin();
+        GameRun.Until(() => server.Player.SpinTimes == 2 && !Spinning(), 6000);   // the trigger and one spin of the run played
+        held = Column(1);
+        GameRun.ToLobby(UnityEngine.Host.DataPath);   // the game started again on the same folder
+        SlotMachineTests.Enter(code);
+        return Player.Boot.Server.Player.FreeSpins[code];
+    }
+
+    static bool Spinning() { return SlotMachineController.Instance.SpinEventDataN.IsSpinning; }
+
+    /// <summary>A reel's symbol ids as the game shows them after the stop, top row first.</summary>
+    static System.Collections.Generic.List<int> Column(int reel)
+    {
+        return SlotMachineController.Instance.CurReelSymbolResultListDic[reel].Select(s => s.CurSymbolData.Id).Reverse().ToList();
+    }
+
+    /// <summary>The game's reels as the server lists a spin's elements: row by row from the top, reel by reel.</summary>
+    static int[] Shown(int reels)
+    {
+        return Enumerable.Range(0, 3).SelectMany(row => Enumerable.Range(0, reels).Select(reel => Column(reel)[row])).ToArray();
+    }
+}
