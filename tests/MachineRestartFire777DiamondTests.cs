@@ -12,10 +12,9 @@ public class MachineRestartFire777DiamondTests
         var faults = GameRun.Faults(() =>
         {
             System.Collections.Generic.List<int> laid = null;   // reel 1 as the game lays it on entering: its wild in the middle
-            for (int k = 3, last = 2 + run.Left; k <= last; k++)
+            for (int k = run.Left; k > 0; k--)
             {
-                GameRun.Until(() => server.Player.SpinTimes == k, 4000);
-                GameRun.Until(() => !Spinning());
+                NextStop();
                 laid = laid ?? Column(1);
                 Assert.Equal(new[] { 3, 1, 6 }, laid);
                 Assert.Equal(laid, Column(1));   // held through the run, and paid as shown
@@ -36,10 +35,9 @@ public class MachineRestartFire777DiamondTests
         var server = Player.Boot.Server;
         var faults = GameRun.Faults(() =>
         {
-            for (int k = 3, last = 2 + run.Left; k <= last; k++)
+            for (int k = run.Left; k > 0; k--)
             {
-                GameRun.Until(() => server.Player.SpinTimes == k, 4000);
-                GameRun.Until(() => !Spinning());
+                NextStop();
                 Assert.Equal(held, Column(1));   // the reel as it stood before the restart, its wild in the middle
                 Assert.Equal(Shown(3), ClientBase.Svr_SpinEventData_N.SpinResp_N.element);
             }
@@ -72,6 +70,13 @@ public class MachineRestartFire777DiamondTests
     }
 
     static bool Spinning() { return SlotMachineController.Instance.SpinEventDataN.IsSpinning; }
+
+    /// <summary>Runs until the game has stopped the reels on a spin reply it had not yet (the run plays its spins by itself).</summary>
+    static void NextStop()
+    {
+        var before = ClientBase.Svr_SpinEventData_N == null ? null : ClientBase.Svr_SpinEventData_N.SpinResp_N;
+        GameRun.Until(() => ClientBase.Svr_SpinEventData_N != null && ClientBase.Svr_SpinEventData_N.SpinResp_N != before && !Spinning(), 6000);
+    }
 
     /// <summary>A reel's symbol ids as the game shows them after the stop, top row first.</summary>
     static System.Collections.Generic.List<int> Column(int reel)
