@@ -91,12 +91,7 @@ namespace Player
                     gold.FreespinTipBg = Named<UnityEngine.UI.Image>(go, "FreespinTipBg", false);   // the free-spin tip shows on its background, hidden with it
                     gold.FreespinTipText = Child<UnityEngine.UI.Text>(gold.FreespinTipBg.gameObject, true);
                     // Its jackpot win view, hidden with its panel and background, the count-up number on its own text; a label per jackpot level.
-                    var view = gold.JackpotWinView = Child<TipJackpotWin>(go, false);
-                    view.MainPanel = Node(view.gameObject, "MainPanel"); view.MainPanel.SetActive(false);
-                    view.BgImage = Child<UnityEngine.UI.Image>(view.gameObject, false);
-                    view.WinNumberText = Child<NumberStepBigWin>(view.MainPanel, true);
-                    view.WinNumberText.CurText = view.WinNumberText.GetComponent<UnityEngine.UI.Text>();
-                    view.CloseButton = Child<UnityEngine.UI.Button>(view.MainPanel, true);
+                    gold.JackpotWinView = JackpotWinView(go);
                     gold.JackpotValue1 = Child<NumberStepJackpot>(go, true); gold.JackpotValue2 = Child<NumberStepJackpot>(go, true);
                     gold.JackpotValue3 = Child<NumberStepJackpot>(go, true); gold.JackpotValue4 = Child<NumberStepJackpot>(go, true);
                 } },
@@ -172,12 +167,7 @@ namespace Player
                     magnet.FeatureJackpotValueTextList = Children<NumberStepDiamondJackpot>(magnet.FeatureJackpotPanel, 3, true);
                     magnet.FeatureJackpotPanel.SetActive(false);
                     // Its jackpot win view as GoldDiggin's: its panel and background hidden, the count-up number on its own text.
-                    var view = magnet.JackpotWinView = Named<TipJackpotWin>(go, "JackpotWinView", false);
-                    view.MainPanel = Node(view.gameObject, "MainPanel"); view.MainPanel.SetActive(false);
-                    view.BgImage = Child<UnityEngine.UI.Image>(view.gameObject, false);
-                    view.WinNumberText = Child<NumberStepBigWin>(view.MainPanel, true);
-                    view.WinNumberText.CurText = view.WinNumberText.GetComponent<UnityEngine.UI.Text>();
-                    view.CloseButton = Child<UnityEngine.UI.Button>(view.MainPanel, true);
+                    magnet.JackpotWinView = JackpotWinView(go);
                 } },
             // PinkStorm: a label per pool with its highlight (hidden); its own free-spin start tip, whose button is the machine's
             // OnFreeSpinStartEndTipButtonClicked (not TipFreeSpinStartStart, which it never Shows), and a diamond column effect per reel, held hidden.
@@ -189,12 +179,7 @@ namespace Player
                     slot.FreeSpinStartStartTip = Hidden(go, "FreeSpinStartTip", 1)[0];
                     Child<UnityEngine.UI.Button>(slot.FreeSpinStartStartTip, true).onClick.AddListener(pink.OnFreeSpinStartEndTipButtonClicked);
                     // Its jackpot win view, held hidden until a jackpot shows it, built as GoldDiggin's: its panel and background hidden, the count-up number on its own text.
-                    var view = pink.JackpotWinView = Child<TipJackpotWin>(go, false);
-                    view.MainPanel = Node(view.gameObject, "MainPanel"); view.MainPanel.SetActive(false);
-                    view.BgImage = Child<UnityEngine.UI.Image>(view.gameObject, false);
-                    view.WinNumberText = Child<NumberStepBigWin>(view.MainPanel, true);
-                    view.WinNumberText.CurText = view.WinNumberText.GetComponent<UnityEngine.UI.Text>();
-                    view.CloseButton = Child<UnityEngine.UI.Button>(view.MainPanel, true);
+                    pink.JackpotWinView = JackpotWinView(go);
                     pink.AddDiamondColumnEffectList = Hidden(go, "AddDiamondColumnEffect", 5);
                     pink.FreespinTip = Node(go, "FreespinTip");   // the free-spin count shows on its tip, hidden with it
                     pink.FreespinTipText = Child<UnityEngine.UI.Text>(pink.FreespinTip, true);
@@ -486,6 +471,18 @@ namespace Player
             bar.TestInputField = Named<UnityEngine.UI.InputField>(bar.TestPanel, "TestInputField", true);
             bar.TextForUserType = Named<UnityEngine.UI.Text>(bar.TestPanel, "TextForUserType", true);
             Broadcast(bar.BroadcastPanel_N = Named<BroadcastPanelInSlot>(bar.gameObject, "BroadcastPanel_N", true));
+        }
+
+        /// <summary>A machine's jackpot win view, held hidden with its panel and background; the count-up number and the close button on its panel.</summary>
+        static TipJackpotWin JackpotWinView(GameObject machine)
+        {
+            var view = Child<TipJackpotWin>(machine, false);
+            view.MainPanel = Node(view.gameObject, "MainPanel"); view.MainPanel.SetActive(false);
+            view.BgImage = Child<UnityEngine.UI.Image>(view.gameObject, false);
+            view.WinNumberText = Child<NumberStepBigWin>(view.MainPanel, true);
+            view.WinNumberText.CurText = view.WinNumberText.GetComponent<UnityEngine.UI.Text>();
+            view.CloseButton = Child<UnityEngine.UI.Button>(view.MainPanel, true);
+            return view;
         }
 
         /// <summary>A video bonus panel: the button the game shows and hides on it, the reward on the button.</summary>
