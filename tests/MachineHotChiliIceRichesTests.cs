@@ -41,7 +41,8 @@ public class MachineHotChiliIceRichesTests
     [Fact]
     public void IceRichesSixIceCellsPayTheirColumnsMultiplesTenTimesTheBetAsTheBarAndItsWinViewShow()
     {
-        var bar = Enter(13, 3404, newPlayer: p => p.WinnerChallenges.Clear());   // seed 3404: six ice cells, multiples 5, 10, 40, 100, 200; a line of three 9s
+        var bar = Enter(13, 3404, newPlayer: p => p.WinnerChallenges.Clear());
+        Player.Boot.Server.Settings.Row("IceBonus", 13).SetAttributeValue("chances", "0.1,0.25,0.15");   // with seed 3404: six ice cells, multiples 5, 10, 40, 100, 200; a line of three 9s
         var ice = (SlotMachineController_IceRiches)SlotMachineController.Instance;
         var server = Player.Boot.Server;
         long chips = server.Player.Chips;
