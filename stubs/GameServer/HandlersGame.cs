@@ -109,6 +109,7 @@ namespace GameServer
             HalloweenJoin(m, r);
             JoinBuffaloFreeSpins(m, run, r);
             ReelVegasJoin(m, run, r);
+            GoldDigginJoin(m, r);
             Send("joinRoom", r);
         }
 
@@ -175,6 +176,8 @@ namespace GameServer
             // A spin while free spins are left is one of them (played at the bet that won them), whatever mode the client names.
             FreeSpinRun run = m == null ? null : FreeRun(m.Code);
             bool free = run != null && run.Left > 0 && q != null;
+            if (m != null && q != null && GoldDigginRespin(m))
+                return;
             if (free)
                 q.bet = run.Bet;
             int betIndex = q == null || m == null ? -1 : BetsOf(m).IndexOf(q.bet);
@@ -250,6 +253,7 @@ namespace GameServer
             win += WheelBonus(m, grid, q.bet, r);
             win = CandyPartyReel(m, grid, win, r);
             win = FullScreen(m, grid, q.bet, win, r);
+            win += GoldDigginChips(m, free, q.bet, grid, r);
             int scatters = 0;
             foreach (int s in grid)
                 if (m.SymbolType[s] == 2)
