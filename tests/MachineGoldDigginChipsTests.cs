@@ -1,0 +1,108 @@
+// GoldDiggin (21): its chips, shown by the bet's tier, the chip bonus's respins and its pay, its coins and the grand of 15 chips.
+using System;
+using System.Linq;
+using Xunit;
+
+public class MachineGoldDigginChipsTests
+{
+    static BottomBar Enter(int seed, Action<GameServer.PlayerState> newPlayer = null)
+    {
+        GameRun.ToLobby(newPlayer: newPlayer);
+        Player.Boot.Server.Random = new System.Random(seed);
+        return SlotMachineTests.Enter(21);
+    }
+
+    /// <summary>The symbol ids the machine shows after the stop, reel by reel, top row first.</summary>
+    static int[][] Reels()
+    {
+        return SlotMachineController.Instance.CurReelSymbolResultListDic.OrderBy(r => r.Key)
+            .Select(r => r.Value.Select(s => s.CurSymbolData.Id).Reverse().ToArray()).ToArray();
+    }
+
+    /// <summary>Reels 0 and 1 full of chips (six: the bonus starts), the others none.</summary>
+    static GameServer.MachineDef SixChips()
+    {
+        var machine = Player.Boot.Server.Machine(21);
+        for (int i = 0; i < 5; i++)
+            machine.Strips[i] = i < 2 ? new[] { 12, 12, 12 } : new[] { 7, 8, 9 };
+        return machine;
+    }
+
+    [Fact]
+    public void ChipsShowAsTheBetsTier()
+    {
+        var bar = Enter(3);
+        var machine = Player.Boot.Server.Machine(21);
+        for (int i = 0; i < 5; i++)
+            machine.Strips[i] = i == 0 ? new[] { 12, 12, 12 } : new[] { 7, 8, 9 };   // three chips: no bonus
+        bar.BetMax();   // 500: the second tier, chip 13
+        bar.OnSpin();
+        GameRun.Until(() => Player.Boot.Server.Player.SpinTimes == 1 && !bar.IsSpining);
+        var reply = ClientBase.Svr_SpinEventData_N.SpinResp_N;
+        Assert.Equal(new[] { 0, 0 }, new[] { reply.chipInfo.Count, reply.chip_bonus_left_spin_num });
+        Assert.Equal(new[] { 13, 13, 13 }, Reels()[0]);
+        Assert.All(SlotMachineController.Instance.CurReelSymbolResultListDic[0], s => Assert.NotEmpty(((SymbolController_GoldDiggin)s).ChipValueText.text));
+    }
+
+    [Fact]
+    public void SixChipsStartTheChipBonusWhoseRespinsPayItsChips()
+    {
+        var bar = Enter(3);
+        var server = Player.Boot.Server;
+        SixChips();
+        var gold = (SlotMachineController_GoldDiggin)SlotMachineController.Instance;
+        long chips = server.Player.Chips;
+        bar.OnSpin();
+        GameRun.Until(() => gold.ChipBonusStartView.gameObject.activeInHierarchy);
+        var first = ClientBase.Svr_SpinEventData_N.SpinResp_N;
+        Assert.Equal(new[] { 0, 5, 10, 1, 6, 11 }.OrderBy(p => p), first.chipInfo.Select(c => c.position));
+        Assert.Equal(3, first.chip_bonus_left_spin_num);
+        gold.OnClickChipBonusStart();
+        // Three respins at no bet land no chip; the last pays each chip its multiple of the bet (its coins their jackpots), as counted.
+        GameRun.Until(() => server.Player.SpinTimes == 4 && !gold.ChipBonusCountBg.gameObject.activeSelf && !bar.IsSpining, 8000);
+        var last = ClientBase.Svr_SpinEventData_N.SpinResp_N;
+        Assert.Equal(0, last.chip_bonus_left_spin_num);
+        Assert.Equal(new[] { 12, 12, 12 }, Reels()[1]);
+        long paid = last.chipInfo.Where(c => c.mul < 997).Sum(c => (long)c.mul * 100) + last.chip_jackpot_win.Sum();
+        Assert.Equal(paid, last.win_sum);
+        Assert.Equal(paid.ToString("N0"), gold.FreespinTipText.text);
+        Assert.Equal(chips - 100 + first.win_sum + paid, server.Player.Chips);
+        Assert.Null(server.ChipBonus);
+        GameRun.Until(() => GameRun.Active<TopBar>().CoinNumberStep.CurNumber == server.Player.Chips);
+    }
+
+    [Fact]
+    public void CoinsPayTheirJackpotsAndFifteenChipsTheGrandAsLabelled()
+    {
+        var bar = Enter(3, p => p.Level = 5);   // level 5 opens the 5,000 bet, where every jackpot is open (times 50)
+        var server = Player.Boot.Server;
+        server.Settings.Root.Elements("ChipBonus").Single().SetAttributeValue("multiples", "997,998,999");   // coins only
+        var machine = SixChips();
+        var gold = (SlotMachineController_GoldDiggin)SlotMachineController.Instance;
+        bar.BetMax();
+        bar.OnSpin();
+        GameRun.Until(() => gold.ChipBonusStartView.gameObject.activeInHierarchy);
+        for (int i = 2; i < 5; i++)
+            machine.Strips[i] = new[] { 12, 12, 12 };   // the first respin fills the other nine cells
+        var pools = server.Jackpots[21].ToList();
+        long chips = server.Player.Chips;
+        gold.OnClickChipBonusStart();
+        var view = gold.JackpotWinView;
+        GameRun.Until(() => view.MainPanel.activeInHierarchy, 4000);
+        var reply = ClientBase.Svr_SpinEventData_N.SpinResp_N;
+        Assert.Equal(15, reply.chipInfo.Count);
+        // Each coin pays its pool times 50, as its label shows it (997 the mini, type 4; 999 the major, type 2), the pool then starting again.
+        foreach (var coins in reply.chipInfo.GroupBy(c => c.mul))
+            Assert.Equal(new[] { pools[1000 - coins.Key] * 50, (long)new[] { 5000000, 1000000, 200000, 50000 }[1000 - coins.Key] * 50 }.Take(coins.Count()).ToArray(),
+                coins.Select(c => c.jackpot_win).OrderByDescending(w => w).Take(2).ToArray());
+        Assert.Equal(reply.chipInfo.Sum(c => c.jackpot_win), reply.win_sum);
+        long grand = pools[0] * 50;
+        Assert.Equal(chips + reply.win_sum + grand, server.Player.Chips);
+        GameRun.Until(() => view.IsJackpotEnd);
+        Assert.Equal(grand.ToString("N0"), view.WinNumberText.CurText.text);
+        view.OnJackpotEffectEnd();
+        GameRun.Until(() => !gold.ChipBonusCountBg.gameObject.activeSelf && !bar.IsSpining, 8000);
+        Assert.Equal(reply.win_sum.ToString("N0"), gold.FreespinTipText.text);
+        GameRun.Until(() => GameRun.Active<TopBar>().CoinNumberStep.CurNumber == server.Player.Chips);
+    }
+}
