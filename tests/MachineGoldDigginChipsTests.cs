@@ -86,9 +86,8 @@ public class MachineGoldDigginChipsTests
             machine.Strips[i] = new[] { 12, 12, 12 };   // the first respin fills the other nine cells
         var pools = server.Jackpots[21].ToList();
         long chips = server.Player.Chips;
-        gold.OnClickChipBonusStart();
         var view = gold.JackpotWinView;
-        GameRun.Until(() => view.MainPanel.activeInHierarchy, 4000);
+        Assert.Empty(GameRun.Faults(() => { gold.OnClickChipBonusStart(); GameRun.Until(() => view.MainPanel.activeInHierarchy, 4000); }));
         var reply = ClientBase.Svr_SpinEventData_N.SpinResp_N;
         Assert.Equal(15, reply.chipInfo.Count);
         // Each coin pays its pool times 50, as its label shows it (997 the mini, type 4; 999 the major, type 2), the pool then starting again.
@@ -101,8 +100,32 @@ public class MachineGoldDigginChipsTests
         GameRun.Until(() => view.IsJackpotEnd);
         Assert.Equal(grand.ToString("N0"), view.WinNumberText.CurText.text);
         view.OnJackpotEffectEnd();
-        GameRun.Until(() => !gold.ChipBonusCountBg.gameObject.activeSelf && !bar.IsSpining, 8000);
+        Assert.Empty(GameRun.Faults(() => GameRun.Until(() => !gold.ChipBonusCountBg.gameObject.activeSelf && !bar.IsSpining, 8000)));
         Assert.Equal(reply.win_sum.ToString("N0"), gold.FreespinTipText.text);
+        GameRun.Until(() => GameRun.Active<TopBar>().CoinNumberStep.CurNumber == server.Player.Chips);
+    }
+
+    [Fact]
+    public void ARoomJoinedInTheChipBonusShowsItsChipsAndPlaysItOn()
+    {
+        GameRun.ToLobby();
+        var server = Player.Boot.Server;
+        server.Random = new System.Random(3);
+        server.ChipBonus = new GameServer.ChipBonusRun { Bet = 100, Left = 1 };   // at the bet the game keeps for the machine (its first)
+        foreach (int cell in new[] { 0, 5, 10, 1, 6, 11 })
+            server.ChipBonus.Chips[cell] = 2;
+        var machine = Player.Boot.Server.Machine(21);
+        for (int i = 0; i < 5; i++)
+            machine.Strips[i] = new[] { 7, 8, 9 };   // no chip lands: the respin is the last
+        long chips = server.Player.Chips;
+        BottomBar bar = null;
+        Assert.Empty(GameRun.Faults(() => bar = SlotMachineTests.Enter(21)));
+        var gold = (SlotMachineController_GoldDiggin)SlotMachineController.Instance;
+        Assert.Equal(6, gold.ChipsBonusSymbolListDic.Sum(r => r.Value.Count));   // its chips, held on the bonus reels
+        // The game plays the respin by itself and pays the six chips, twice the bet each.
+        Assert.Empty(GameRun.Faults(() => GameRun.Until(() => server.Player.SpinTimes == 1 && !gold.ChipBonusCountBg.gameObject.activeSelf && !bar.IsSpining, 8000)));
+        Assert.Equal(chips + 6 * 2 * 100, server.Player.Chips);
+        Assert.Equal(1200.ToString("N0"), gold.FreespinTipText.text);
         GameRun.Until(() => GameRun.Active<TopBar>().CoinNumberStep.CurNumber == server.Player.Chips);
     }
 }

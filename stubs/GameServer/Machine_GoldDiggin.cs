@@ -130,14 +130,13 @@ namespace GameServer
             return true;
         }
 
-        /// <summary>A room joined during GoldDiggin's chip bonus: its chips, respins left and bet.</summary>
+        /// <summary>A room joined during GoldDiggin's chip bonus: its chips and the respins left (the game keeps the bet it had).</summary>
         void GoldDigginJoin(MachineDef m, JoinRoomResp r)
         {
             if (m.Code != 21 || ChipBonus == null)
                 return;
             r.chip_bonus_left_spin_num = ChipBonus.Left;
             r.chipInfo.AddRange(ChipBonus.Chips.Select(c => new ChipInfo { position = c.Key, mul = c.Value }));
-            r.bet_index = BetsOf(m).IndexOf(ChipBonus.Bet);
         }
     }
 }
