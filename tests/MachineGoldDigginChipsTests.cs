@@ -41,7 +41,8 @@ public class MachineGoldDigginChipsTests
         var reply = ClientBase.Svr_SpinEventData_N.SpinResp_N;
         Assert.Equal(new[] { 0, 0 }, new[] { reply.chipInfo.Count, reply.chip_bonus_left_spin_num });
         Assert.Equal(new[] { 13, 13, 13 }, Reels()[0]);
-        Assert.All(SlotMachineController.Instance.CurReelSymbolResultListDic[0], s => Assert.NotEmpty(((SymbolController_GoldDiggin)s).ChipValueText.text));
+        // Each shows a value or a coin (the game draws them for show: no bonus, no pay).
+        Assert.All(SlotMachineController.Instance.CurReelSymbolResultListDic[0].Cast<SymbolController_GoldDiggin>(), s => Assert.True(s.ChipJackpotImg.gameObject.activeSelf || s.ChipValueText.text != ""));
     }
 
     [Fact]
