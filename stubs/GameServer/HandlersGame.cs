@@ -111,6 +111,7 @@ namespace GameServer
             ReelVegasJoin(m, run, r);
             DiamondJoin(m, run, r);
             Fire777Join(m, run);
+            GoldDigginJoin(m, r);
             Send("joinRoom", r);
         }
 
@@ -177,6 +178,8 @@ namespace GameServer
             // A spin while free spins are left is one of them (played at the bet that won them), whatever mode the client names.
             FreeSpinRun run = m == null ? null : FreeRun(m.Code);
             bool free = run != null && run.Left > 0 && q != null;
+            if (m != null && q != null && GoldDigginRespin(m))
+                return;
             if (free)
                 q.bet = run.Bet;
             int betIndex = q == null || m == null ? -1 : BetsOf(m).IndexOf(q.bet);
@@ -253,6 +256,7 @@ namespace GameServer
             win = CandyPartyReel(m, grid, win, r);
             win = FullScreen(m, grid, q.bet, win, r);
             jackpotHit = m.Code == 23 ? PinkStorm(m, grid, jackpotHit, r) : m.Code == 25 ? MagnetJackpot(m, grid, r) : jackpotHit && m.Code != 24;   // Mammoth's jackpots come from its wheel only
+            win += GoldDigginChips(m, free, q.bet, grid, r);
             int scatters = 0;
             foreach (int s in grid)
                 if (m.SymbolType[s] == 2)
