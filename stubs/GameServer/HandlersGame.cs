@@ -149,6 +149,17 @@ namespace GameServer
             return mul;
         }
 
+        /// <summary>A feature of a paid spin starts a run of spins at its bet: the reply names them, in free-spin mode.</summary>
+        static void StartRun(FreeSpinRun run, int bet, int spins, SpinResp r)
+        {
+            run.Start(bet);
+            run.Left = r.free_spin_num = spins;
+            r.feature_mode = 1;
+        }
+
+        /// <summary>Holds a reel where this spin stopped it.</summary>
+        static void Hold(FreeSpinRun run, int reel, SpinResp r) { run.Held[reel] = r.strip_start_indexes[reel] - 1; }
+
         FreeSpinRun FreeRun(int code)
         {
             FreeSpinRun run;
@@ -276,13 +287,12 @@ namespace GameServer
                     run.Start(q.bet);
                 run.Left += r.free_spin_num;
             }
-            DiamondHold(m, run, free, r);
             jackpotHit &= !ReelVegasRespin(m, free, q.bet, grid, run, r);
             MagnetRespins(m, free, q.bet, grid, run, r);
             r.left_free_spin_num = run.Left;
             if (free && run.Left == 0)
                 run.Held.Clear();   // the run's last spin lets its held reels go
-            Fire777Hold(m, free, run, r);
+            HoldReel1(m, free, run, r);
             HalloweenLocks(m, grid, heldReels, run, r);
             if (!free || m.Code == 15)   // PotOfLuck deals its pots on free spins too
                 SpinBonus(m, grid, q.bet, r);

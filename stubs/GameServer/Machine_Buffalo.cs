@@ -27,9 +27,7 @@ namespace GameServer
                 run.Sticky.Clear();
                 if (Enumerable.Range(0, reels).Count(i => grid[i, middle] == (int)d.Attribute("symbol") || grid[i, middle] == wild) >= (int)d.Attribute("minCount"))
                 {
-                    run.Start(bet);
-                    run.Left += r.free_spin_num = (int)d.Attribute("freeSpins");
-                    r.feature_mode = 1;
+                    StartRun(run, bet, (int)d.Attribute("freeSpins"), r);
                     for (int cell = 0; cell < reels * m.Rows; cell++)
                         if (grid[cell % reels, cell / reels] == wild)
                             run.Sticky.Add(cell);

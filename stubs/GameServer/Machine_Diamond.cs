@@ -10,7 +10,7 @@ namespace GameServer
         /// Diamond: a paid spin that wins free spins (its respins) draws a bonus id 1..3 and stops reel 1 with its wild
         /// SymbolNumberForFake[id-1] (10 + id, once on the strip, beside a scatter) in the middle, sending the id in that cell
         /// (element[4]): the game shows 10 there, then turns it into the wild, and the lines are paid on it. The respins hold
-        /// reel 1 there (DiamondHold), where the game lays it again at a join (DiamondJoin).
+        /// reel 1 there (HoldReel1), where the game lays it again at a join (DiamondJoin).
         /// </summary>
         void DiamondCells(MachineDef m, bool free, int[,] grid, SpinResp r)
         {
@@ -24,13 +24,6 @@ namespace GameServer
             for (int row = 0; row < m.Rows; row++)
                 grid[1, row] = r.element[row * reels + 1] = strip[stop + row];
             r.element[reels + 1] = id;
-        }
-
-        /// <summary>Diamond: the spin that starts its respins holds reel 1 at its stop for the run.</summary>
-        void DiamondHold(MachineDef m, FreeSpinRun run, bool free, SpinResp r)
-        {
-            if (m.Code == 7 && !free && r.free_spin_num > 0)
-                run.Held[1] = r.strip_start_indexes[1] - 1;
         }
 
         /// <summary>Diamond joined in its respins: the held reel 1's symbols, top row first, in sticky_list, whose middle (the wild) the game lays in the reel's middle.</summary>

@@ -6,13 +6,13 @@ namespace GameServer
     public partial class SlotServer
     {
         /// <summary>
-        /// Fire777: the game never spins reel 1 in free spins and keeps the symbols the winning spin stopped there, so a paid spin
-        /// that wins free spins holds reel 1 at its stop for them (the run's end lets it go).
+        /// Fire777 (and Diamond's respins): the game never spins reel 1 in free spins and keeps the symbols the winning spin stopped there,
+        /// so a paid spin that wins free spins holds reel 1 at its stop for them (the run's end lets it go).
         /// </summary>
-        void Fire777Hold(MachineDef m, bool free, FreeSpinRun run, SpinResp r)
+        void HoldReel1(MachineDef m, bool free, FreeSpinRun run, SpinResp r)
         {
-            if (m.Code == 8 && !free && r.free_spin_num > 0)
-                run.Held[1] = r.strip_start_indexes[1] - 1;
+            if ((m.Code == 8 || m.Code == 7) && !free && r.free_spin_num > 0)
+                Hold(run, 1, r);
         }
 
         /// <summary>

@@ -20,7 +20,7 @@ namespace GameServer
             run.Held.Clear();
             if (wilds.Count < 3 && wilds.Any(i => !held.Contains(i)))
                 foreach (int i in wilds)
-                    run.Held[i] = r.strip_start_indexes[i] - 1;
+                    Hold(run, i, r);
             r.wild_indexes.AddRange(Enumerable.Range(0, m.Strips.Count).Select(i => run.Held.ContainsKey(i) ? 1 : 0));
         }
 

@@ -38,11 +38,9 @@ namespace GameServer
             int last = m.Strips.Count - 1;
             if (d == null || free || !Settings.Ints((string)d.Attribute("symbols")).Contains(grid[0, 1]) || !Settings.Ints((string)d.Attribute("symbols")).Contains(grid[last, 1]))
                 return;
-            run.Start(bet);
-            run.Left = r.free_spin_num = (int)d.Attribute("spins");
-            r.feature_mode = 1;
-            run.Held[0] = r.strip_start_indexes[0] - 1;
-            run.Held[last] = r.strip_start_indexes[last] - 1;
+            StartRun(run, bet, (int)d.Attribute("spins"), r);
+            Hold(run, 0, r);
+            Hold(run, last, r);
         }
     }
 }

@@ -65,7 +65,7 @@ namespace GameServer
             if (!free && r.free_spin_num == 0)
                 run.Start(bet);
             foreach (int i in held)
-                run.Held[i] = r.strip_start_indexes[i] - 1;
+                Hold(run, i, r);
             r.sticky_list.AddRange(held);
             r.free_spin_num++;
             r.feature_mode = 1;

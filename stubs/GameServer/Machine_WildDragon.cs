@@ -21,10 +21,8 @@ namespace GameServer
                 return;
             if (!free && m.SymbolType[grid[1, m.Rows / 2]] == 1)
             {
-                run.Start(bet);
-                run.Left = r.free_spin_num = (int)d.Attribute("count");
-                r.feature_mode = 1;
-                run.Held[1] = r.strip_start_indexes[1] - 1;
+                StartRun(run, bet, (int)d.Attribute("count"), r);
+                Hold(run, 1, r);
             }
             if (d.Attribute("multiples") != null)
                 WolfWild(d, free, run, wildMul, m.Rows / 2, r);
