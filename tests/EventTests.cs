@@ -88,20 +88,26 @@ public class EventTests
     }
 
     [Fact]
-    public void ATournamentTierCountsOnlyTheWinsPlayedInIt()
+    public void ATournamentTierCountsTheWinsPlayedAtItsBets()
     {
         var bar = Enter(s => Player.Boot.Server.Settings.BetLevels[3] = 1);   // bet 1,000 (tier 2) open at level 1
         var player = Player.Boot.Server.Player;
+        var panel = GameRun.Active<SlotsTournamentPanel>();
         GameRun.Until(() => player.Tournaments.ContainsKey(1));
         Spin(bar);
         long tier1 = player.Tournaments[1].WinSum;
         for (int i = 0; i < 3; i++) bar.BetAdd();   // 100 -> 1,000
         GameRun.Until(() => player.Tournaments.ContainsKey(2));
-        Spin(bar);
-        long won = ClientBase.Svr_SpinEventData_N.SpinResp_N.win_sum;
-        Assert.True(won > 0);
+        do Spin(bar); while (ClientBase.Svr_SpinEventData_N.SpinResp_N.win_sum == 0);
+        long tier2 = player.Tournaments[2].WinSum;
         Assert.Equal(tier1, player.Tournaments[1].WinSum);
-        Assert.Equal(won, player.Tournaments[2].WinSum);
+        for (int i = 0; i < 3; i++) bar.BetSub();   // back to 100: tier 1, whose info the game asked for once
+        do Spin(bar); while (ClientBase.Svr_SpinEventData_N.SpinResp_N.win_sum == 0);
+        Assert.Equal(tier2, player.Tournaments[2].WinSum);
+        Assert.Equal(tier1 + ClientBase.Svr_SpinEventData_N.SpinResp_N.win_sum, player.Tournaments[1].WinSum);
+        // The tier-1 panel shows the player's row with tier 1's sum.
+        long sum = player.Tournaments[1].WinSum;
+        GameRun.Until(() => panel.TournamentLevel == 1 && panel.GetComponentsInChildren<SlotsTournamentPlayerItem>().Any(p => p.Value.text == UIExtension.NormalNumberString(sum, p.ValueMaxSize)));
     }
 
     [Fact]

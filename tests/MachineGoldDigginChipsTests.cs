@@ -68,7 +68,7 @@ public class MachineGoldDigginChipsTests
         Assert.Equal(paid, last.win_sum);
         Assert.Equal(paid.ToString("N0"), gold.FreespinTipText.text);
         Assert.Equal(chips - 100 + first.win_sum + paid, server.Player.Chips);
-        Assert.Null(server.ChipBonus);
+        Assert.Null(server.Player.ChipBonus);
         GameRun.Until(() => GameRun.Active<TopBar>().CoinNumberStep.CurNumber == server.Player.Chips);
     }
 
@@ -107,26 +107,30 @@ public class MachineGoldDigginChipsTests
     }
 
     [Fact]
-    public void ARoomJoinedInTheChipBonusShowsItsChipsAndPlaysItOn()
+    public void ARestartDuringTheChipBonusComesBackToItsChipsAndPaysThem()
     {
-        GameRun.ToLobby();
+        var bar = SlotMachineTests.Enter(21, 3);
         var server = Player.Boot.Server;
-        server.Random = new System.Random(3);
-        server.ChipBonus = new GameServer.ChipBonusRun { Bet = 100, Left = 1 };   // at the bet the game keeps for the machine (its first)
-        foreach (int cell in new[] { 0, 5, 10, 1, 6, 11 })
-            server.ChipBonus.Chips[cell] = 2;
-        var machine = Player.Boot.Server.Machine(21);
+        server.Settings.Root.Elements("ChipBonus").Single().SetAttributeValue("multiples", "2");
+        SixChips();
+        bar.OnSpin();
+        GameRun.Until(() => ((SlotMachineController_GoldDiggin)SlotMachineController.Instance).ChipBonusStartView.gameObject.activeInHierarchy);
+        int bet = server.Player.ChipBonus.Bet;
+        // The game quits before the bonus's first respin and starts again on the same folder, where no chip lands any more.
+        GameRun.ToLobby(UnityEngine.Host.DataPath);
+        server = Player.Boot.Server;
         for (int i = 0; i < 5; i++)
-            machine.Strips[i] = new[] { 7, 8, 9 };   // no chip lands: the respin is the last
+            server.Machine(21).Strips[i] = new[] { 7, 8, 9 };
         long chips = server.Player.Chips;
-        BottomBar bar = null;
+        int spins = server.Player.SpinTimes;
         Assert.Empty(GameRun.Faults(() => bar = SlotMachineTests.Enter(21)));
         var gold = (SlotMachineController_GoldDiggin)SlotMachineController.Instance;
         Assert.Equal(6, gold.ChipsBonusSymbolListDic.Sum(r => r.Value.Count));   // its chips, held on the bonus reels
-        // The game plays the respin by itself and pays the six chips, twice the bet each.
-        Assert.Empty(GameRun.Faults(() => GameRun.Until(() => server.Player.SpinTimes == 1 && !gold.ChipBonusCountBg.gameObject.activeSelf && !bar.IsSpining, 8000)));
-        Assert.Equal(chips + 6 * 2 * 100, server.Player.Chips);
-        Assert.Equal(1200.ToString("N0"), gold.FreespinTipText.text);
+        // The game plays its three respins by itself and pays the six chips, twice the bet each.
+        Assert.Empty(GameRun.Faults(() => GameRun.Until(() => server.Player.SpinTimes == spins + 3 && !gold.ChipBonusCountBg.gameObject.activeSelf && !bar.IsSpining, 8000)));
+        Assert.Null(server.Player.ChipBonus);
+        Assert.Equal(chips + 6 * 2 * bet, server.Player.Chips);
+        Assert.Equal((12 * bet).ToString("N0"), gold.FreespinTipText.text);
         GameRun.Until(() => GameRun.Active<TopBar>().CoinNumberStep.CurNumber == server.Player.Chips);
     }
 }

@@ -102,7 +102,7 @@ namespace GameServer
                 return;
             Player.Bonus = null;
             var r = new PlayBonusResp { reward_chips = game.Reward };
-            r.tournament_win = AddTournamentWin(game.Reward);
+            r.tournament_win = AddTournamentWin(game.Reward, game.Bet);
             Send("playBonus", r);
             AddChips("playBonus", game.Reward);
         }

@@ -310,7 +310,7 @@ namespace GameServer
             int n;
             Player.MachineSpins[m.Code] = (Player.MachineSpins.TryGetValue(m.Code, out n) ? n : 0) + 1;
             Player.GreatestWin = Math.Max(Player.GreatestWin, win);
-            r.tournament_win = AddTournamentWin(win);
+            r.tournament_win = AddTournamentWin(win, q.bet);
 
             // The jackpot's chips go first, so the spin's update, which the game shows as the reels stop, holds them too; the jackpot's
             // total holds the spin's change as well, for a game that shows it later (GoldDiggin, once its view closes).
@@ -377,11 +377,11 @@ namespace GameServer
             return new Tournament { tournament_id = t.Id, end_time = (long)(t.End - Clock()).TotalSeconds, win_sum = t.WinSum, tournament_jackpot = t.Jackpot };
         }
 
-        /// <summary>Adds a win to the tournament the player plays (the tier the game last asked for) while it runs; returns its sum for the reply (0 when none runs).</summary>
-        long AddTournamentWin(long win)
+        /// <summary>Adds a win to the tournament of its bet's tier (the game's: 500 or less the first, up to 5,000 the second, else the third) while it runs; returns its sum for the reply (0 when none runs).</summary>
+        long AddTournamentWin(long win, int bet)
         {
             TournamentRun t;
-            if (!Player.Tournaments.TryGetValue(Player.Tournament, out t) || t.End <= Clock())
+            if (!Player.Tournaments.TryGetValue(bet <= 500 ? 1 : bet <= 5000 ? 2 : 3, out t) || t.End <= Clock())
                 return 0;
             return t.WinSum += win;
         }
@@ -389,7 +389,6 @@ namespace GameServer
         void StartTournament(ISFSObject prm)
         {
             TournamentInfoReq q = Read<TournamentInfoReq>(prm) ?? new TournamentInfoReq();
-            Player.Tournament = q.tournament_id;
             TournamentRun t;
             if (!Player.Tournaments.TryGetValue(q.tournament_id, out t))
                 Player.Tournaments[q.tournament_id] = t = new TournamentRun

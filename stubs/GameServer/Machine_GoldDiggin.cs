@@ -16,9 +16,6 @@ namespace GameServer
 
     public partial class SlotServer
     {
-        /// <summary>GoldDiggin's chip bonus under way, null when none.</summary>
-        public ChipBonusRun ChipBonus;
-
         /// <summary>
         /// GoldDiggin's free spins show one colossal symbol over reels 1 to 3 (the game hides reels 1 and 3 and shows reel 2's middle
         /// symbol at full size, blanking its top and bottom): reel 2 stops with a symbol in its middle (its free strip deals each
@@ -50,14 +47,14 @@ namespace GameServer
             XElement d = ChipBonusDef(m.Code);
             if (d == null || free || grid.Cast<int>().Count(s => s == 12) < (int)d.Attribute("minCount"))
                 return 0;
-            ChipBonus = new ChipBonusRun { Bet = bet, Left = (int)d.Attribute("respins") };
+            Player.ChipBonus = new ChipBonusRun { Bet = bet, Left = (int)d.Attribute("respins") };
             return NewChips(m, d, grid, r);
         }
 
         /// <summary>Adds the chips the grid shows beyond the bonus's to it, sends them all and the respins left, and ends the bonus when none are left or all 15 cells are chips.</summary>
         long NewChips(MachineDef m, XElement d, int[,] grid, SpinResp r)
         {
-            ChipBonusRun b = ChipBonus;
+            ChipBonusRun b = Player.ChipBonus;
             List<int> multiples = Settings.Ints((string)d.Attribute("multiples"));
             for (int row = 0; row < m.Rows; row++)
                 for (int i = 0; i < grid.GetLength(0); i++)
@@ -73,7 +70,7 @@ namespace GameServer
                 return 0;
             // The bonus pays each chip its multiple times the bet, a coin its jackpot's pool times the bet's multiple (as its label shows it,
             // the pool starting again), and all 15 cells the grand from its level's bet (pushed with its own updatechips, as the game shows it).
-            ChipBonus = null;
+            Player.ChipBonus = null;
             List<long> pools = Pools(m.Code), inits = Inits(m.Code);
             long win = 0;
             foreach (int mul in b.Chips.Values)
@@ -106,7 +103,7 @@ namespace GameServer
         /// </summary>
         bool GoldDigginRespin(MachineDef m)
         {
-            if (m.Code != 21 || ChipBonus == null)
+            if (m.Code != 21 || Player.ChipBonus == null)
                 return false;
             var r = new SpinResp();
             var grid = new int[5, m.Rows];
@@ -115,13 +112,13 @@ namespace GameServer
                 int stop = Random.Next(m.Strips[i].Length);
                 r.strip_start_indexes.Add(stop + 1);
                 for (int row = 0; row < m.Rows; row++)
-                    grid[i, row] = ChipBonus.Chips.ContainsKey(row * 5 + i) ? 12 : m.Strips[i][(stop + row) % m.Strips[i].Length];
+                    grid[i, row] = Player.ChipBonus.Chips.ContainsKey(row * 5 + i) ? 12 : m.Strips[i][(stop + row) % m.Strips[i].Length];
             }
             for (int row = 0; row < m.Rows; row++)
                 for (int i = 0; i < 5; i++)
                     r.element.Add(grid[i, row]);
-            int bet = ChipBonus.Bet;
-            ChipBonus.Left--;
+            int bet = Player.ChipBonus.Bet;
+            Player.ChipBonus.Left--;
             long win = r.win_sum = NewChips(m, ChipBonusDef(m.Code), grid, r);
             r.big_win = win >= 50L * bet ? 3 : win >= 30L * bet ? 2 : win >= 15L * bet ? 1 : 0;
             Player.SpinTimes++;
@@ -133,10 +130,10 @@ namespace GameServer
         /// <summary>A room joined during GoldDiggin's chip bonus: its chips and the respins left (the game keeps the bet it had).</summary>
         void GoldDigginJoin(MachineDef m, JoinRoomResp r)
         {
-            if (m.Code != 21 || ChipBonus == null)
+            if (m.Code != 21 || Player.ChipBonus == null)
                 return;
-            r.chip_bonus_left_spin_num = ChipBonus.Left;
-            r.chipInfo.AddRange(ChipBonus.Chips.Select(c => new ChipInfo { position = c.Key, mul = c.Value }));
+            r.chip_bonus_left_spin_num = Player.ChipBonus.Left;
+            r.chipInfo.AddRange(Player.ChipBonus.Chips.Select(c => new ChipInfo { position = c.Key, mul = c.Value }));
         }
     }
 }

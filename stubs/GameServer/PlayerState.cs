@@ -40,9 +40,9 @@ namespace GameServer
         public List<UserChallenge> Challenges = new List<UserChallenge>();
         public WordPuzzleCollected WordPuzzle;   // the word puzzle's boards, letters held and the bet toward the next letter (made on first use)
         public Dictionary<int, TournamentRun> Tournaments = new Dictionary<int, TournamentRun>();
-        public int Tournament;           // the tournament tier the game last asked for, the one the player's wins count in
         public BonusGame Bonus;          // a machine's bonus game won and not yet collected
         public long BoosterWin;          // the big win the fortune booster was offered for, 0 when none
+        public ChipBonusRun ChipBonus;   // GoldDiggin's chip bonus under way, null when none
         public Dictionary<int, FreeSpinRun> FreeSpins = new Dictionary<int, FreeSpinRun>();   // machine code -> free spins won and not yet played
     }
 
