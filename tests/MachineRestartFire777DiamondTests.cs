@@ -33,6 +33,8 @@ public class MachineRestartFire777DiamondTests
     {
         var run = PlayAndRestart(7, 347);   // seed 347: three scatters start 5 respins
         var server = Player.Boot.Server;
+        var music = MusicManager.Instance.GetComponents<UnityEngine.AudioSource>().Last();
+        GameRun.Until(() => music.isPlaying && music.clip == ABSlotSound.Instance.BgFreeSpinAu, 60);   // the run's music, as before the restart
         var faults = GameRun.Faults(() =>
         {
             for (int k = run.Left; k > 0; k--)

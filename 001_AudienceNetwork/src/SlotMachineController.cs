@@ -769,7 +769,7 @@ public class SlotMachineController : MonoBehaviour
         Dispatcher.Dispatch("SlotMachineBuildDone");
         yield return new WaitForEndOfFrame();
 
-        ChangeBGM(false);
+        ChangeBGM(SpinEventDataN.IsFreeSpinning);
 
         Dictionary<string, object> machineInfo = null;
         if (CurSlotData != null)
