@@ -70,6 +70,8 @@ namespace Player
             { "8", (go, slot) => slot.EnterRoomSymbolList = new System.Collections.Generic.List<int> { 0, 1 } },
             // Lucky88: its wild's win effect (the data's Effect), whose label shows the spin's multiple.
             { "14", (go, slot) => go.GetComponent<ABSlotEffectPrefab>().SymbolPrefabs = new System.Collections.Generic.List<GameObject> { Named<SymbolEffectController_Lucky88>(go, "WildEffect", false).gameObject } },
+            // SuperFruit: its wild's win effect (the data's Effect), a graphic for each multiple it shows, the one of the line's multiple up.
+            { "17", (go, slot) => go.GetComponent<ABSlotEffectPrefab>().SymbolPrefabs = new System.Collections.Generic.List<GameObject> { WildMultipleEffect(go) } },
             // Buffalo: its free-spin wild panel, up, with a wild item per cell (0..8, row-major from the top) on its own animation, held hidden; a start animation per reel, held hidden.
             { "3", (go, slot) =>
                 {
@@ -95,10 +97,12 @@ namespace Player
                     gold.JackpotValue1 = Child<NumberStepJackpot>(go, true); gold.JackpotValue2 = Child<NumberStepJackpot>(go, true);
                     gold.JackpotValue3 = Child<NumberStepJackpot>(go, true); gold.JackpotValue4 = Child<NumberStepJackpot>(go, true);
                 } },
-            // PotOfLuck: its pot game (nine pots made from the pot template) and its end view, held hidden; the totals count on their own texts.
+            // PotOfLuck: its pot game (nine pots made from the pot template) and its end view, held hidden; the totals count on their own texts;
+            // its wild's win effect as SuperFruit's.
             { "15", (go, slot) =>
                 {
                     var pot = (SlotMachineController_PotOfLuck)slot;
+                    go.GetComponent<ABSlotEffectPrefab>().SymbolPrefabs = new System.Collections.Generic.List<GameObject> { WildMultipleEffect(go) };
                     pot.MiniGameLayer = Child<SlotsMiniGame_PotOfLuck>(go, false);
                     pot.MiniGameLayer.PotItemPrefab = Resources.Load<SlotsMiniGame_PotOfLuck_Item>("SlotMachines/PotOfLuckItem");
                     pot.MiniGameLayer.TextTotalWin = Child<NumberStepWin>(pot.MiniGameLayer.gameObject, true);
@@ -431,6 +435,17 @@ namespace Player
             go.transform.SetParent(parent.transform, false);
             go.SetActive(active);
             return go.AddComponent<T>();
+        }
+
+        /// <summary>A wild's win effect held hidden: name list k (the wild's multiple) plays only its graphic k (Wild, WildX2, WildX3).</summary>
+        static GameObject WildMultipleEffect(GameObject parent)
+        {
+            var effect = Named<SymbolEffectController>(parent, "WildEffect", false);
+            effect.EffectList = new[] { "Wild", "WildX2", "WildX3" }.Select(n => Named<Spine.Unity.SkeletonGraphic>(effect.gameObject, n, false)).ToList();
+            effect.EffectNameList1 = new System.Collections.Generic.List<string> { "win", "", "" };
+            effect.EffectNameList2 = new System.Collections.Generic.List<string> { "", "win", "" };
+            effect.EffectNameList3 = new System.Collections.Generic.List<string> { "", "", "win" };
+            return effect.gameObject;
         }
 
         static T Named<T>(GameObject parent, string name, bool active) where T : Component

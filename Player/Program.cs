@@ -186,7 +186,8 @@ namespace Player
             var active = Host.AllObjects.Where(g => g.activeInHierarchy).ToList();
             var lines = active.SelectMany(g => g.GetComponents<Text>()).Where(t => !string.IsNullOrEmpty(t.text)).Select(t => Path(t.transform) + ": " + t.text)
                 .Concat(active.SelectMany(g => g.GetComponents<InputField>()).Select(f => Path(f.transform) + " (input): " + f.text))
-                .Concat(active.SelectMany(g => g.GetComponents<AudioSource>()).Where(a => a.isPlaying && a.loop).Select(a => Path(a.transform) + " (playing): " + a.clip.name));
+                .Concat(active.SelectMany(g => g.GetComponents<AudioSource>()).Where(a => a.isPlaying && a.loop).Select(a => Path(a.transform) + " (playing): " + a.clip.name))
+                .Concat(active.SelectMany(g => g.GetComponents<SymbolEffectController>()).Where(e => e.EffectList != null).SelectMany(e => e.EffectList).Where(s => s.gameObject.activeSelf).Select(s => Path(s.transform) + " (effect up)"));
             foreach (var same in lines.GroupBy(l => l))
                 Console.WriteLine("  " + same.Key + (same.Count() > 1 ? "  (x" + same.Count() + ")" : ""));
             foreach (var n in LocalNotification.Scheduled)

@@ -54,6 +54,8 @@ public class MachineLucky88PotOfLuckSlidingWildSuperFruitThanksGivingTests
         Assert.Equal((long)amount * bar.BetEventData.Bet / slot.CurSlotData.BetData.BaseBet * pay.multipliers.Aggregate(1, (a, b) => a * b), pay.value);
         if (code == 14)   // Lucky88's wild label shows it
             GameRun.Until(() => Host.AllObjects.Select(g => g.GetComponent<SymbolEffectController_Lucky88>()).Any(e => e != null && e.gameObject.activeInHierarchy && e.MultiText.text == "x" + pay.multipliers[0]));
+        else   // PotOfLuck's and SuperFruit's wild effect puts up its graphic for that multiple
+            GameRun.Until(() => Host.AllObjects.Select(g => g.GetComponent<SymbolEffectController>()).Any(e => e != null && e.gameObject.activeInHierarchy && e.EffectList[pay.multipliers[0] - 1].gameObject.activeSelf));
         GameRun.Until(() => GameRun.Active<TopBar>().CoinNumberStep.CurNumber == chips - bar.BetEventData.Bet + reply.win_sum);
     }
 
