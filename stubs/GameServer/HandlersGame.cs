@@ -53,6 +53,12 @@ namespace GameServer
             return j == null ? 0 : Settings.Ints((string)j.Attribute("levelMinBets"))[k];
         }
 
+        /// <summary>The multiple by which a bet wins a jackpot level's pool: a hundred's of it, at least 1.</summary>
+        static int JackpotMultiple(int bet) { return Math.Max(1, bet / 100); }
+
+        /// <summary>A win's big-win tier at a bet, the game's (BigWinType): 3 from 50 times the bet, 2 from 30, 1 from 15, else 0.</summary>
+        static int BigWin(long win, int bet) { return win >= 50L * bet ? 3 : win >= 30L * bet ? 2 : win >= 15L * bet ? 1 : 0; }
+
         /// <summary>Jackpot levels of a machine: the pool's start as the base, what it gathered since as the win, and a multiplier per bet (the game shows the pool times it; 0 below the level's bet).</summary>
         ClaimJackpotResp ClaimJackpot(int code)
         {
@@ -62,7 +68,7 @@ namespace GameServer
             {
                 var t = new JackpotType { type = k + 1, basics_mul = (int)inits[k], jackpot_win = pools[k] - inits[k] };
                 for (int b = 0; b < Settings.Bets.Count; b++)
-                    t.jackpotConfig.Add(new JackpotConfig { bet = Settings.Bets[b], unlock_level = Settings.BetLevels[b], mul = Settings.Bets[b] < LevelMinBet(code, k) ? 0 : Math.Max(1, Settings.Bets[b] / 100) });
+                    t.jackpotConfig.Add(new JackpotConfig { bet = Settings.Bets[b], unlock_level = Settings.BetLevels[b], mul = Settings.Bets[b] < LevelMinBet(code, k) ? 0 : JackpotMultiple(Settings.Bets[b]) });
                 r.jackpotType.Add(t);
             }
             return r;
@@ -106,12 +112,12 @@ namespace GameServer
                 mineCarts = new List<int> { 2, 2, 2, 2 };   // GoldRush's carts as its panel starts them
             JoinBonus(m.Code, r);
             JoinWolf(m.Code, run, r);
-            HalloweenJoin(m, r);
+            JoinHalloween(m, r);
             JoinBuffaloFreeSpins(m, run, r);
-            ReelVegasJoin(m, run, r);
-            DiamondJoin(m, run, r);
-            Fire777Join(m, run);
-            GoldDigginJoin(m, r);
+            JoinReelVegas(m, run, r);
+            JoinDiamond(m, run, r);
+            JoinFire777(m, run);
+            JoinGoldDiggin(m, r);
             Send("joinRoom", r);
         }
 
@@ -266,7 +272,8 @@ namespace GameServer
             win += WheelBonus(m, grid, q.bet, r);
             win = CandyPartyReel(m, grid, win, r);
             win = FullScreen(m, grid, q.bet, win, r);
-            jackpotHit = m.Code == 23 ? PinkStorm(m, grid, jackpotHit, r) : m.Code == 25 ? MagnetJackpot(m, grid, r) : jackpotHit && m.Code != 24;   // Mammoth's jackpots come from its wheel only
+            PinkStormWildMultiplier(m, r);
+            jackpotHit = m.Code == 23 ? PinkStormDiamonds(m, grid, jackpotHit, r) : m.Code == 25 ? MagnetJackpot(m, grid, r) : jackpotHit && m.Code != 24;   // Mammoth's jackpots come from its wheel only
             win += GoldDigginChips(m, free, q.bet, grid, r);
             int scatters = 0;
             foreach (int s in grid)
@@ -305,7 +312,7 @@ namespace GameServer
             long jackpotWin = Jackpot(m, q.bet, jackpotHit, r);
             if (jackpotWin > 0 && r.jackpot_type == 0)
                 win = r.win_sum = jackpotWin;   // a one-pool jackpot is the spin's whole win
-            r.big_win = win >= 50L * q.bet ? 3 : win >= 30L * q.bet ? 2 : win >= 15L * q.bet ? 1 : 0;   // the game's tiers (BigWinType), from the whole win
+            r.big_win = BigWin(win, q.bet);
             Player.SpinTimes++;
             int n;
             Player.MachineSpins[m.Code] = (Player.MachineSpins.TryGetValue(m.Code, out n) ? n : 0) + 1;
@@ -318,9 +325,8 @@ namespace GameServer
             if (jackpotWin > 0 && r.jackpot_type > 0)
             {
                 Send("updateJackpotBonus", new UpdateJackpotResp { jackpot_type = r.jackpot_type, win = jackpotWin });
-                Player.Chips += change;
-                AddChips("updateJackpotBonus", jackpotWin);
-                Player.Chips -= change;
+                Player.Chips += jackpotWin;
+                Send("updatechips", new UpdateChipsResp { command = "updateJackpotBonus", changeChips = jackpotWin, finalChips = Player.Chips + change });
             }
             AddChips("spin", change);
             if (!free)
@@ -362,7 +368,7 @@ namespace GameServer
             else if (hit && info == null && pools.Count > 0 && bet >= LevelMinBet(m.Code, top))
             {
                 int k = r.jackpot_type > 0 ? r.jackpot_type - 1 : top;   // the level a machine's own rule named, else the top one
-                won = m.Code == 23 || m.Code == 25 ? inits[k] * bet / Settings.Bets[0] + pools[k] - inits[k] : pools[k] * Math.Max(1, bet / 100);
+                won = m.Code == 23 || m.Code == 25 ? inits[k] * bet / Settings.Bets[0] + pools[k] - inits[k] : pools[k] * JackpotMultiple(bet);
                 r.jackpot_type = k + 1;
                 r.jackpot_value.Add(won);
                 pools[k] = inits[k];

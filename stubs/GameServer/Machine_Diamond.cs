@@ -27,7 +27,7 @@ namespace GameServer
         }
 
         /// <summary>Diamond joined in its respins: the held reel 1's symbols, top row first, in sticky_list, whose middle (the wild) the game lays in the reel's middle.</summary>
-        void DiamondJoin(MachineDef m, FreeSpinRun run, JoinRoomResp r)
+        void JoinDiamond(MachineDef m, FreeSpinRun run, JoinRoomResp r)
         {
             if (m.Code == 7 && run.Held.ContainsKey(1))
                 r.sticky_list.AddRange(Enumerable.Range(run.Held[1], m.Rows).Select(i => m.Strips[1][i]));

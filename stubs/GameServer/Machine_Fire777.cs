@@ -19,7 +19,7 @@ namespace GameServer
         /// Fire777 joined in its free spins: the game reads no stop at a join and lays reel 1 with its wild (the strip's last, its
         /// EnterRoomSymbolList) in the middle, then keeps it so; the run holds reel 1 at that stop from then on, so it pays what is shown.
         /// </summary>
-        void Fire777Join(MachineDef m, FreeSpinRun run)
+        void JoinFire777(MachineDef m, FreeSpinRun run)
         {
             if (m.Code == 8 && run.Held.ContainsKey(1))
                 run.Held[1] = System.Array.LastIndexOf(m.Strips[1], 1) - 1;

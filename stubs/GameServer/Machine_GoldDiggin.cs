@@ -35,16 +35,14 @@ namespace GameServer
                     grid[i, row] = m.SymbolType[s] == 2 && (i != 2 || row != 1) ? 0 : s;
         }
 
-        XElement ChipBonusDef(int code) { return Settings.Root.Elements("ChipBonus").FirstOrDefault(x => (int)x.Attribute("code") == code); }
-
         /// <summary>
         /// GoldDiggin's chips (id 12, the game shows its bet's tier): a paid spin showing settings' ChipBonus minCount of them starts the
         /// chip bonus, each chip taking a multiple of the bet from its multiples (997..999 the mini, minor and major coins; the major's below
-        /// its level's bet is 5, as the game draws them), sent in chipInfo with `respins` respins; returns what it pays at once (all 15 cells).
+        /// its level's bet is 5, as the game draws them), sent in chipInfo with respins respins; returns what it pays at once (all 15 cells).
         /// </summary>
         long GoldDigginChips(MachineDef m, bool free, int bet, int[,] grid, SpinResp r)
         {
-            XElement d = ChipBonusDef(m.Code);
+            XElement d = Settings.Row("ChipBonus", m.Code);
             if (d == null || free || grid.Cast<int>().Count(s => s == 12) < (int)d.Attribute("minCount"))
                 return 0;
             Player.ChipBonus = new ChipBonusRun { Bet = bet, Left = (int)d.Attribute("respins") };
@@ -64,7 +62,7 @@ namespace GameServer
                         b.Chips[row * 5 + i] = mul == 999 && b.Bet < LevelMinBet(m.Code, 1) ? 5 : mul;
                         b.Left = (int)d.Attribute("respins");
                     }
-            r.chipInfo.AddRange(b.Chips.Select(c => new ChipInfo { position = c.Key, mul = c.Value }));
+            r.chipInfo.AddRange(ChipInfos(b));
             r.chip_bonus_left_spin_num = b.Chips.Count < 15 ? b.Left : 0;
             if (r.chip_bonus_left_spin_num > 0)
                 return 0;
@@ -81,7 +79,7 @@ namespace GameServer
                     continue;
                 }
                 int k = 1000 - mul;   // 997 the mini (type 4), 998 the minor (3), 999 the major (2)
-                long won = pools[k] * Math.Max(1, b.Bet / 100);
+                long won = pools[k] * JackpotMultiple(b.Bet);
                 pools[k] = inits[k];
                 r.chip_jackpot_win.Add(won);
                 Send("updateJackpotBonus", new UpdateJackpotResp { jackpot_type = k + 1, win = won });
@@ -89,7 +87,7 @@ namespace GameServer
             }
             if (b.Chips.Count == 15 && b.Bet >= LevelMinBet(m.Code, 0))
             {
-                long grand = pools[0] * Math.Max(1, b.Bet / 100);
+                long grand = pools[0] * JackpotMultiple(b.Bet);
                 pools[0] = inits[0];
                 Send("updateJackpotBonus", new UpdateJackpotResp { jackpot_type = 1, win = grand });
                 AddChips("updateJackpotBonus", grand);
@@ -119,21 +117,24 @@ namespace GameServer
                     r.element.Add(grid[i, row]);
             int bet = Player.ChipBonus.Bet;
             Player.ChipBonus.Left--;
-            long win = r.win_sum = NewChips(m, ChipBonusDef(m.Code), grid, r);
-            r.big_win = win >= 50L * bet ? 3 : win >= 30L * bet ? 2 : win >= 15L * bet ? 1 : 0;
+            long win = r.win_sum = NewChips(m, Settings.Row("ChipBonus", m.Code), grid, r);
+            r.big_win = BigWin(win, bet);
             Player.SpinTimes++;
             AddChips("spin", win);
             Send("spin", r);
             return true;
         }
 
+        /// <summary>The chip bonus's chips as the game reads them: each cell with its multiple.</summary>
+        static IEnumerable<ChipInfo> ChipInfos(ChipBonusRun b) { return b.Chips.Select(c => new ChipInfo { position = c.Key, mul = c.Value }); }
+
         /// <summary>A room joined during GoldDiggin's chip bonus: its chips and the respins left (the game keeps the bet it had).</summary>
-        void GoldDigginJoin(MachineDef m, JoinRoomResp r)
+        void JoinGoldDiggin(MachineDef m, JoinRoomResp r)
         {
             if (m.Code != 21 || Player.ChipBonus == null)
                 return;
             r.chip_bonus_left_spin_num = Player.ChipBonus.Left;
-            r.chipInfo.AddRange(Player.ChipBonus.Chips.Select(c => new ChipInfo { position = c.Key, mul = c.Value }));
+            r.chipInfo.AddRange(ChipInfos(Player.ChipBonus));
         }
     }
 }

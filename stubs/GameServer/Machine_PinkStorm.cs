@@ -8,15 +8,20 @@ namespace GameServer
 {
     public partial class SlotServer
     {
+        /// <summary>PinkStorm: the spin's wild_multiplier (its free-spin xN panel) is the most a paying line was multiplied by its wilds (0 when none was).</summary>
+        void PinkStormWildMultiplier(MachineDef m, SpinResp r)
+        {
+            if (m.Code == 23)
+                r.wild_multiplier = r.line_pay.Select(p => p.multipliers.Aggregate(1, (a, b) => a * b)).Where(x => x > 1).DefaultIfEmpty(0).Max();
+        }
+
         /// <summary>
-        /// PinkStorm: the spin's wild_multiplier (its free-spin xN panel) is the most a paying line was multiplied by its wilds (0 when
-        /// none was); its top symbol's line wins the grand, else its diamonds (type 3) shown win the lower level of settings' diamonds,
+        /// PinkStorm: its top symbol's line wins the grand, else its diamonds (type 3) shown win the lower level of settings' diamonds,
         /// named by the reply's jackpot_type. Returns whether a jackpot is won.
         /// </summary>
-        bool PinkStorm(MachineDef m, int[,] grid, bool hit, SpinResp r)
+        bool PinkStormDiamonds(MachineDef m, int[,] grid, bool hit, SpinResp r)
         {
-            r.wild_multiplier = r.line_pay.Select(p => p.multipliers.Aggregate(1, (a, b) => a * b)).Where(x => x > 1).DefaultIfEmpty(0).Max();
-            XElement j = Settings.Root.Elements("Jackpot").First(x => (int)x.Attribute("code") == m.Code);
+            XElement j = Settings.Row("Jackpot", m.Code);
             List<int> counts = Settings.Ints((string)j.Attribute("diamonds"));
             int diamonds = grid.Cast<int>().Count(s => m.SymbolType[s] == 3);
             if (hit || diamonds < counts[0])

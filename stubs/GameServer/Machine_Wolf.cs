@@ -8,7 +8,7 @@ namespace GameServer
     public partial class SlotServer
     {
         /// <summary>
-        /// Wolf: the run's wild takes a multiple drawn from its Respin row's `multiples` as the run starts, sent in wild_times on that spin and
+        /// Wolf: the run's wild takes a multiple drawn from its Respin row's multiples as the run starts, sent in wild_times on that spin and
         /// on each free spin (the game shows it on the wild over reel 1); on a free spin each line through the held wild (reel 1's middle) pays times it.
         /// </summary>
         void WolfWild(XElement d, bool free, FreeSpinRun run, int[,] wildMul, int middle, SpinResp r)
