@@ -1,5 +1,4 @@
 // Machines 1-3: American's full 777 screen, BeadDash's scatters and free spins that end, Buffalo's middle-row 7s and sticky wilds.
-using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -83,16 +82,13 @@ public class MachineAmericanBeadDashBuffaloTests
     [Fact]
     public void ARejoinDuringBuffalosFreeSpinsShowsItsWildsKeptAtTheirNextMultiple()
     {
-        string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "slots-test-" + Guid.NewGuid().ToString("N"));
-        GameRun.ToLobby(dir);
-        Player.Boot.Server.Random = new System.Random(303);   // as above: the middle wild kept from the start
-        var bar = SlotMachineTests.Enter(3);
+        var bar = Enter(3, 303);   // as above: the middle wild kept from the start
         bar.OnSpin();
         GameRun.Until(() => Player.Boot.Server.Player.FreeSpins[3].Played == 1 && !bar.IsSpining);
 
         // Restarted and back in the machine: the wild kept stands over its cell at the second free spin's multiple, and the spins go on.
-        GameRun.ToLobby(dir);
-        SlotMachineTests.Enter(3);
+        GameRun.ToLobby(Host.DataPath);
+        Enter(3);
         Assert.Equal(new[] { 4 }, ClientBase.JoinRoomResp_N.sticky_list);
         Assert.Equal(new[] { 2, 2, 2 }, ClientBase.JoinRoomResp_N.wild_times);
         var items = ((SlotMachineController_Buffalo)SlotMachineController.Instance).FreeSpinWildList;

@@ -1,24 +1,10 @@
 // GoldDiggin (21): its chips, shown by the bet's tier, the chip bonus's respins and its pay, its coins and the grand of 15 chips.
-using System;
 using System.Linq;
 using Xunit;
+using static SlotMachineTests;
 
 public class MachineGoldDigginChipsTests
 {
-    static BottomBar Enter(int seed, Action<GameServer.PlayerState> newPlayer = null)
-    {
-        GameRun.ToLobby(newPlayer: newPlayer);
-        Player.Boot.Server.Random = new System.Random(seed);
-        return SlotMachineTests.Enter(21);
-    }
-
-    /// <summary>The symbol ids the machine shows after the stop, reel by reel, top row first.</summary>
-    static int[][] Reels()
-    {
-        return SlotMachineController.Instance.CurReelSymbolResultListDic.OrderBy(r => r.Key)
-            .Select(r => r.Value.Select(s => s.CurSymbolData.Id).Reverse().ToArray()).ToArray();
-    }
-
     /// <summary>Reels 0 and 1 full of chips (six: the bonus starts), the others none.</summary>
     static GameServer.MachineDef SixChips()
     {
@@ -31,7 +17,7 @@ public class MachineGoldDigginChipsTests
     [Fact]
     public void ChipsShowAsTheBetsTier()
     {
-        var bar = Enter(3);
+        var bar = Enter(21, 3);
         var machine = Player.Boot.Server.Machine(21);
         for (int i = 0; i < 5; i++)
             machine.Strips[i] = i == 0 ? new[] { 12, 12, 12 } : new[] { 7, 8, 9 };   // three chips: no bonus
@@ -48,7 +34,7 @@ public class MachineGoldDigginChipsTests
     [Fact]
     public void SixChipsStartTheChipBonusWhoseRespinsPayItsChips()
     {
-        var bar = Enter(3);
+        var bar = Enter(21, 3);
         var server = Player.Boot.Server;
         SixChips();
         var gold = (SlotMachineController_GoldDiggin)SlotMachineController.Instance;
@@ -75,12 +61,16 @@ public class MachineGoldDigginChipsTests
     [Fact]
     public void CoinsPayTheirJackpotsAndFifteenChipsTheGrandAsLabelled()
     {
-        var bar = Enter(3, p => p.Level = 5);   // level 5 opens the 5,000 bet, where every jackpot is open (times 50)
+        var bar = Enter(21, 3, p => p.Level = 5);   // level 5 opens the 5,000 bet, where every jackpot is open (times 50)
         var server = Player.Boot.Server;
         server.Settings.Root.Elements("ChipBonus").Single().SetAttributeValue("multiples", "997,998,999");   // coins only
         var machine = SixChips();
         var gold = (SlotMachineController_GoldDiggin)SlotMachineController.Instance;
         bar.BetMax();
+        // The labels of types 1 to 4 show the pools' starts (times 50) as the game holds them: nothing is bet on them yet.
+        var labels = new[] { gold.JackpotValue1, gold.JackpotValue2, gold.JackpotValue3, gold.JackpotValue4 }.Select(l => SlotFeatureTests.NumberText(l)).ToList();
+        GameRun.Until(() => SlotJackpotManager.ClaimJackpotRespList?.ContainsKey(21) == true && Enumerable.Range(1, 4).All(t => labels[t - 1].text == (SlotFeatureTests.Pool(t) * 50).ToString("N0")));
+        var started = labels.Select(l => long.Parse(l.text, System.Globalization.NumberStyles.AllowThousands)).ToList();
         bar.OnSpin();
         GameRun.Until(() => gold.ChipBonusStartView.gameObject.activeInHierarchy);
         for (int i = 2; i < 5; i++)
@@ -91,9 +81,9 @@ public class MachineGoldDigginChipsTests
         Assert.Empty(GameRun.Faults(() => { gold.OnClickChipBonusStart(); GameRun.Until(() => view.MainPanel.activeInHierarchy, 4000); }));
         var reply = ClientBase.Svr_SpinEventData_N.SpinResp_N;
         Assert.Equal(15, reply.chipInfo.Count);
-        // Each coin pays its pool times 50, as its label shows it (997 the mini, type 4; 999 the major, type 2), the pool then starting again.
+        // Each coin pays its pool times 50 (997 the mini, type 4; 999 the major, type 2), the pool then starting again where its label started.
         foreach (var coins in reply.chipInfo.GroupBy(c => c.mul))
-            Assert.Equal(new[] { pools[1000 - coins.Key] * 50, (long)new[] { 5000000, 1000000, 200000, 50000 }[1000 - coins.Key] * 50 }.Take(coins.Count()).ToArray(),
+            Assert.Equal(new[] { pools[1000 - coins.Key] * 50, started[1000 - coins.Key] }.Take(coins.Count()).ToArray(),
                 coins.Select(c => c.jackpot_win).OrderByDescending(w => w).Take(2).ToArray());
         Assert.Equal(reply.chipInfo.Sum(c => c.jackpot_win), reply.win_sum);
         long grand = pools[0] * 50;

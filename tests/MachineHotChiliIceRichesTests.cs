@@ -1,7 +1,5 @@
 // HotChili's sticky wilds, earned by the chilis of its free spins and kept over a restart; IceRiches' ice bonus on its three reels.
-using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using Xunit;
 using static SlotMachineTests;
@@ -11,8 +9,7 @@ public class MachineHotChiliIceRichesTests
     [Fact]
     public void HotChilisChilisEarnStickyWildsThatItsFreeSpinsShowAndPayAlsoAfterARestart()
     {
-        string dir = Path.Combine(Path.GetTempPath(), "slots-test-" + Guid.NewGuid().ToString("N"));
-        var bar = Enter(11, 18, dataDir: dir);   // seed 18: three scatters on the first spin; one chili on the first free spin, four on the second
+        var bar = Enter(11, 18);   // seed 18: three scatters on the first spin; one chili on the first free spin, four on the second
         var chili = (SlotMachineController_HotChili)SlotMachineController.Instance;
         long chips = Player.Boot.Server.Player.Chips;
         bar.OnSpin();
@@ -22,7 +19,7 @@ public class MachineHotChiliIceRichesTests
         Assert.Equal(new[] { 0, 3 }, run.Sticky);   // five chilis, two sticky wilds: the left reel's top two cells
 
         // A restart: the free spins go on with their sticky wilds, the tip the join reply gives.
-        bar = Enter(11, 5, dataDir: dir);
+        bar = Enter(11, 5, dataDir: UnityEngine.Host.DataPath);
         chili = (SlotMachineController_HotChili)SlotMachineController.Instance;
         run = Player.Boot.Server.Player.FreeSpins[11];
         Assert.Equal(new[] { 0, 3 }, ClientBase.JoinRoomResp_N.sticky_list);

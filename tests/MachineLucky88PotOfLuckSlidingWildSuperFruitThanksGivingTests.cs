@@ -1,8 +1,8 @@
 // Machines 14 to 18: wild multiples shown and paid (Lucky88, PotOfLuck, SuperFruit), PotOfLuck's pots in free spins, the sliding wild (SlidingWild, ThanksGiving).
-using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static SlotMachineTests;
 
 public class MachineLucky88PotOfLuckSlidingWildSuperFruitThanksGivingTests
 {
@@ -50,8 +50,7 @@ public class MachineLucky88PotOfLuckSlidingWildSuperFruitThanksGivingTests
         var cells = line.IndexList.Select((row, reel) => slot.CurReelSymbolResultDataListDic[reel][row]).ToList();
         int count = cells.TakeWhile(s => s.Type == 1 || s.Id == pay.type).Count();
         Assert.Equal(pay.multipliers.Count, cells.Take(count).Count(s => s.Type == 1));
-        int amount = slot.CurSlotData.SymbolDataGet_Id(pay.type).SymbolRewardData.Single(r => r.Count == count).BonusAmount;
-        Assert.Equal((long)amount * bar.BetEventData.Bet / slot.CurSlotData.BetData.BaseBet * pay.multipliers.Aggregate(1, (a, b) => a * b), pay.value);
+        Assert.Equal(TablePay(pay.type, count, bar.BetEventData.Bet) * pay.multipliers.Aggregate(1, (a, b) => a * b), pay.value);   // the game's pay table times the multiples
         if (code == 14)   // Lucky88's wild label shows it
             GameRun.Until(() => Host.AllObjects.Select(g => g.GetComponent<SymbolEffectController_Lucky88>()).Any(e => e != null && e.gameObject.activeInHierarchy && e.MultiText.text == "x" + pay.multipliers[0]));
         GameRun.Until(() => GameRun.Active<TopBar>().CoinNumberStep.CurNumber == chips - bar.BetEventData.Bet + reply.win_sum);
@@ -64,7 +63,7 @@ public class MachineLucky88PotOfLuckSlidingWildSuperFruitThanksGivingTests
         var server = Player.Boot.Server;
         server.Random = new System.Random(705);   // seed 705: the spin stops three pot symbols on the middle row
         long chips = server.Player.Chips;
-        SlotMachineTests.Enter(15);
+        Enter(15);
         GameRun.Until(() => GameRun.Active<TipFreeSpinStartStart>() != null);
         GameRun.Active<TipFreeSpinStartStart>().OnOk();
         var pots = ((SlotMachineController_PotOfLuck)SlotMachineController.Instance).MiniGameLayer;
@@ -88,14 +87,5 @@ public class MachineLucky88PotOfLuckSlidingWildSuperFruitThanksGivingTests
         GameRun.Until(() => { tip.OnBackToGame(); return !tip.gameObject.activeSelf; });
         Assert.Equal((ClientBase.Svr_SpinEventData_N.SpinResp_N.win_sum + game.Reward).ToString("N0"), tip.WinAmountText.text);   // the free spins' win shown: the line wins and the pots
         GameRun.Until(() => GameRun.Active<TopBar>().CoinNumberStep.CurNumber == server.Player.Chips);
-    }
-
-    /// <summary>Enters the machine from its lobby tile, then seeds the server's random numbers for the first spin.</summary>
-    static BottomBar Enter(int code, int seed)
-    {
-        GameRun.ToLobby();
-        var bar = SlotMachineTests.Enter(code);
-        Player.Boot.Server.Random = new System.Random(seed);
-        return bar;
     }
 }

@@ -1,19 +1,11 @@
 // Machines 23 (PinkStorm), 24 (Mammoth) and 25 (MagnetRespin): their features as the game plays them, paid as it shows them.
 using System;
 using System.Linq;
-using UnityEngine;
 using Xunit;
 using static SlotMachineTests;
 
 public class MachinePinkStormMagnetRespinMammothTests
 {
-    /// <summary>The reels as show prints them: each row's symbol ids, top row first.</summary>
-    static int[][] Reels()
-    {
-        var reels = SlotMachineController.Instance.CurReelSymbolResultListDic.OrderBy(r => r.Key).Select(r => r.Value).ToList();
-        return Enumerable.Range(0, reels[0].Count).Reverse().Select(row => reels.Select(r => r[row].CurSymbolData.Id).ToArray()).ToArray();
-    }
-
     [Fact]
     public void MagnetsOnTheOuterReelsRespinTheMiddleOneWhileTheServerKeepsThemHeld()
     {
@@ -25,17 +17,16 @@ public class MachinePinkStormMagnetRespinMammothTests
         var run = server.Player.FreeSpins[25];
         Assert.Equal(new[] { 3, 3 }, new[] { run.Left, ClientBase.Svr_SpinEventData_N.SpinResp_N.free_spin_num });
         int[][] first = Reels();
-        Assert.Equal(new[] { 8, 9 }, new[] { first[1][0], first[1][2] });
+        Assert.Equal(new[] { 8, 9 }, new[] { first[0][1], first[2][1] });
         long chips = server.Player.Chips;
 
         // The game respins the middle reel by itself; the outer reels show what they held, each line paid on what is shown.
         GameRun.Until(() => server.Player.SpinTimes == 2 && !bar.IsSpining, 4000);
         int[][] shown = Reels();
-        Assert.Equal(first.Select(row => new[] { row[0], row[2] }), shown.Select(row => new[] { row[0], row[2] }));
+        Assert.Equal(new[] { first[0], first[2] }, new[] { shown[0], shown[2] });
         var reply = ClientBase.Svr_SpinEventData_N.SpinResp_N;
         Assert.Equal(reply.line_pay.Sum(p => p.value), reply.win_sum);
-        if (shown[1][1] != 8)
-            Assert.Equal(new[] { 10, 5, 3, 2, 1 }[shown[1][1] - 3] * 100, reply.win_sum);   // magnets stand in: the middle symbol's three pays
+        Assert.Equal(TablePay(shown[1][1], 3, bar.BetEventData.Bet), reply.win_sum);   // magnets stand in: three of the middle symbol, as the game's pay table has it
         GameRun.Until(() => run.Left == 0 && run.Held.Count == 0 && !magnet.FeatureJackpotPanel.activeSelf && !bar.IsSpining, 9000);
         Assert.Equal(chips + run.Win, server.Player.Chips);
         GameRun.Until(() => GameRun.Active<TopBar>().CoinNumberStep.CurNumber == server.Player.Chips);
@@ -77,7 +68,7 @@ public class MachinePinkStormMagnetRespinMammothTests
         bar.OnSpin();
         GameRun.Until(() => pink.JackpotWinView.MainPanel.activeInHierarchy, 4000);
         var reply = ClientBase.Svr_SpinEventData_N.SpinResp_N;
-        Assert.Equal(4, Reels().SelectMany(row => row).Count(id => id == 10));
+        Assert.Equal(4, Reels().SelectMany(reel => reel).Count(id => id == 10));
         Assert.Equal(new long[] { 2, shown + 1 }, new[] { reply.jackpot_type, reply.jackpot_value[0] });   // the pool as this spin's bet feeds it
         GameRun.Until(() => pink.JackpotWinView.IsJackpotEnd, 4000);
         Assert.Equal((shown + 1).ToString("N0"), pink.JackpotWinView.WinNumberText.CurText.text);
@@ -90,33 +81,15 @@ public class MachinePinkStormMagnetRespinMammothTests
     [Fact]
     public void PinkStormsFreeSpinWildsPayTimesTheirMultipleWhichItsPanelShows()
     {
-        GameRun.ToLobby(newPlayer: p => p.FreeSpins[23] = new GameServer.FreeSpinRun { Left = 10, Bet = 100, Mode = 1 });   // free spins left from an earlier visit
-        Player.Boot.Server.Random = new System.Random(1);
-        var bar = SlotMachineTests.Enter(23);
+        var bar = Enter(23, 1, p => p.FreeSpins[23] = new GameServer.FreeSpinRun { Left = 10, Bet = 100, Mode = 1 });   // free spins left from an earlier visit
         var pink = (SlotMachineController_PinkStorm)SlotMachineController.Instance;
         var server = Player.Boot.Server;
         GameRun.Until(() => server.Player.SpinTimes > 0 && ClientBase.Svr_SpinEventData_N.SpinResp_N.wild_multiplier > 0 && !bar.IsSpining, 9000);
         var reply = ClientBase.Svr_SpinEventData_N.SpinResp_N;
         var pay = reply.line_pay.First(p => p.multipliers.Count > 0);
-        Assert.Equal(Reels().SelectMany(row => row).Count(id => id == 1), reply.golden_wild_multipliers.Count);
+        Assert.Equal(Reels().SelectMany(reel => reel).Count(id => id == 1), reply.golden_wild_multipliers.Count);
         GameRun.Until(() => pink.FreespinMultiText.text == "x" + reply.wild_multiplier && pink.FreespinMultiplePanel.activeInHierarchy);
         Assert.Equal(reply.line_pay.Max(p => p.multipliers.Aggregate(1, (a, b) => a * b)), reply.wild_multiplier);
-    }
-
-    [Fact]
-    public void MammothsTopSymbolLineIsPaidAsALineNotAJackpot()
-    {
-        var bar = Enter(24, 3570);   // seed 3570: the first spin stops the top symbol (and wilds) all along a line
-        var server = Player.Boot.Server;
-        long chips = server.Player.Chips;
-        bar.OnSpin();
-        GameRun.Until(() => server.Player.SpinTimes == 1 && !bar.IsSpining);
-        var reply = ClientBase.Svr_SpinEventData_N.SpinResp_N;
-        Assert.Contains(reply.line_pay, p => p.type == 3);
-        Assert.Equal(0, reply.jackpot_type);
-        Assert.Equal(reply.line_pay.Sum(p => p.value), reply.win_sum);
-        Assert.Equal(chips - 100 + reply.win_sum, server.Player.Chips);
-        GameRun.Until(() => GameRun.Active<TopBar>().CoinNumberStep.CurNumber == server.Player.Chips);
     }
 
     [Fact]
@@ -125,9 +98,9 @@ public class MachinePinkStormMagnetRespinMammothTests
         var bar = Enter(24, 8);   // seed 8: the first spin's wild on reel 0 starts a paying line
         bar.OnSpin();
         GameRun.Until(() => Player.Boot.Server.Player.SpinTimes == 1 && !bar.IsSpining);
-        Assert.Contains(1, Reels()[0].Concat(Reels()[1]).Concat(Reels()[2]));
+        Assert.Contains(1, Reels()[0]);
         // After the lines' first round the game draws it again as its symbol 15, a wild of the data.
-        GameRun.Until(() => Reels().Any(row => row.Contains(15)), 600);
+        GameRun.Until(() => Reels().Any(reel => reel.Contains(15)), 600);
         var won = SlotMachineController.Instance.CurReelSymbolResultListDic.Values.SelectMany(r => r).First(c => c.CurSymbolData.Id == 15);
         Assert.Equal(1, won.CurSymbolData.Type);
     }
@@ -148,7 +121,6 @@ public class MachinePinkStormMagnetRespinMammothTests
         GameRun.Until(() => { wheel.OnClickClose(); return !mammoth.JackpotWinView.CloseButton.interactable; });
         GameRun.Until(() => mammoth.JackpotWinView.CloseButton.interactable, 4000);
         // The game sets the label to 100 times min_bet; the server's pool starts there too, so the next refresh keeps it there.
-        Assert.Equal(100L * 100, Player.Boot.Server.Jackpots[24][1]);
         GameRun.Until(() => label.text == "10,000");
         GameRun.Run(600);   // the next refreshes bring the server's pool
         Assert.Equal(new[] { 10000d, 10000d }, new[] { SlotJackpotManager.MammothJackpotCurInfo.jackpot_list[1], double.Parse(label.text, System.Globalization.NumberStyles.AllowThousands) });

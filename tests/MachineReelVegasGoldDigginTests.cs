@@ -1,26 +1,11 @@
 // ReelVegas (22) and GoldDiggin (21): ReelVegas's bonus reel and its jackpots, its respins; GoldDiggin's jackpot tiers, free spins and chips.
 using System;
 using System.Linq;
-using UnityEngine;
 using Xunit;
 using static SlotMachineTests;
 
 public class MachineReelVegasGoldDigginTests
 {
-
-    /// <summary>The symbol ids the machine shows after the stop, reel by reel, top row first.</summary>
-    static int[][] Reels()
-    {
-        return SlotMachineController.Instance.CurReelSymbolResultListDic.OrderBy(r => r.Key)
-            .Select(r => r.Value.Select(s => s.CurSymbolData.Id).Reverse().ToArray()).ToArray();
-    }
-
-    /// <summary>The text a jackpot label counts on.</summary>
-    static UnityEngine.UI.Text NumberText(object label)
-    {
-        return (UnityEngine.UI.Text)label.GetType().GetField("numberText", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(label);
-    }
-
     [Fact]
     public void AReelVegasJackpotStopsItsBonusReelOnTheLevelAndPaysWhatTheLabelShowed()
     {
@@ -31,7 +16,9 @@ public class MachineReelVegasGoldDigginTests
             machine.Strips[i] = Enumerable.Repeat(3, 10).ToArray();   // the top symbol everywhere: a line of it on every reel
         var game = (SlotMachineController_ReelVegas)SlotMachineController.Instance;
         var labels = (System.Collections.Generic.List<NumberStepReelVegasJackpot>)typeof(SlotMachineController_ReelVegas).GetField("NumberStepReelVegasJackpotValueTextList", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(game);
-        GameRun.Until(() => NumberText(labels[6]).text == "300,000");
+        var texts = labels.Skip(1).Select(l => SlotFeatureTests.NumberText(l)).ToList();   // types 1 to 6
+        GameRun.Until(() => SlotJackpotManager.WickedJackpotCurInfo != null && Enumerable.Range(0, 6).All(k => texts[k].text == SlotJackpotManager.WickedJackpotCurInfo.jackpot_list[k].ToString("N0")));
+        var shown = texts.Select(t => long.Parse(t.text, System.Globalization.NumberStyles.AllowThousands)).ToList();
         long chips = server.Player.Chips;
         bar.OnSpin();
         var view = (TipReelVegasJackpotWin)typeof(SlotMachineController_ReelVegas).GetField("tipReelVegasJackpotWin", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(game);
@@ -41,14 +28,14 @@ public class MachineReelVegasGoldDigginTests
         long won = reply.jackpot_value[0];
         // The bonus reel stops its level's symbol in the middle row; the pool paid is the one its label showed (multiple 1 at bet 200).
         Assert.Equal(16 + type, Reels()[5][1]);
-        Assert.Equal(new[] { 4000L, 10000, 40000, 100000, 160000, 300000 }[type - 1] + 2, won);   // the start and this bet's share
+        Assert.Equal(shown[type - 1] + 2, won);   // the label's pool and this bet's share
         Assert.Equal(chips - 200 + reply.win_sum + won, server.Player.Chips);
         GameRun.Until(() => view.IsJackpotEndAuto);
         Assert.Equal(won.ToString("N0"), view.WinNumberText.CurText.text);
         view.OnJackpotEffectEnd();
         GameRun.Until(() => !view.BgImage.gameObject.activeInHierarchy && !bar.IsSpining);
         // The label restarts where the pool does.
-        Assert.Equal(server.Jackpots[22][type - 1].ToString("N0"), NumberText(labels[type]).text);
+        Assert.Equal(server.Jackpots[22][type - 1].ToString("N0"), texts[type - 1].text);
         Assert.Equal(server.Player.Chips, ClientBase.JoinZoneResp_N.chips);
     }
 
@@ -132,7 +119,7 @@ public class MachineReelVegasGoldDigginTests
         var run = new GameServer.FreeSpinRun { Left = 1, Bet = 200, Mode = 1 };
         run.Held[3] = 12;   // reel 3 held on its three wilds
         server.Player.FreeSpins[22] = run;
-        var bar = SlotMachineTests.Enter(22);
+        var bar = Enter(22);
         Assert.Equal(new[] { 3 }, ClientBase.JoinRoomResp_N.sticky_list);
         var reel = SlotMachineController.Instance.CurReelSymbolListDic[3];
         Assert.Equal(new[] { 1, 1, 1 }, reel.Skip(1).Take(3).Select(x => x.CurSymbolData.Id));   // its rows, above the one below them

@@ -1,6 +1,7 @@
-// Fire777 (8) and Diamond (7): a restart during the run that holds reel 1 comes back to it, the held reel shown as the server pays it, and ends it.
+// Fire777 (8) and Diamond (7): the run that holds reel 1 shows what it pays; a restart during it comes back to it, the held reel shown as the server pays it, and ends it.
 using System.Linq;
 using Xunit;
+using static SlotMachineTests;
 
 public class MachineRestartFire777DiamondTests
 {
@@ -8,10 +9,11 @@ public class MachineRestartFire777DiamondTests
     public void ARestartDuringFire777sFreeSpinsComesBackToTheHeldReelAndEndsThem()
     {
         var run = PlayAndRestart(8, 390);   // seed 390: the first spin's scatters win 10 free spins
+        Assert.Equal(Reel(won, 1), held);   // the first free spin kept reel 1 as the spin that won them stopped it
         var server = Player.Boot.Server;
         var faults = GameRun.Faults(() =>
         {
-            System.Collections.Generic.List<int> laid = null;   // reel 1 as the game lays it on entering: its wild in the middle
+            int[] laid = null;   // reel 1 as the game lays it on entering: its wild in the middle
             for (int k = run.Left; k > 0; k--)
             {
                 NextStop();
@@ -48,45 +50,36 @@ public class MachineRestartFire777DiamondTests
         Assert.Empty(faults);
     }
 
-    /// <summary>Reel 1 as the game showed it before the restart (top row first).</summary>
-    static System.Collections.Generic.List<int> held;
+    /// <summary>The reply to the spin that started the run, and reel 1 as the game showed it after the run's first spin, before the restart (top row first).</summary>
+    static ProtoMessage.SpinResp won;
+    static int[] held;
 
-    /// <summary>Enters a machine on a new save, plays the spin that starts its run and one spin of it, then starts the game again on the same folder and enters it again.</summary>
+    /// <summary>Enters a machine on a new save, plays the spin that starts its run and one spin of it (shown as paid), then starts the game again on the same folder and enters it again.</summary>
     static GameServer.FreeSpinRun PlayAndRestart(int code, int seed)
     {
         GameRun.ToLobby();
         var server = Player.Boot.Server;
         if (code == 8)
             server.Random = new System.Random(seed);   // Fire777's seed counts from before the entry, Diamond's from after it
-        var bar = SlotMachineTests.Enter(code);
+        var bar = Enter(code);
         if (code == 7)
             server.Random = new System.Random(seed);
         bar.OnSpin();
-        GameRun.Until(() => server.Player.SpinTimes == 2 && !Spinning(), 6000);   // the trigger and one spin of the run played
+        GameRun.Until(() => ClientBase.Svr_SpinEventData_N != null);
+        won = ClientBase.Svr_SpinEventData_N.SpinResp_N;
+        GameRun.Until(() => server.Player.SpinTimes == 2 && ClientBase.Svr_SpinEventData_N.SpinResp_N != won && !Spinning(), 6000);   // the game plays the run's first spin by itself
+        var reply = ClientBase.Svr_SpinEventData_N.SpinResp_N;
+        GameRun.Until(() => Shown(reply.strip_start_indexes.Count).SequenceEqual(reply.element));   // shown as paid
         held = Column(1);
         GameRun.ToLobby(UnityEngine.Host.DataPath);   // the game started again on the same folder
-        SlotMachineTests.Enter(code);
+        Enter(code);
         return Player.Boot.Server.Player.FreeSpins[code];
     }
-
-    static bool Spinning() { return SlotMachineController.Instance.SpinEventDataN.IsSpinning; }
 
     /// <summary>Runs until the game has stopped the reels on a spin reply it had not yet (the run plays its spins by itself).</summary>
     static void NextStop()
     {
         var before = ClientBase.Svr_SpinEventData_N == null ? null : ClientBase.Svr_SpinEventData_N.SpinResp_N;
         GameRun.Until(() => ClientBase.Svr_SpinEventData_N != null && ClientBase.Svr_SpinEventData_N.SpinResp_N != before && !Spinning(), 6000);
-    }
-
-    /// <summary>A reel's symbol ids as the game shows them after the stop, top row first.</summary>
-    static System.Collections.Generic.List<int> Column(int reel)
-    {
-        return SlotMachineController.Instance.CurReelSymbolResultListDic[reel].Select(s => s.CurSymbolData.Id).Reverse().ToList();
-    }
-
-    /// <summary>The game's reels as the server lists a spin's elements: row by row from the top, reel by reel.</summary>
-    static int[] Shown(int reels)
-    {
-        return Enumerable.Range(0, 3).SelectMany(row => Enumerable.Range(0, reels).Select(reel => Column(reel)[row])).ToArray();
     }
 }

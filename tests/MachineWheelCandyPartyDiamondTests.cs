@@ -1,6 +1,7 @@
 // Machines 4, 5 and 7: Wheel's wheel bonus, CandyParty's bonus reel, Diamond's respins on its held middle reel.
 using System.Linq;
 using Xunit;
+using static SlotMachineTests;
 
 public class MachineWheelCandyPartyDiamondTests
 {
@@ -67,13 +68,5 @@ public class MachineWheelCandyPartyDiamondTests
         Assert.Empty(run.Held);   // let go at the run's end
         Assert.Equal(chips - 100 + triggerWin + run.Win, server.Player.Chips);
         GameRun.Until(() => GameRun.Active<TopBar>().CoinNumberStep.CurNumber == server.Player.Chips);
-    }
-
-    static BottomBar Enter(int code, int seed)
-    {
-        GameRun.ToLobby();
-        var bar = SlotMachineTests.Enter(code);
-        Player.Boot.Server.Random = new System.Random(seed);   // the spin's stops come first from the seed
-        return bar;
     }
 }

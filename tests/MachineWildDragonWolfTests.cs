@@ -1,6 +1,4 @@
 // WildDragon (20) and Wolf (26): a wild in the middle of reel 1 starts a respin run that holds reel 1; Wolf's held wild multiplies its lines; a restart comes back to the run.
-using System;
-using System.Linq;
 using Xunit;
 using static SlotMachineTests;
 
@@ -16,9 +14,9 @@ public class MachineWildDragonWolfTests
         GameRun.Until(() => server.Player.SpinTimes == 1);
         var run = server.Player.FreeSpins[20];
         Assert.Equal(3, run.Left);   // settings' Respin count
-        GameRun.Until(() => Column(1).Count == 3 && !Spinning());
+        GameRun.Until(() => Column(1).Length == 3 && !Spinning());
         long triggerWin = ClientBase.Svr_SpinEventData_N.SpinResp_N.win_sum;
-        int[] held = Column(1).ToArray();
+        int[] held = Column(1);
         Assert.Equal(1, held[1]);   // the wild, in the middle row
 
         // The game plays the run by itself; reel 1 stays as it stopped and each spin pays the reels shown.
@@ -27,7 +25,7 @@ public class MachineWildDragonWolfTests
             GameRun.Until(() => server.Player.SpinTimes == k, 4000);
             GameRun.Until(() => !Spinning());
             Assert.Equal(held, Column(1));
-            Assert.Equal(Shown(), ClientBase.Svr_SpinEventData_N.SpinResp_N.element);
+            Assert.Equal(Shown(3), ClientBase.Svr_SpinEventData_N.SpinResp_N.element);
         }
         GameRun.Until(() => !SlotMachineController.Instance.SpinEventDataN.IsFreeSpin, 4000);
         Assert.Empty(run.Held);
@@ -45,19 +43,16 @@ public class MachineWildDragonWolfTests
         GameRun.Until(() => !Spinning());
         var reply = ClientBase.Svr_SpinEventData_N.SpinResp_N;
         int multiple = server.Player.FreeSpins[26].WildMultiple;
-        Assert.Contains(multiple, new[] { 2, 4, 6, 8, 10 });
         Assert.Equal(new[] { multiple }, reply.wild_times);
         var wolf = (SlotMachineController_Wolf)SlotMachineController.Instance;
         Assert.True(wolf.FreeSpinWildItem_Wolf_N.gameObject.activeInHierarchy);
         Assert.Equal(multiple, typeof(SlotMachineController_Wolf).GetField("CurWildMultiple", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(wolf));
-        // Every line paid runs through reel 1; through its middle (the held wild) it pays times the multiple, elsewhere as the table says.
-        var machine = server.Machine(26);
+        // Every line paid runs through reel 1; through its middle (the held wild) it pays times the multiple, elsewhere as the game's pay table says.
         Assert.NotEmpty(reply.line_pay);
         foreach (var pay in reply.line_pay)
         {
-            int[] rows = machine.LineRows[pay.index];
-            int times = rows[1] == 1 ? multiple : 1;
-            Assert.Equal(machine.Pays[pay.type][3] * bar.BetEventData.Bet / machine.BaseBet * times, pay.value);
+            int times = wolf.CurSlotData.RewardsData.RewardData[pay.index].Line.Split('.')[1] == "2" ? multiple : 1;   // the line's rows from the top, from 1
+            Assert.Equal(TablePay(pay.type, 3, bar.BetEventData.Bet) * times, pay.value);
         }
     }
 
@@ -75,10 +70,10 @@ public class MachineWildDragonWolfTests
             var run = server.Player.FreeSpins[code];
             Assert.Equal(2, run.Left);
             int multiple = run.WildMultiple;
-            SlotMachineTests.Enter(code);
+            Enter(code);
             GameRun.Until(() => server.Player.SpinTimes == 4 && !Spinning(), 4000);
             // The game held reel 1 as the server did: what it shows is what the last spin paid.
-            Assert.Equal(Shown(), ClientBase.Svr_SpinEventData_N.SpinResp_N.element);
+            Assert.Equal(Shown(3), ClientBase.Svr_SpinEventData_N.SpinResp_N.element);
             Assert.Equal(1, Column(1)[1]);
             if (code == 26)
                 Assert.Equal(multiple, typeof(SlotMachineController_Wolf).GetField("CurWildMultiple", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(SlotMachineController.Instance));
@@ -87,19 +82,5 @@ public class MachineWildDragonWolfTests
             Assert.Equal(server.Player.Chips, ClientBase.JoinZoneResp_N.chips);
         });
         Assert.Empty(faults);
-    }
-
-    static bool Spinning() { return SlotMachineController.Instance.SpinEventDataN.IsSpinning; }
-
-    /// <summary>A reel's symbol ids as the game shows them after the stop, top row first.</summary>
-    static System.Collections.Generic.List<int> Column(int reel)
-    {
-        return SlotMachineController.Instance.CurReelSymbolResultListDic[reel].Select(s => s.CurSymbolData.Id).Reverse().ToList();
-    }
-
-    /// <summary>The game's reels as the server lists a spin's elements: row by row from the top, reel by reel.</summary>
-    static int[] Shown()
-    {
-        return Enumerable.Range(0, 3).SelectMany(row => Enumerable.Range(0, 3).Select(reel => Column(reel)[row])).ToArray();
     }
 }

@@ -57,7 +57,7 @@ public class SlotFeatureTests
     }
 
     /// <summary>A GoldDiggin pool (type 1 its grand, 4 its mini) as the game holds it: its start and what it gathered.</summary>
-    static long Pool(int type)
+    internal static long Pool(int type)
     {
         var pool = SlotJackpotManager.ClaimJackpotRespList[21].jackpotType[type - 1];
         return (long)pool.jackpot_win + pool.basics_mul;

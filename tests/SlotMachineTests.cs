@@ -157,4 +157,38 @@ public class SlotMachineTests
         GameRun.Run(60);
         return GameRun.Active<BottomBar>();
     }
+
+    internal static bool Spinning() { return SlotMachineController.Instance.SpinEventDataN.IsSpinning; }
+
+    /// <summary>A reel's symbol ids as the game shows them after the stop, top row first (it holds them bottom first).</summary>
+    internal static int[] Column(int reel)
+    {
+        return SlotMachineController.Instance.CurReelSymbolResultListDic[reel].Select(s => s.CurSymbolData.Id).Reverse().ToArray();
+    }
+
+    /// <summary>The symbol ids the machine shows after the stop, reel by reel, top row first.</summary>
+    internal static int[][] Reels()
+    {
+        return SlotMachineController.Instance.CurReelSymbolResultListDic.Keys.OrderBy(reel => reel).Select(Column).ToArray();
+    }
+
+    /// <summary>A reel's symbols in a spin reply, top row first (elements go row by row).</summary>
+    internal static int[] Reel(ProtoMessage.SpinResp r, int reel)
+    {
+        int reels = r.strip_start_indexes.Count;
+        return Enumerable.Range(0, r.element.Count / reels).Select(row => r.element[row * reels + reel]).ToArray();
+    }
+
+    /// <summary>The game's reels as the server lists a spin's elements: row by row from the top, reel by reel.</summary>
+    internal static int[] Shown(int reels)
+    {
+        return Enumerable.Range(0, 3).SelectMany(row => Enumerable.Range(0, reels).Select(reel => Column(reel)[row])).ToArray();
+    }
+
+    /// <summary>What the game's pay table gives a line of count of the symbol at the bet, before any wild's multiple.</summary>
+    internal static long TablePay(int symbol, int count, int bet)
+    {
+        var data = SlotMachineController.Instance.CurSlotData;
+        return (long)data.SymbolDataGet_Id(symbol).SymbolRewardData.Single(r => r.Count == count).BonusAmount * bet / data.BetData.BaseBet;
+    }
 }

@@ -1,25 +1,10 @@
-// Machines 8, 10 and 12: Fire777's free spins keep reel 1, Halloween's wilds lock their reels (also across a restart), HundredPay's jackpot is tiered as a whole win.
-using System.Linq;
+// Machines 10 and 12: Halloween's wilds lock their reels (also across a restart), HundredPay's jackpot is tiered as a whole win.
 using UnityEngine;
 using Xunit;
 using static SlotMachineTests;
 
-public class MachineFire777HalloweenHundredPayTests
+public class MachineHalloweenHundredPayTests
 {
-    [Fact]
-    public void Fire777sFreeSpinsKeepReelOneAsTheSpinThatWonThemStoppedIt()
-    {
-        var bar = Enter(8, 390);   // seed 390: the first spin's scatters win free spins
-        var server = Player.Boot.Server;
-        bar.OnSpin();
-        GameRun.Until(() => server.Player.FreeSpins[8].Left > 0 && ClientBase.Svr_SpinEventData_N != null);
-        var won = ClientBase.Svr_SpinEventData_N.SpinResp_N;
-        GameRun.Until(() => server.Player.SpinTimes == 2 && ClientBase.Svr_SpinEventData_N.SpinResp_N != won, 4000);   // the game plays the first free spin by itself
-        var free = ClientBase.Svr_SpinEventData_N.SpinResp_N;
-        Assert.Equal(Reel(won, 1), Reel(free, 1));   // paid on reel 1 as it stood
-        GameRun.Until(() => Enumerable.Range(0, 5).All(i => Shown(i).SequenceEqual(Reel(free, i))));   // and shown so, the other reels as they stopped
-    }
-
     [Fact]
     public void AHalloweenWildInTheMiddleRowLocksItsReelForTheNextSpinsAlsoAfterARestart()
     {
@@ -33,7 +18,7 @@ public class MachineFire777HalloweenHundredPayTests
         GameRun.ToLobby(Host.DataPath);
         var server = Player.Boot.Server;
         server.Random = new System.Random(4);   // seed 4: a new wild in the middle row of reel 1, on a line with reel 2's
-        bar = SlotMachineTests.Enter(10);
+        bar = Enter(10);
         Assert.False(bar.BtnBetAdd.interactable);
         bar.OnSpin();
         GameRun.Until(() => server.Player.SpinTimes == 2 && !bar.IsSpining);
@@ -41,7 +26,7 @@ public class MachineFire777HalloweenHundredPayTests
         Assert.Equal(Reel(first, 2), Reel(next, 2));   // the locked reel kept its stop
         Assert.Equal(new[] { 0, 1, 1, 0, 0 }, next.wild_indexes);
         Assert.Contains(next.line_pay, p => p.index == 0);   // the middle row, through both wilds
-        Assert.All(Enumerable.Range(0, 5), i => Assert.Equal(Reel(next, i), Shown(i)));   // the reels shown are the ones paid
+        Assert.Equal(Shown(5), next.element);   // the reels shown are the ones paid
     }
 
     [Fact]
@@ -55,18 +40,5 @@ public class MachineFire777HalloweenHundredPayTests
         GameRun.Until(() => machine.JackpotWinTip.gameObject.activeSelf, 4000);   // its jackpot view, which a big win opens
         Assert.True(ClientBase.Svr_SpinEventData_N.SpinResp_N.win_sum >= 100 * 1000);   // the pool plus the bet times betMul, not the line's 15 times the bet
         Assert.Equal((int)BigWinType.MEGA, machine.SpinEventDataN.BigWinType);   // 50 times the bet or more
-    }
-
-    /// <summary>A reel's symbols in a spin reply, top row first (elements go row by row).</summary>
-    static int[] Reel(ProtoMessage.SpinResp r, int reel)
-    {
-        int reels = r.strip_start_indexes.Count;
-        return Enumerable.Range(0, r.element.Count / reels).Select(row => r.element[row * reels + reel]).ToArray();
-    }
-
-    /// <summary>A reel's symbols as the machine shows them after the stop, top row first (it holds them bottom first).</summary>
-    static int[] Shown(int reel)
-    {
-        return SlotMachineController.Instance.CurReelSymbolResultListDic[reel].Select(s => s.CurSymbolData.Id).Reverse().ToArray();
     }
 }
