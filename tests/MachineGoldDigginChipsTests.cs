@@ -99,7 +99,7 @@ public class MachineGoldDigginChipsTests
     [Fact]
     public void ARestartDuringTheChipBonusComesBackToItsChipsAndPaysThem()
     {
-        var bar = SlotMachineTests.Enter(21, 3);
+        var bar = Enter(21, 3);
         var server = Player.Boot.Server;
         server.Settings.Root.Elements("ChipBonus").Single().SetAttributeValue("multiples", "2");
         SixChips();
@@ -113,7 +113,7 @@ public class MachineGoldDigginChipsTests
             server.Machine(21).Strips[i] = new[] { 7, 8, 9 };
         long chips = server.Player.Chips;
         int spins = server.Player.SpinTimes;
-        Assert.Empty(GameRun.Faults(() => bar = SlotMachineTests.Enter(21)));
+        Assert.Empty(GameRun.Faults(() => bar = Enter(21)));
         var gold = (SlotMachineController_GoldDiggin)SlotMachineController.Instance;
         Assert.Equal(6, gold.ChipsBonusSymbolListDic.Sum(r => r.Value.Count));   // its chips, held on the bonus reels
         // The game plays its three respins by itself and pays the six chips, twice the bet each.
