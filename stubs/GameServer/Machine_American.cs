@@ -8,8 +8,8 @@ namespace GameServer
     public partial class SlotServer
     {
         /// <summary>
-        /// settings' FullScreen of a machine: a screen whose every reel is full of its symbol in reels (American's 777_777_777) pays
-        /// multiple times the bet in place of its lines, which the game shows as one whole-screen win; returns the spin's win.
+        /// settings' FullScreen of a machine: a screen whose every reel is full of its symbol in the row's reels (American's 777_777_777) pays
+        /// the row's multiple times the bet in place of its lines, which the game shows as one whole-screen win; returns the spin's win.
         /// </summary>
         long FullScreen(MachineDef m, int[,] grid, int bet, long win, SpinResp r)
         {

@@ -38,7 +38,7 @@ namespace GameServer
         /// <summary>
         /// GoldDiggin's chips (id 12, the game shows its bet's tier): a paid spin showing settings' ChipBonus minCount of them starts the
         /// chip bonus, each chip taking a multiple of the bet from its multiples (997..999 the mini, minor and major coins; the major's below
-        /// its level's bet is 5, as the game draws them), sent in chipInfo with respins respins; returns what it pays at once (all 15 cells).
+        /// its level's bet is 5, as the game draws them), sent in chipInfo with the row's respins; returns what it pays at once (all 15 cells).
         /// </summary>
         long GoldDigginChips(MachineDef m, bool free, int bet, int[,] grid, SpinResp r)
         {

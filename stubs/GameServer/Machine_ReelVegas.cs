@@ -44,7 +44,7 @@ namespace GameServer
         }
 
         /// <summary>
-        /// ReelVegas's respin (settings' StackRespin): a spin showing any of reels full of symbol holds those reels (and the game its bonus
+        /// ReelVegas's respin (settings' StackRespin): a spin showing any of the row's reels full of its symbol holds those reels (and the game its bonus
         /// reel) for one respin, a free spin at the same bet counted in free_spin_num, the held reels in sticky_list, in feature mode.
         /// The respin itself neither starts another nor wins a jackpot (its bonus reel is held): it returns true, and its held reels go.
         /// </summary>

@@ -11,7 +11,7 @@ namespace GameServer
         XElement RespinDef(int code) { return Settings.Row("Respin", code); }
 
         /// <summary>
-        /// A machine with a Respin row (WildDragon, Wolf): a paid spin with a wild in the middle of reel 1 starts a run of count free spins
+        /// A machine with a Respin row (WildDragon, Wolf): a paid spin with a wild in the middle of reel 1 starts a run of the row's count free spins
         /// that holds reel 1 where it stopped, as their controllers hold it; Wolf's held wild takes its multiple (WolfWild).
         /// </summary>
         void Respin(MachineDef m, bool free, int bet, FreeSpinRun run, int[,] grid, int[,] wildMul, SpinResp r)
