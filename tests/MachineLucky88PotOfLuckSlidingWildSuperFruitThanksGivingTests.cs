@@ -72,13 +72,7 @@ public class MachineLucky88PotOfLuckSlidingWildSuperFruitThanksGivingTests
         GameRun.Until(() => pots.gameObject.activeInHierarchy);
         var game = server.Player.Bonus;
         Assert.Equal(game.Prizes, ClientBase.Svr_SpinEventData_N.SpinResp_N.sticky_list);
-        var items = Host.AllObjects.Select(g => g.GetComponent<SlotsMiniGame_PotOfLuck_Item>()).Where(i => i != null).ToList();
-        foreach (int pick in new[] { 1, 2, 3 })
-        {
-            UnityEngine.EventSystems.EventSystem.current.SetSelectedGameObject(items[pick].gameObject);
-            items[pick].ItemButton.onClick.Invoke();
-        }
-        GameRun.Until(() => pots.EndView.gameObject.activeInHierarchy && pots.EndView.TextTotalWin.CurNumber == game.Reward);
+        SlotFeatureTests.PickPots(pots, game, 1, 2, 3);
         pots.EndView.OnGetCredits();
         GameRun.Until(() => !pots.EndView.gameObject.activeInHierarchy && server.Player.Bonus == null);
         GameRun.Until(() => GameRun.IsOpen("Rate"));   // the first big win's end (the pots) asks for a rating

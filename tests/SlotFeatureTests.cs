@@ -50,6 +50,19 @@ public class SlotFeatureTests
         GameRun.Until(() => Pool(4) > first && text.text == Pool(4).ToString("N0"), 4000);
     }
 
+    /// <summary>Taps PotOfLuck's pots as a player would and waits for its end view to count up to the game's reward; returns the pots.</summary>
+    internal static System.Collections.Generic.List<SlotsMiniGame_PotOfLuck_Item> PickPots(SlotsMiniGame_PotOfLuck pots, GameServer.BonusGame game, params int[] picks)
+    {
+        var items = Host.AllObjects.Select(g => g.GetComponent<SlotsMiniGame_PotOfLuck_Item>()).Where(i => i != null).ToList();
+        foreach (int pick in picks)
+        {
+            UnityEngine.EventSystems.EventSystem.current.SetSelectedGameObject(items[pick].gameObject);
+            items[pick].ItemButton.onClick.Invoke();
+        }
+        GameRun.Until(() => pots.EndView.gameObject.activeInHierarchy && pots.EndView.TextTotalWin.CurNumber == game.Reward);
+        return items;
+    }
+
     /// <summary>The text a jackpot label (NumberStep…Jackpot) counts on.</summary>
     internal static UnityEngine.UI.Text NumberText(object label)
     {
@@ -127,13 +140,7 @@ public class SlotFeatureTests
         Assert.Equal(game.Prizes, ClientBase.Svr_SpinEventData_N.SpinResp_N.sticky_list);
 
         // The player taps three pots: each shows the next prize dealt, the server notes the pot.
-        var items = Host.AllObjects.Select(g => g.GetComponent<SlotsMiniGame_PotOfLuck_Item>()).Where(i => i != null).ToList();
-        foreach (int pick in new[] { 4, 0, 7 })
-        {
-            UnityEngine.EventSystems.EventSystem.current.SetSelectedGameObject(items[pick].gameObject);
-            items[pick].ItemButton.onClick.Invoke();
-        }
-        GameRun.Until(() => pots.EndView.gameObject.activeInHierarchy && pots.EndView.TextTotalWin.CurNumber == game.Reward);
+        var items = PickPots(pots, game, 4, 0, 7);
         Assert.Equal(new[] { 4, 0, 7 }, game.Positions);
         Assert.Equal((bar.BetEventData.Bet * game.Prizes[1]).NormalNumberString(10), items[0].TextChecked.text);
 
