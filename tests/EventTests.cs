@@ -10,16 +10,7 @@ public class EventTests
     /// <summary>Boots with the server's settings changed, taps machine 1's lobby tile and waits for its game.</summary>
     static BottomBar Enter(Action<XElement> settings, int seed = 8)
     {
-        GameRun.Boot();
-        var server = Player.Boot.Server;
-        settings(server.Settings.Root);
-        server.Random = new System.Random(seed);
-        GameRun.Until(() => GameRun.IsOpen("Home") && !GameRun.IsOpen("Loading") && ClientBase.JoinZoneResp_N != null);
-        var tile = Host.AllObjects.Select(g => g.GetComponent<SlotMachineItem>()).First(t => t != null && t.MachineInfo_N != null && t.MachineInfo_N.code == 1);
-        tile.OnClick();
-        GameRun.Until(() => GamePlayControllers.IsGameStartComplete && !GameRun.IsOpen("Loading"));
-        GameRun.Run(60);
-        return GameRun.Active<BottomBar>();
+        return SlotMachineTests.Enter(1, seed, p => settings(Player.Boot.Server.Settings.Root));
     }
 
     static void Spin(BottomBar bar)
@@ -32,7 +23,7 @@ public class EventTests
     [Fact]
     public void WinnerChallengeStepFilledBySpinWinsPaysItsPrize()
     {
-        var bar = Enter(s => s.Elements("WinnerChallenge").First().SetAttributeValue("needChip", 1));
+        var bar = SlotMachineTests.Enter(1, 8, p => p.WinnerChallenges[0].need_chip = 1);
         var player = Player.Boot.Server.Player;
         Spin(bar);   // a line win fills step 1, the bar claims it
         GameRun.Until(() => GameRun.Active<WinnerChallengeRewardView>() != null);

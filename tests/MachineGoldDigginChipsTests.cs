@@ -55,6 +55,7 @@ public class MachineGoldDigginChipsTests
         Assert.Equal(paid.ToString("N0"), gold.FreespinTipText.text);
         Assert.Equal(chips - 100 + first.win_sum + paid, server.Player.Chips);
         Assert.Null(server.Player.ChipBonus);
+        Assert.Equal(first.win_sum + paid, server.Player.Tournaments[1].WinSum);   // the bonus's pay counts in the bet's tournament tier
         GameRun.Until(() => GameRun.Active<TopBar>().CoinNumberStep.CurNumber == server.Player.Chips);
     }
 

@@ -15,10 +15,8 @@ public class MachineHalloweenHundredPayTests
         Assert.Equal(new[] { 0, 0, 1, 0, 0 }, first.wild_indexes);
 
         // A new start on the same save: the join brings the lock back, the bet held.
-        GameRun.ToLobby(Host.DataPath);
+        bar = Enter(10, 4, dataDir: Host.DataPath);   // seed 4: a new wild in the middle row of reel 1, on a line with reel 2's
         var server = Player.Boot.Server;
-        server.Random = new System.Random(4);   // seed 4: a new wild in the middle row of reel 1, on a line with reel 2's
-        bar = Enter(10);
         Assert.False(bar.BtnBetAdd.interactable);
         bar.OnSpin();
         GameRun.Until(() => server.Player.SpinTimes == 2 && !bar.IsSpining);

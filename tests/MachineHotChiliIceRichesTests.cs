@@ -53,7 +53,6 @@ public class MachineHotChiliIceRichesTests
         Assert.Equal(new[] { "355", "100", "x10", "355,000" }, new[] { view.BonusText.text, view.BetText.text, view.BonusMulText.text, view.BigWinNumberStep.CurText.text });
         Assert.Equal("355,015", bar.WinNumberStep.CurText.text);
         Assert.Equal(chips - 100 + 355015, server.Player.Chips);
-        view.OnWinBigEffectEnd();
         GameRun.Until(() => !view.gameObject.activeSelf && GameRun.Active<TopBar>().CoinNumberStep.CurNumber == server.Player.Chips);
     }
 }

@@ -61,11 +61,9 @@ public class MachineLucky88PotOfLuckSlidingWildSuperFruitThanksGivingTests
     [Fact]
     public void PotOfLucksPotsOnAFreeSpinOpenThePotGameWhichPaysWhatItShows()
     {
-        GameRun.ToLobby(newPlayer: p => p.FreeSpins[15] = new GameServer.FreeSpinRun { Left = 1, Bet = 100, Mode = 1 });   // a free spin left from an earlier visit
+        Enter(15, 705, p => p.FreeSpins[15] = new GameServer.FreeSpinRun { Left = 1, Bet = 100, Mode = 1 });   // a free spin left from an earlier visit; seed 705: the spin stops three pot symbols on the middle row
         var server = Player.Boot.Server;
-        server.Random = new System.Random(705);   // seed 705: the spin stops three pot symbols on the middle row
         long chips = server.Player.Chips;
-        Enter(15);
         GameRun.Until(() => GameRun.Active<TipFreeSpinStartStart>() != null);
         GameRun.Active<TipFreeSpinStartStart>().OnOk();
         var pots = ((SlotMachineController_PotOfLuck)SlotMachineController.Instance).MiniGameLayer;

@@ -59,13 +59,8 @@ public class MachineRestartFire777DiamondTests
     /// <summary>Enters a machine on a new save, plays the spin that starts its run and one spin of it (shown as paid), then starts the game again on the same folder and enters it again.</summary>
     static GameServer.FreeSpinRun PlayAndRestart(int code, int seed)
     {
-        GameRun.ToLobby();
+        var bar = Enter(code, seed);
         var server = Player.Boot.Server;
-        if (code == 8)
-            server.Random = new System.Random(seed);   // Fire777's seed counts from before the entry, Diamond's from after it
-        var bar = Enter(code);
-        if (code == 7)
-            server.Random = new System.Random(seed);
         bar.OnSpin();
         GameRun.Until(() => ClientBase.Svr_SpinEventData_N != null);
         won = ClientBase.Svr_SpinEventData_N.SpinResp_N;

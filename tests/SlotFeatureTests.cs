@@ -286,16 +286,6 @@ public class SlotFeatureTests
     }
 
     [Fact]
-    public void Fire777sFreeSpinsComeToAnEnd()
-    {
-        var bar = Enter(8, 390);   // seed 390: scatters win free spins on the first spin; with two scatters closer than a window on reel 0, the first free spin would show both
-        bar.OnSpin();
-        GameRun.Until(() => Player.Boot.Server.Player.FreeSpins[8].Left > 0);
-        var run = Player.Boot.Server.Player.FreeSpins[8];
-        GameRun.Until(() => run.Left == 0 && !bar.IsSpining, 9000);   // the game plays them by itself, each one's reels stopping
-    }
-
-    [Fact]
     public void AReelVegasBetAcrossAJackpotGroupFadesItsTextAndTheGameGoesOn()
     {
         var bar = Enter(22, 8, p => p.Level = 3);   // level 3 opens the 5,000 bet

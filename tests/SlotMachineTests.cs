@@ -14,11 +14,7 @@ public class SlotMachineTests
         var reply = EnterAndSpinOnce(1);
         Assert.IsType<SlotMachineController_American>(SlotMachineController.Instance);
 
-        // The reply names the stopped symbols row by row from the top; each reel's results run from the bottom row.
-        var reels = SlotMachineController.Instance.CurReelSymbolResultListDic;
-        for (int reel = 0; reel < reels.Count; reel++)
-            for (int row = 0; row < reels[reel].Count; row++)
-                Assert.Equal(reply.element[(reels[reel].Count - 1 - row) * reels.Count + reel], reels[reel][row].CurSymbolData.Id);
+        Assert.Equal(reply.element, Shown(SlotMachineController.Instance.CurReelSymbolResultListDic.Count));
     }
 
     [Fact]
@@ -46,10 +42,8 @@ public class SlotMachineTests
     [Fact]
     public void HoldingTheSpinButtonStartsAutoSpinAndATapStopsIt()
     {
-        GameRun.ToLobby();
+        var bar = Enter(1, 8);
         var server = Player.Boot.Server;
-        server.Random = new System.Random(8);
-        var bar = Enter(1);
         var touch = new UnityEngine.EventSystems.PointerEventData { eligibleForClick = true };
         bar.BtnSpinPress.OnPointerDown(touch);
         GameRun.Run(60);   // held for two seconds
@@ -119,10 +113,8 @@ public class SlotMachineTests
     /// <summary>Taps the machine's lobby tile (twice for a machine still to download), spins once and checks the chips.</summary>
     static ProtoMessage.SpinResp EnterAndSpinOnce(int code)
     {
-        GameRun.ToLobby();
+        var bar = Enter(code, 8);   // seed 8: a first spin with a line win on machines 1 and 21
         var server = Player.Boot.Server;
-        server.Random = new System.Random(8);   // a first spin with a line win on machines 1 and 21
-        var bar = Enter(code);
         long before = server.Player.Chips;
         bar.OnSpin();
         GameRun.Until(() => server.Player.SpinTimes == 1 && !bar.IsSpining);

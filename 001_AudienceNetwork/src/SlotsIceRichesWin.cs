@@ -177,6 +177,7 @@ public class SlotsIceRichesWin : MonoBehaviour
         // is undone.
         IsBigWinEndAuto = false;
         IsBigWinEnd = false;
+        StartCoroutine(OnBigWinEffectAutoEnd());
     }
 
     /// <summary>

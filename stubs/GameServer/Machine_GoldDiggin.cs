@@ -120,6 +120,7 @@ namespace GameServer
             long win = r.win_sum = NewChips(m, Settings.Row("ChipBonus", m.Code), grid, r);
             r.big_win = BigWin(win, bet);
             Player.SpinTimes++;
+            r.tournament_win = AddTournamentWin(win, bet);
             AddChips("spin", win);
             Send("spin", r);
             return true;

@@ -12,7 +12,7 @@ namespace GameServer
 
         /// <summary>
         /// HotChili's free spins (settings' StickyWild): its sticky cells (0..8, top row first) show its wild and pay as one; the chilis shown
-        /// (even ids, as the game counts them) gather over the run, each as many as the row's chilis earning a sticky wild, which fill the reels from the
+        /// (even ids, as the game counts them) gather over the run, every N of them (N: the row's chilis) earning a sticky wild; these fill the reels from the
         /// left, each from the top, as its wild reels slide in. The reply lists the sticky cells, new ones included (they stick from the next
         /// spin), and in el_count the chilis gathered toward the next one. A paid spin lets them go.
         /// </summary>
