@@ -7,7 +7,7 @@ using Xunit;
 
 public class EventTests
 {
-    /// <summary>Boots with the server's settings changed, taps machine 1's lobby tile and waits for its game.</summary>
+    /// <summary>Enters machine 1 from the lobby of a new player, the server's settings changed as the player comes in.</summary>
     static BottomBar Enter(Action<XElement> settings, int seed = 8)
     {
         return SlotMachineTests.Enter(1, seed, p => settings(Player.Boot.Server.Settings.Root));
