@@ -813,7 +813,6 @@ public class BottomBar : MonoBehaviour
                 catch (System.Exception)
                 {
                     AudioManager.PlayOnShoot(winAuList[winAuList.Count - 1]);
-                    throw;
                 }
             }
         }
