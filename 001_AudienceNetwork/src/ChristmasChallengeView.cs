@@ -251,8 +251,8 @@ public class ChristmasChallengeView : HomeWorkFlowItem
                 StartBtn.transform.DOScale(0f, 0.4f);
                 // 2
                 yield return new WaitForSecondsRealtime(0.5f);
-                // Advancing is skipped for index 0 as well as for the last task.
-                if (FinishTaskIndex > 0 && FinishTaskIndex < TaskItemList.Count - 1)
+                // Advancing is skipped only for the last task.
+                if (FinishTaskIndex < TaskItemList.Count - 1)
                 {
                     TaskItemList[FinishTaskIndex + 1].ShowActiveEffect();
                     SetCurTask(FinishTaskIndex + 1);
@@ -263,6 +263,7 @@ public class ChristmasChallengeView : HomeWorkFlowItem
                     StartBtn.transform.DOScale(1.05f, 0.5f).OnComplete(()=> { StartBtn.transform.DOKill(); StartBtn.transform.DOScale(1f, 0.5f).SetLoops(-1, LoopType.Yoyo); });
                 }
             }
+            FinishTaskId = 0;
         }
     }
 
