@@ -1835,6 +1835,7 @@ public class ClientBase : MonoBehaviour
                                 if (UserWinnerChallengeChipsUpdateEvent_N != null)
                                 {
                                     Dispatcher.Dispatch("Svr_ChipsUpdate", UserWinnerChallengeChipsUpdateEvent_N);
+                                    UserWinnerChallengeChipsUpdateEvent_N = null;
                                 }
                                 SlotsMachineRatingUpdateChipsData = new Svr_ChipsUpdateEventData();
                                 SlotsMachineRatingUpdateChipsData.IsToTar = false;
@@ -3047,6 +3048,15 @@ public class ClientBase : MonoBehaviour
             if (TournamentLeftTime <= TimeSpan.FromMilliseconds(0))
             {
                 TournamentLeftTime = TimeSpan.FromMilliseconds(0);
+            }
+        }
+
+        if (QuestChallengeLeftTime > TimeSpan.FromMilliseconds(0))
+        {
+            QuestChallengeLeftTime -= TimeSpan.FromSeconds(Time.unscaledDeltaTime);
+            if (QuestChallengeLeftTime <= TimeSpan.FromMilliseconds(0))
+            {
+                QuestChallengeLeftTime = TimeSpan.FromMilliseconds(0);
                 Dispatcher.Dispatch("QuestChallengeTimeEnd");
             }
         }
