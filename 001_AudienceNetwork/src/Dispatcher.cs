@@ -64,7 +64,7 @@ public class Dispatcher
 		if (null == eventMap)
 			eventMap = new Dictionary<string, List<DispatchEventHandler>>();
 		
-		if (eventMap.ContainsKey(eventName))
+		if (eventMap.ContainsKey(eventName) && null != eventMap[eventName])
 		{
 			List<DispatchEventHandler> dispatchHandlers = eventMap[eventName];
 			// Registering the same handler twice for one event only logs a warning, so it still
@@ -84,7 +84,7 @@ public class Dispatcher
 			List<DispatchEventHandler> newList = new List<DispatchEventHandler>() {
 				eventHandler
 			};
-			eventMap.Add(eventName, newList);
+			eventMap[eventName] = newList;
 		}
 	}
 	
@@ -122,7 +122,7 @@ public class Dispatcher
 	
 	private static void UnMapEvent(string eventName, DispatchEventHandler eventHandler, ref Dictionary<string, List<DispatchEventHandler>> eventMap)
 	{
-		if (null != eventMap && eventMap.ContainsKey (eventName)) {
+		if (null != eventMap && eventMap.ContainsKey (eventName) && null != eventMap [eventName]) {
 			List<DispatchEventHandler> dispatchHandlers = eventMap [eventName];
 
 			dispatchHandlers.Remove (eventHandler);
@@ -166,6 +166,8 @@ public class Dispatcher
 		// Lists of events being dispatched are kept. If any are kept, the map survives with the
 		// other entries set to null.
 		bool goingToBeLocked = false;
+		if (null == eventMap)
+			return;
         List<string> keys = eventMap.Keys.ToList();
 		for (int i = 0; i < keys.Count; i++) {
 			if (_currentEventsProcessing.Contains(keys[i])) {
@@ -281,9 +283,9 @@ public class Dispatcher
         try{
 			// This name must be cleared before ProcessUnregisterQueue, or removals queued for this
 			// event would be skipped.
-			_currentEventsProcessing.RemoveAll(x => x == eventName);
+			_currentEventsProcessing.Remove(eventName);
 			ProcessUnregisterQueue();
-			_isDispatching = false;
+			_isDispatching = _currentEventsProcessing.Count > 0;
 
 		}catch(System.Exception exception){
 			if(ShowDebugs)
