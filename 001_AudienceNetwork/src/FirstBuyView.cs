@@ -140,7 +140,7 @@ public class FirstBuyView : MonoBehaviour
         MaskLayer.DOFade(0f, 0.4f);
         // Only after the scale-out finishes do IsShow and the close event change, which ends the
         // flow item.
-        ImageBg.transform.DOScale(0f, 0.4f).SetEase(Ease.InBack).OnComplete(delegate
+        ImageBg.transform.DOScale(0f, 0.4f).SetEase(Ease.InBack).SetUpdate(true).OnComplete(delegate
         {
             gameObject.SetActive(false);
             PromoteController.IsShow = false;
