@@ -41,6 +41,7 @@ public class FlowlightMaterialSetter : MonoBehaviour
     /// </summary>
     private void Set()
     {
+        maskableGraphic.material = new Material(maskableGraphic.material);
         maskableGraphic.material.SetColor("_FlashColor", FlashColor);
         maskableGraphic.material.SetFloat("_Angle", FlashAngle);
         maskableGraphic.material.SetFloat("_Width", FlashWidth);

@@ -149,6 +149,9 @@ namespace UnityEngine
     public class Material : Object
     {
         readonly Dictionary<string, object> m_Values = new Dictionary<string, object>();
+        public Material() { }
+        /// <summary>A copy of the source's values, as Unity's copy constructor makes an instance.</summary>
+        public Material(Material source) { if (source != null) m_Values = new Dictionary<string, object>(source.m_Values); }
         public void SetColor(string name, Color value) { m_Values[name] = value; }
         public void SetFloat(string name, float value) { m_Values[name] = value; }
     }
