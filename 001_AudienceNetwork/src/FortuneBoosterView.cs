@@ -96,6 +96,7 @@ public class FortuneBoosterView : MonoBehaviour
         IapId = string.Empty;
         IsSpinning = false;
         ChipsUpdateEventData = null;
+        UpdateFortuneBoosterResultResp_N = null;
 
         UpdateFortuneBoosterSpinResp_N = ClientBase.UpdateFortuneBoosterSpinResp_N;
 
@@ -535,6 +536,11 @@ public class FortuneBoosterView : MonoBehaviour
 
     public IEventData OnRewardAdClosed(IEventData EventData)
     {
+        if (!this.IsShowRewardAdView)
+        {
+            return null;
+        }
+        this.IsShowRewardAdView = false;
         OnCloseFortuneBoosterView();
         return null;
     }
