@@ -121,6 +121,7 @@ public class FreeSpinWildItem_Wolf : MonoBehaviour
                 NumberEffect.AnimationState.ClearTracks();
                 if (WolfEffect.AnimationState != null)
                 {
+                    WolfEffect.AnimationState.ClearTracks();
                     WolfEffect.Skeleton.SetToSetupPose();
                     WolfEffect.AnimationState.SetAnimation(0, "animation", false);
                     WolfEffect.Update(10);
