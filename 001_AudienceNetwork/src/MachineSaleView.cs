@@ -62,9 +62,8 @@ public class MachineSaleView : PromoteBaseView
     {
         MarketProduct tempMarketProduct = null;
         var itemList = GetItemList();
-        // Sorting happens before the null check, so a view type with no list fails here instead of
-        // returning null.
-        itemList.Sort((MarketProduct p1, MarketProduct p2) => p1.Price.CompareTo(p2.Price));
+        // Sorting is skipped for a view type with no list, which then returns null.
+        itemList?.Sort((MarketProduct p1, MarketProduct p2) => p1.Price.CompareTo(p2.Price));
         if (itemList != null && itemList.Count > 0)
         {
             if (ViewType == PromoteController.PROMOTE_VIEW_TYPE.HAPPY_HOUR_PACK)
