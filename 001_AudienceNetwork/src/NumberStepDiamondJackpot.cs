@@ -11,8 +11,8 @@ public class NumberStepDiamondJackpot : MonoBehaviour
     private float speed;
     private float numberStep = 1;
     private float initNumber;
-    private float curJackpotNumber;
-    private float tarJackpotNumber;
+    private double curJackpotNumber;
+    private double tarJackpotNumber;
     private float jackpotMulti;
     private string format = "{0}";
 
