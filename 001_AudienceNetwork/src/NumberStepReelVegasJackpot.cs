@@ -129,15 +129,19 @@ public class NumberStepReelVegasJackpot : MonoBehaviour
 
     /// <summary>
     /// Shows the number only if it is not below what the text already shows, so the display never
-    /// steps backward; this parses the current text by stripping commas.
+    /// steps backward; this parses the current text by keeping only its digits.
     /// </summary>
     private void ShowLargerNumberText(long number)
     {
         string[] numberSplit = numberText.text.Split(',');
         StringBuilder sb = new StringBuilder();
         for (int i = 0; i < numberSplit.Length; i++)
-            sb.Append(numberSplit[i]);
-        long textShowNumber = long.Parse(sb.ToString());
+            foreach (char c in numberSplit[i])
+                if (char.IsDigit(c))
+                    sb.Append(c);
+        long textShowNumber;
+        if (!long.TryParse(sb.ToString(), out textShowNumber))
+            textShowNumber = long.MinValue;
 
         if (number >= textShowNumber)// 有時候更新時會比較小
             numberText.text = number.ToString("N0");
