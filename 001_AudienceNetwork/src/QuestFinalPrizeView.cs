@@ -68,9 +68,8 @@ public class QuestFinalPrizeView : PopupView
             RewardValue2.CurText.text = string.Empty;
 
             yield return new WaitForSeconds(1f);
-            // Index is type minus one, but the check needs it above zero, so type 1 keeps the
-            // sprite set in the scene and types outside 2..sprite count are ignored.
-            if (QuestInfo.reward1_type - 1 > 0 && QuestInfo.reward1_type - 1 < RewardSprite.Count)
+            // Index is type minus one; types outside 1..sprite count are ignored.
+            if (QuestInfo.reward1_type - 1 >= 0 && QuestInfo.reward1_type - 1 < RewardSprite.Count)
             {
                 RewardImg1.sprite = RewardSprite[QuestInfo.reward1_type - 1];
             }
@@ -95,7 +94,7 @@ public class QuestFinalPrizeView : PopupView
             RewardValue1.Speed = QuestInfo.reward1;
 
             yield return new WaitForSeconds(1.2f);
-            if (QuestInfo.reward2_type - 1 > 0 && QuestInfo.reward2_type - 1 < RewardSprite.Count)
+            if (QuestInfo.reward2_type - 1 >= 0 && QuestInfo.reward2_type - 1 < RewardSprite.Count)
             {
                 RewardImg2.sprite = RewardSprite[QuestInfo.reward2_type - 1];
             }
