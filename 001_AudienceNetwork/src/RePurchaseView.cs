@@ -260,6 +260,7 @@ public class RePurchaseView : MonoBehaviour
 
     public void OnCloseButtonClicked()
     {
+        if (!this.buyButton.interactable) return;
 
         StoreControllers.Instance.StoreView.gameObject.SetActive(false);
         gameObject.SetActive(false);
