@@ -78,8 +78,8 @@ public class ReceiveAddRewardView : HomeWorkFlowItem
 	public void OnCloseView()
 	{
 		AudioManager.PlayOnShoot("btn");
-		MaskLayer.DOFade(0f, 0.4f);
-		ImageBg.transform.DOScale(0f, 0.4f).SetEase(Ease.InBack).OnComplete(delegate
+		MaskLayer.DOFade(0f, 0.4f).SetUpdate(isIndependentUpdate: true);
+		ImageBg.transform.DOScale(0f, 0.4f).SetEase(Ease.InBack).SetUpdate(isIndependentUpdate: true).OnComplete(delegate
 		{
 			// Types 2, 3 and 4 are the ticket rewards; the response is cleared before the lottery
 			// event is dispatched, so later reads of it see null.
