@@ -149,13 +149,14 @@ public class SlotJackpotManager : MonoBehaviour {
 
         long currentValue = 0;
         long tarValue = 0;
-        // speed is declared outside the loop and never reset, so an entry that jumps to its target
-        // keeps the speed of the previous entry.
+        // speed is declared outside the loop and reset for each entry, so an entry that jumps to
+        // its target has speed 0.
         float speed = 0;
 
         for (int i = 0; i < WickedJackpotCurInfo.jackpot_list.Count; i++)
         {
             currentValue = WickedJackpotCurInfo.jackpot_list[i];
+            speed = 0;
             tarValue = currentValue;
 
             if (WickedJackpotOldInfo != null && JackpotRefreshCountdown > TimeSpan.Zero)
@@ -250,6 +251,7 @@ public class SlotJackpotManager : MonoBehaviour {
         {
             initValue = DiamondJackpotCurInfo.init_list[i];
             currentValue = DiamondJackpotCurInfo.jackpot_list[i];
+            speed = 0;
             tarValue = currentValue;
 
             if (DiamondJackpotOldInfo != null && JackpotRefreshCountdown > TimeSpan.Zero)
@@ -285,6 +287,7 @@ public class SlotJackpotManager : MonoBehaviour {
         for (int i = 0; i < MammothJackpotCurInfo.jackpot_list.Count; i++)
         {
             currentValue = MammothJackpotCurInfo.jackpot_list[i];
+            speed = 0;
             tarValue = currentValue;
 
             if (MammothJackpotOldInfo != null && JackpotRefreshCountdown > TimeSpan.Zero)
@@ -326,6 +329,7 @@ public class SlotJackpotManager : MonoBehaviour {
         {
             initValue = MagnetJackpotCurInfo.init_list[i];
             currentValue = (long)MagnetJackpotCurInfo.jackpot_list[i];
+            speed = 0;
             tarValue = currentValue;
 
             if (MagnetJackpotOldInfo != null && JackpotRefreshCountdown > TimeSpan.Zero)
