@@ -123,8 +123,8 @@ public class SlotMachineController_HundredPay : SlotMachineController
             }
         }
 
-        // Returns null rather than the event data from the base call.
-        return null;
+        // Returns the event data from the base call.
+        return MEventData;
     }
 
     /// <summary>
@@ -135,7 +135,10 @@ public class SlotMachineController_HundredPay : SlotMachineController
         base.SlotMachineIntial();
 
         //不服参与jackpot的最小赌注提示
-        Text_JackpotTip.text = string.Format("Bet {0} to qualify for JACKPOT", ClientBase.JoinRoomResp_N.jackpot_info.minBet);
+        if (ClientBase.JoinRoomResp_N.jackpot_info != null)
+        {
+            Text_JackpotTip.text = string.Format("Bet {0} to qualify for JACKPOT", ClientBase.JoinRoomResp_N.jackpot_info.minBet);
+        }
 
     }
 
