@@ -455,17 +455,17 @@ public class SlotMachineController_Lucky88 : SlotMachineController
                             {
                                 onceMulti = multisList[multiNum];
                                 multiple *= onceMulti;
-                                CurReelSymbolResultListDic[i][indexList[i]].RewardLineEffectRefresh(onceMulti);
+                                CurReelSymbolResultStickyListDic[i][indexList[i]].RewardLineEffectRefresh(onceMulti);
                                 multiNum++;
                             }
                             else
                             {
-                                CurReelSymbolResultListDic[i][indexList[i]].RewardLineEffectRefresh(1);
+                                CurReelSymbolResultStickyListDic[i][indexList[i]].RewardLineEffectRefresh(1);
                             }
                         }
                         else
                         {
-                            CurReelSymbolResultListDic[i][indexList[i]].RewardLineEffectRefresh(1);
+                            CurReelSymbolResultStickyListDic[i][indexList[i]].RewardLineEffectRefresh(1);
                         }
                     }
                 }
