@@ -679,7 +679,7 @@ public class SlotMachineController_ReelVegas : SlotMachineController
             {
 
             }
-            else if (ClientBase.Svr_SpinEventData_N.SpinResp_N.free_spin_num - ClientBase.Svr_SpinEventData_N.SpinResp_N.sticky_list.Count > 0 && (reelIndex == 0 || reelIndex == 4))
+            else if (ClientBase.Svr_SpinEventData_N.SpinResp_N.free_spin_num - (ClientBase.Svr_SpinEventData_N.SpinResp_N.sticky_list.Count > 0 ? 1 : 0) > 0 && (reelIndex == 0 || reelIndex == 4))
             {
                 if (ABSlotSound.Instance.BonusStopAuList.Count > reelIndex)
                 {
@@ -1005,7 +1005,7 @@ public class SlotMachineController_ReelVegas : SlotMachineController
             }
             else
             {
-                if (ClientBase.Svr_SpinEventData_N.SpinResp_N.free_spin_num - ClientBase.Svr_SpinEventData_N.SpinResp_N.sticky_list.Count > 0)
+                if (ClientBase.Svr_SpinEventData_N.SpinResp_N.free_spin_num - 1 > 0)
                 {
                     AddFeatrueList(EFeatureMode.BothSpin);
                 }
@@ -1495,7 +1495,7 @@ public class SlotMachineController_ReelVegas : SlotMachineController
 
         // Free spins beyond the respin count start a free round, and the qualifying symbols on
         // reels 0 and 4 are highlighted. Only the last match on each reel is kept.
-        if (ClientBase.Svr_SpinEventData_N.SpinResp_N.feature_mode > 0 && ClientBase.Svr_SpinEventData_N.SpinResp_N.free_spin_num - ClientBase.Svr_SpinEventData_N.SpinResp_N.sticky_list.Count > 0)
+        if (ClientBase.Svr_SpinEventData_N.SpinResp_N.feature_mode > 0 && ClientBase.Svr_SpinEventData_N.SpinResp_N.free_spin_num - (ClientBase.Svr_SpinEventData_N.SpinResp_N.sticky_list.Count > 0 ? 1 : 0) > 0)
         {
             SymbolController tmpSymbolController0 = null;
             SymbolController tmpSymbolController1 = null;
