@@ -168,12 +168,12 @@ public class SlotMachineController_SuperFruit : SlotMachineController
 					if ((symbolData.Type == 1 || symbolData.Type == 12) && wildMultipliers != null && multiplierIndex <= wildMultipliers.Count - 1)
 					{
 						multiplier = wildMultipliers[multiplierIndex];
-						CurReelSymbolResultListDic[k][IndexList[k]].RewardLineEffectRefresh(multiplier);
+						CurReelSymbolResultStickyListDic[k][IndexList[k]].RewardLineEffectRefresh(multiplier);
 						multiplierIndex++;
 					}
 					else
 					{
-						CurReelSymbolResultListDic[k][IndexList[k]].RewardLineEffectRefresh(1);
+						CurReelSymbolResultStickyListDic[k][IndexList[k]].RewardLineEffectRefresh(1);
 					}
 				}
 			}
