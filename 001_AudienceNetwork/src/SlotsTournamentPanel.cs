@@ -283,7 +283,10 @@ public class SlotsTournamentPanel : MonoBehaviour
                 PlayerPanel.SetActive(true);
                 // Called directly so the texts are updated right away instead of on the next
                 // frame.
-                Update();
+                if (data.isOver)
+                {
+                    Update();
+                }
                 RefreshPlayers(true);
 
                 if (ProgressPanel && ProgressPanel.activeSelf)
@@ -332,7 +335,7 @@ public class SlotsTournamentPanel : MonoBehaviour
     /// <summary>
     /// Sorts the users and fills the six rows. Does nothing with fewer than 5 users because rows
     /// index into that list. The player's rank is 1 plus the number of users with at least as many
-    /// points. If none is lower, it stays 100.
+    /// points, at most 100.
     /// </summary>
     public void RefreshPlayers(bool showWinner = false)
     {
@@ -344,7 +347,7 @@ public class SlotsTournamentPanel : MonoBehaviour
         }
 
         // calculate my rank
-        int MyRank = 100;
+        int MyRank = data.TournamentUsers.TournamentUserData.Count + 1;
         for (int i = 0; i < data.TournamentUsers.TournamentUserData.Count; ++i)
         {
             if (data.TournamentUsers.TournamentUserData[i].point < data.mywinpool)
@@ -362,7 +365,7 @@ public class SlotsTournamentPanel : MonoBehaviour
         }
         if (!showWinner)
         {
-            if (MyRank >= 100)
+            if (MyRank >= 100 || MyRank > data.TournamentUsers.TournamentUserData.Count)
             {
                 OtherRank = MyRank - 2;
             }
