@@ -24,6 +24,7 @@ public class SlotsTournamentPlayerItem : MonoBehaviour
 
     protected bool isShowWin = true;
     protected string HeadUrl = string.Empty;
+    private bool headUrlIsMine = false;
     public int ValueMaxSize = 8;
     // Use this for initialization
     public  void Awake()
@@ -146,9 +147,10 @@ public class SlotsTournamentPlayerItem : MonoBehaviour
 
         // The image is only reloaded when the avatar changes, so repeated refreshes don't start
         // new downloads.
-        if (HeadUrl != testAvatar)
+        if (HeadUrl != testAvatar || headUrlIsMine != (userId == UserModel.Instance.UserID))
         {
             HeadUrl = testAvatar;
+            headUrlIsMine = userId == UserModel.Instance.UserID;
             if (userId == UserModel.Instance.UserID)
             {
                 // Hidden until a sprite is set so the old image doesn't show while a web image
