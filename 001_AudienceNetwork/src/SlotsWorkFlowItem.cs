@@ -37,7 +37,7 @@ public class SlotsWorkFlowItem
         return isOver;
     }
 
-    public void FlowUpdate(float deltaTime)
+    public virtual void FlowUpdate(float deltaTime)
     {
 
     }
