@@ -31,6 +31,10 @@ public class StoreControllers : BaseSceneController
     /// </summary>
     private string StoreBgUrl = string.Empty;
     /// <summary>
+    /// Whether the one-time setup in Intial has run.
+    /// </summary>
+    private bool isInitialized;
+    /// <summary>
     /// The store image bg.
     /// </summary>
     public Image ImageBg;
@@ -129,8 +133,8 @@ public class StoreControllers : BaseSceneController
 		base.Awake ();
 		Instance = this;
         IsForever = true;
-        // Intial runs here and again in OnShowStoreView, so each open registers the dispatcher
-        // handlers once more.
+        // Intial runs here and again in OnShowStoreView; the layout shift and handler
+        // registration happen only on the first call.
         Intial();
     }
 
@@ -140,6 +144,11 @@ public class StoreControllers : BaseSceneController
     public void Intial()
     {
         IsShow = true;
+        if (isInitialized)
+        {
+            return;
+        }
+        isInitialized = true;
         //If contain Notch, fit the tall screen. 
         if (ConfigSceneModel.IsContainNotch)
         {
