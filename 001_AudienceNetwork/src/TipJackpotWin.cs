@@ -137,6 +137,7 @@ public class TipJackpotWin : MonoBehaviour
             return;
         }
 
+        this.IsJackpotEnd = false;
         StartCoroutine(OnJackpotEffectComplete(0.0f));
     }
 
