@@ -108,9 +108,10 @@ public class TipReelVegasJackpotWin : MonoBehaviour {
 		Sequence s = DOTween.Sequence();
 		s.Insert(0, BgImage.DOColor(normalColor, fadeInTime));
 		s.Insert(0, JackpotTitle.DOColor(normalColor, fadeInTime));
-		// titleEffect is used here without the null check applied above, so the fade needs it
-		// assigned.
-		s.Insert(0, titleEffect.DOColor(normalColor, fadeInTime));
+		// titleEffect is faded only when assigned, matching the null check applied above.
+		if (titleEffect != null) {
+			s.Insert(0, titleEffect.DOColor(normalColor, fadeInTime));
+		}
 		s.Insert(0, WinNumberText.gameObject.GetComponent<Text>().DOColor(normalColor, fadeInTime));
 		IsJackpotEndAuto = false;
 		IsJackpotEnd = false;
@@ -191,7 +192,9 @@ public class TipReelVegasJackpotWin : MonoBehaviour {
 		Sequence s = DOTween.Sequence();
 		s.Insert(0, BgImage.DOColor(alphaNormalColor, fadeOutTime));
 		s.Insert(0, JackpotTitle.DOColor(alphaNormalColor, fadeOutTime));
-		s.Insert(0, titleEffect.DOColor(alphaNormalColor, fadeOutTime));
+		if (titleEffect != null) {
+			s.Insert(0, titleEffect.DOColor(alphaNormalColor, fadeOutTime));
+		}
 		s.Insert(0, WinNumberText.gameObject.GetComponent<Text>().DOColor(alphaNormalColor, fadeOutTime));
 		// IsJackpotEnd is set again here so the auto-end loop stops even when the close came from
 		// this path.
