@@ -76,10 +76,10 @@ public class WebImageManager : MonoBehaviour {
 		yield return www;
         // Results with an error, or with a width or height of exactly 8, are neither cached nor
         // shown.
-        if(string.IsNullOrEmpty(www.error) && www.texture.width != 8 && www.texture.height != 8)
+        Texture2D texture = string.IsNullOrEmpty(www.error) ? www.texture : null;
+        if(texture != null && texture.width != 8 && texture.height != 8)
         {
 		    //file saving
-		    Texture2D texture = www.texture;
 		    byte[] bytes = texture.EncodeToPNG();
 		    // The file is written before the null check on the target, so the image stays cached
 		    // even if the UI element was destroyed during the download.
@@ -95,6 +95,7 @@ public class WebImageManager : MonoBehaviour {
 			www.Dispose();
 		}else
         {
+            if (texture != null) Destroy(texture);
             Debug.Log("download image error:" + www.error);
         }
 	}
@@ -103,10 +104,10 @@ public class WebImageManager : MonoBehaviour {
         Debug.Log("downloading new image:" + url.GetHashCode());
 		var www = new WWW(url);
 		yield return www;
-        if(string.IsNullOrEmpty(www.error) && www.texture.width != 8 && www.texture.height != 8)
+        Texture2D texture = string.IsNullOrEmpty(www.error) ? www.texture : null;
+        if(texture != null && texture.width != 8 && texture.height != 8)
         {
 		    //file saving
-		    Texture2D texture = www.texture;
 		    byte[] bytes = texture.EncodeToPNG();
 		    File.WriteAllBytes(ImageCachePath + url.GetHashCode(), bytes);
 		    
@@ -115,10 +116,11 @@ public class WebImageManager : MonoBehaviour {
 			    Destroy(texture);
 			    yield break;
 		    }
-		    LoadTexture(rawImage, www.texture);
+		    LoadTexture(rawImage, texture);
 			www.Dispose();
 		}else
         {
+            if (texture != null) Destroy(texture);
             Debug.Log("download image error:" + www.error);
         }
         
