@@ -9,9 +9,9 @@ public class NumberStepJackpot : MonoBehaviour
     private Text numberText;
     private float speed;
     private float numberStep = 1;  
-    private float curNumber;  
+    private double curNumber;  
     private float curNumber_point;      
-    private float tarNumber;
+    private double tarNumber;
     private int jackpotMulti;
     private float jackpotFloatMulti;
     private string format = "{0}";

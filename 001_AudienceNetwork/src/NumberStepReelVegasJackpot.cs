@@ -11,8 +11,8 @@ public class NumberStepReelVegasJackpot : MonoBehaviour
     private Text numberText;
 
     private int jackpotMulti;
-    private float curNumber;
-    private float tarNumber;
+    private double curNumber;
+    private double tarNumber;
     private bool isLockDoTween;
     Sequence sequence;
 
