@@ -485,9 +485,8 @@ public class QuestChallengeView : HomeWorkFlowItem
 		CollectTaskPrizeText.text = UIExtension.NormalNumberString(obj.reward1);
 		if (obj.reward2 > 0)
 		{
-			// reward2_type 1 maps to sprite index 0, but the > 0 test skips it, so type 1 keeps
-			// whatever sprite was there before.
-			if (obj.reward2_type - 1 > 0 && obj.reward2_type - 1 < RewardSprite.Count)
+			// reward2_type 1 maps to sprite index 0; types outside 1..sprite count are ignored.
+			if (obj.reward2_type - 1 >= 0 && obj.reward2_type - 1 < RewardSprite.Count)
 			{
 				CurTaskPrizeImg2.sprite = RewardSprite[obj.reward2_type - 1];
 				CollectTaskPrizeImg2.sprite = RewardSprite[obj.reward2_type - 1];
