@@ -4031,12 +4031,12 @@ public class SlotMachineController : MonoBehaviour
                             {
                                 wildMultiplier = WildMultipliers[wildMultipliersCount];
                                 totalWildMultiplier *= wildMultiplier;
-                                CurReelSymbolResultListDic[indexCount][indexList[indexCount]].RewardLineEffectRefresh(wildMultiplier);
+                                CurReelSymbolResultStickyListDic[indexCount][indexList[indexCount]].RewardLineEffectRefresh(wildMultiplier);
                                 wildMultipliersCount++;
                                 continue;
                             }
                         }
-                        CurReelSymbolResultListDic[indexCount][indexList[indexCount]].RewardLineEffectRefresh(1);
+                        CurReelSymbolResultStickyListDic[indexCount][indexList[indexCount]].RewardLineEffectRefresh(1);
                     }
                 }
                 else

@@ -429,13 +429,13 @@ public class SlotMachineController_Buffalo : SlotMachineController
                             {
                                 LevelMutiply = RewardEffectList[WildIndex];
                                 RewardEffectAll *= LevelMutiply;
-                                CurReelSymbolResultListDic[i][indexList[i]].RewardLineEffectRefresh(LevelMutiply);
+                                CurReelSymbolResultStickyListDic[i][indexList[i]].RewardLineEffectRefresh(LevelMutiply);
                                 WildIndex++;
                                 continue;
                             }
                         }
 
-                        CurReelSymbolResultListDic[i][indexList[i]].RewardLineEffectRefresh(1);
+                        CurReelSymbolResultStickyListDic[i][indexList[i]].RewardLineEffectRefresh(1);
                     }
                 }
                 else

@@ -250,12 +250,12 @@ public class SlotMachineController_Christmas : SlotMachineController
                         {
                             int mul = Multipliers[MultiplierIndex];
                             totalMul = totalMul * mul;
-                            CurReelSymbolResultListDic[j][IndexList[j]].RewardLineEffectRefresh(mul);
+                            CurReelSymbolResultStickyListDic[j][IndexList[j]].RewardLineEffectRefresh(mul);
                             MultiplierIndex += 1;
                             continue;
                         }
                     }
-                    CurReelSymbolResultListDic[j][IndexList[j]].RewardLineEffectRefresh();
+                    CurReelSymbolResultStickyListDic[j][IndexList[j]].RewardLineEffectRefresh();
                 }
             }
             else

@@ -1519,12 +1519,12 @@ public class SlotMachineController_GoldDiggin : SlotMachineController
                             {
                                 WildMulti = WildMultipliers[WildIndex];
                                 multAll *= WildMulti;
-                                CurReelSymbolResultListDic[symbolIndex][curSymbolIndex[symbolIndex]].RewardLineEffectRefresh(WildMulti);
+                                CurReelSymbolResultStickyListDic[symbolIndex][curSymbolIndex[symbolIndex]].RewardLineEffectRefresh(WildMulti);
                                 WildIndex++;
                                 continue;
                             }
                         }
-                        CurReelSymbolResultListDic[symbolIndex][curSymbolIndex[symbolIndex]].RewardLineEffectRefresh(1);
+                        CurReelSymbolResultStickyListDic[symbolIndex][curSymbolIndex[symbolIndex]].RewardLineEffectRefresh(1);
                     }
                 }
                 else if (!CurReelSymbolResultListDic[symbolIndex][curSymbolIndex[symbolIndex]].IsLineRewardEffect)

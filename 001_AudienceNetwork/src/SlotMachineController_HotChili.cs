@@ -463,10 +463,10 @@ public class SlotMachineController_HotChili : SlotMachineController {
                         if ((curSymbolReward.Type == 1 || curSymbolReward.Type == 12) && WildMultipliers != null && multiplierIndex <= (WildMultipliers.Count - 1)) {
                             tempMultipliers = WildMultipliers[multiplierIndex];
                             multiplier *= tempMultipliers;
-                            CurReelSymbolResultListDic[i][IndexList[i]].RewardLineEffectRefresh(tempMultipliers);
+                            CurReelSymbolResultStickyListDic[i][IndexList[i]].RewardLineEffectRefresh(tempMultipliers);
                             multiplierIndex++;
                         } else {
-                            CurReelSymbolResultListDic[i][IndexList[i]].RewardLineEffectRefresh(1);
+                            CurReelSymbolResultStickyListDic[i][IndexList[i]].RewardLineEffectRefresh(1);
                         }
                     }
                 } else {

@@ -487,12 +487,12 @@ public class SlotMachineController_HundredPay : SlotMachineController
 
                         if (isWild && mWildMultipliers != null && mWildMultiplierIndex <= mWildMultipliers.Count - 1)
                         {
-                            CurReelSymbolResultListDic[i][mIndexList[i]].RewardLineEffectRefresh(mWildMultipliers[mWildMultiplierIndex]);
+                            CurReelSymbolResultStickyListDic[i][mIndexList[i]].RewardLineEffectRefresh(mWildMultipliers[mWildMultiplierIndex]);
                             mWildMultiplierIndex++;
                         }
                         else
                         {
-                            CurReelSymbolResultListDic[i][mIndexList[i]].RewardLineEffectRefresh(1);
+                            CurReelSymbolResultStickyListDic[i][mIndexList[i]].RewardLineEffectRefresh(1);
                         }
                     }
                 }

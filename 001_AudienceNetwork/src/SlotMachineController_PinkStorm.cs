@@ -609,10 +609,10 @@ public class SlotMachineController_PinkStorm : SlotMachineController {
                         if ((data.Type == 1 || data.Type == 12) && wms != null && multipliersIndex <= (wms.Count - 1)) {
                             multipliers = wms[multipliersIndex];
                             newWinMultipler = newWinMultipler * multipliers;
-                            CurReelSymbolResultListDic[i][reelIndexList[i]].RewardLineEffectRefresh (multipliers);
+                            CurReelSymbolResultStickyListDic[i][reelIndexList[i]].RewardLineEffectRefresh (multipliers);
                             multipliersIndex++;
                         } else {
-                            CurReelSymbolResultListDic[i][reelIndexList[i]].RewardLineEffectRefresh (1);
+                            CurReelSymbolResultStickyListDic[i][reelIndexList[i]].RewardLineEffectRefresh (1);
                         }
                     }
                 } else {

@@ -280,19 +280,19 @@ public class SlotMachineController_PotOfLuck : SlotMachineController
 
 								Mul *= WildMul;
 
-								CurReelSymbolResultListDic[i][IndexList[i]].RewardLineEffectRefresh(WildMul);
+								CurReelSymbolResultStickyListDic[i][IndexList[i]].RewardLineEffectRefresh(WildMul);
 
 								wild_counter++;
 
 							}
 							else
 							{
-								CurReelSymbolResultListDic[i][IndexList[i]].RewardLineEffectRefresh(1);
+								CurReelSymbolResultStickyListDic[i][IndexList[i]].RewardLineEffectRefresh(1);
 							}
 						}		
 						else
 						{				
-							CurReelSymbolResultListDic[i][IndexList[i]].RewardLineEffectRefresh(1);
+							CurReelSymbolResultStickyListDic[i][IndexList[i]].RewardLineEffectRefresh(1);
 						}
 					}
 				}

@@ -1979,12 +1979,12 @@ public class SlotMachineController_ReelVegas : SlotMachineController
                         {
                             wildMultiplier = wildMultipliers[wildIndex];
                             lineMultiplier *= wildMultiplier;
-                            CurReelSymbolResultListDic[i][indexList[i]].RewardLineEffectRefresh(wildMultiplier);
+                            CurReelSymbolResultStickyListDic[i][indexList[i]].RewardLineEffectRefresh(wildMultiplier);
                             wildIndex++;
                             continue;
                         }
                     }
-                    CurReelSymbolResultListDic[i][indexList[i]].RewardLineEffectRefresh();
+                    CurReelSymbolResultStickyListDic[i][indexList[i]].RewardLineEffectRefresh();
                     
                 }
             }
