@@ -57,6 +57,18 @@ public class EventTests
     }
 
     [Fact]
+    public void QuestProgressHidesWhenTheChallengeEnds()
+    {
+        SlotMachineTests.Enter(1, 8, p => p.ChallengeEnd = p.Registered.AddMinutes(10));
+        var progress = GameRun.Active<QuestChallengeProgressView>();
+        Assert.True(progress.ImageBg.activeSelf);
+        Host.FrameStep = 1;
+        try { GameRun.Run(600); }
+        finally { Host.FrameStep = 1 / 30f; }
+        Assert.False(progress.ImageBg.activeSelf);
+    }
+
+    [Fact]
     public void TournamentRoundCountsSpinWinsAndPaysTheRankAtItsEnd()
     {
         var bar = Enter(s => s.SetAttributeValue("tournamentJackpot", 100));

@@ -7,6 +7,20 @@ using static SlotMachineTests;
 public class MachineReelVegasGoldDigginTests
 {
     [Fact]
+    public void AJackpotPoolThatFellSinceTheLastRefreshStandsStillWhileAnEarlierOneEasesUp()
+    {
+        GameRun.ToLobby();
+        var manager = SlotJackpotManager.Instance;
+        SlotJackpotManager.WickedJackpotOldInfo = new ProtoMessage.WickedJackpot { jackpot_list = { 1000, 5000 } };
+        SlotJackpotManager.WickedJackpotCurInfo = new ProtoMessage.WickedJackpot { jackpot_list = { 1300, 100 } };   // the second pool was won and began again
+        manager.JackpotRefreshCountdown = TimeSpan.FromSeconds(20);
+        var pools = manager.GetWickJackpotCurrentInfoDictionary();
+        Assert.Equal(10, pools[0].speed);   // 1100 to 1300 in the 20 s left
+        Assert.Equal(0, pools[1].speed);
+        Assert.Equal(100, pools[1].curValue);
+    }
+
+    [Fact]
     public void AReelVegasJackpotStopsItsBonusReelOnTheLevelAndPaysWhatTheLabelShowed()
     {
         var bar = Enter(22, 3);

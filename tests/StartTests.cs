@@ -124,4 +124,20 @@ public class StartTests
         Host.Pause(false);
         Assert.Empty(LocalNotification.Scheduled);
     }
+
+    [Fact]
+    public void AHandlerThatDispatchesAnotherEventAndThenUnregistersLeavesTheNextHandlerToRun()
+    {
+        int nextRan = 0;
+        Dispatcher.DispatchEventHandler inner = d => null, next = d => { nextRan++; return null; }, first = null;
+        first = d => { Dispatcher.Dispatch("TestInner"); Dispatcher.Unregister("TestOuter", first); return null; };
+        Dispatcher.Register("TestInner", inner);
+        Dispatcher.Register("TestOuter", first);
+        Dispatcher.Register("TestOuter", next);
+        Dispatcher.Dispatch("TestOuter");
+        Dispatcher.Unregister("TestOuter", next);
+        Dispatcher.Unregister("TestInner", inner);
+        Assert.Equal(1, nextRan);
+        Assert.False(Dispatcher.IsEventRegistered("TestOuter"));
+    }
 }
