@@ -225,7 +225,7 @@ namespace Player
         public static void Start(string root)
         {
             Host.Reset();
-            string game = Path.Combine(root, "001_AudienceNetwork");
+            string game = Path.Combine(root, "Game");
             Host.CdnRoot = Environment.GetEnvironmentVariable("UNITY_CDN_DIR") ?? Path.Combine(game, "Cdn");
             Host.DataPath = Environment.GetEnvironmentVariable("UNITY_DATA_DIR") ?? Path.Combine(root, "Player", "data");
             Host.ResourcesRoot = Environment.GetEnvironmentVariable("UNITY_RESOURCES_DIR") ?? Path.Combine(game, "Resources");
