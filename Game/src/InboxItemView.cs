@@ -153,7 +153,7 @@ public class InboxItemView : MonoBehaviour
                 });
             }
         }
-        else if (inboxType == RewardWindowType && EventData is Svr_StoreBuySucessEventData && !string.IsNullOrEmpty(iapId) && ((Svr_StoreBuySucessEventData)EventData).OrderResp_N.item_id.ToString() == iapId)
+        else if (inboxType == RewardWindowType && EventData is Svr_StoreBuySucessEventData buySucessEventData && !string.IsNullOrEmpty(iapId) && buySucessEventData.OrderResp_N.item_id.ToString() == iapId)
         {
             ClientGameSlot.Instance.ReadInbox(inboxId);
             transform.DOScale(0, 0.4f).SetEase(Ease.InBack).OnComplete(() =>

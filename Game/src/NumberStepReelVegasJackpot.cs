@@ -133,12 +133,10 @@ public class NumberStepReelVegasJackpot : MonoBehaviour
     /// </summary>
     private void ShowLargerNumberText(long number)
     {
-        string[] numberSplit = numberText.text.Split(',');
         StringBuilder sb = new StringBuilder();
-        for (int i = 0; i < numberSplit.Length; i++)
-            foreach (char c in numberSplit[i])
-                if (char.IsDigit(c))
-                    sb.Append(c);
+        foreach (char c in numberText.text)
+            if (char.IsDigit(c))
+                sb.Append(c);
         long textShowNumber;
         if (!long.TryParse(sb.ToString(), out textShowNumber))
             textShowNumber = long.MinValue;
