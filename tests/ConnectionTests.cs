@@ -1,4 +1,4 @@
-// Jobs of the start: a lost link and the reconnect, Facebook login from the settings view.
+// Jobs of the start: the config download, a lost link and the reconnect, Facebook login from the settings view.
 using Facebook.Unity;
 using Xunit;
 
@@ -35,6 +35,16 @@ public class ConnectionTests
         ToLobbyAgain(zone);
         Assert.True(ClientGameSlot.Instance.IsConnectedLogined);
         Assert.Same(guest, Player.Boot.Server.Player);
+    }
+
+    [Fact]
+    public void ACdnWithoutTheConfigLeavesItsDefaultsAndTheLoginGoesOn()
+    {
+        string cdn = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "slots-cdn-" + System.Guid.NewGuid().ToString("N"))).FullName;
+        System.Environment.SetEnvironmentVariable("UNITY_CDN_DIR", cdn);
+        try { GameRun.ToLobby(); }
+        finally { System.Environment.SetEnvironmentVariable("UNITY_CDN_DIR", null); }
+        Assert.True(ClientGameSlot.Instance.IsConnectedLogined);
     }
 
     [Fact]

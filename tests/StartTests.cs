@@ -88,6 +88,23 @@ public class StartTests
     }
 
     [Fact]
+    public void AfterAReturnFromAMachineTheLobbysPopupsStillShow()
+    {
+        GameRun.ToLobby();
+        GameRun.ToLobby(Host.DataPath);   // a returning player: the lobby queues its popups
+        SlotMachineTests.Enter(1);
+        GameRun.Active<TopBar>().OnToHome();
+        GameRun.Until(() => GameRun.IsOpen("Home") && !GameRun.IsOpen("Loading"));
+        GameRun.Run(300);
+
+        // The server gives the player chips while the lobby is up.
+        Player.Boot.Server.Send("updateUserAddReward", new ProtoMessage.UpdateUserAddRewardResp { num = 7000, type = 1, desc = "gift" });
+        Player.Boot.Server.AddChips("userAddReward", 7000);
+        GameRun.Until(() => GameRun.Active<ReceiveAddRewardView>() != null);
+        Assert.Equal("7,000", GameRun.Texts("TextBonus").Single());
+    }
+
+    [Fact]
     public void ClockSyncsWithTheTimeService()
     {
         GameRun.Boot();

@@ -364,9 +364,8 @@ public class ClientBase : MonoBehaviour
         // with an older copy of the file.
         WWW bundle = new WWW(path + "?nocache=" + DateTime.UtcNow.Ticks);
         yield return bundle;
-		// On a download error or a parse failure, the error is only logged. This method does not
-		// set IsConfigSettingSetFromNet itself; ConfigSettingModel.SetFromNet is the only call
-		// made on success.
+		// On a download error or a parse failure, the error is only logged and the default config
+		// stays in place; ConfigSettingModel.SetFromNet is the only call made on success.
 		if (bundle.error == null && bundle.text != null) 
 		{
 
@@ -381,6 +380,8 @@ public class ClientBase : MonoBehaviour
              	Debug.LogError(string.Format("ConfigSetting error: {0}", e.Message.ToString()));
              }
         }
+        // Either way the connection goes on, so ConnectionProcessStart does not wait forever.
+        IsConfigSettingSetFromNet = true;
         // Dispose runs on every path after the yield, including after a parse exception, because
         // the catch does not rethrow.
         bundle.Dispose();

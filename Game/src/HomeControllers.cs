@@ -502,9 +502,12 @@ public class HomeControllers : BaseSceneController
 		this.StartCoroutine(ShowFirstBuyButton());
 
 		// On a return from a machine only the festival sale check, the word puzzle and the
-		// first-buy button run; the remaining popups belong to a fresh launch.
+		// first-buy button run; the remaining popups belong to a fresh launch. The queue is
+		// resumed here, as at the end, so these and later popups still show.
 		if (LoadingControllers.LoadingType != LoadingControllers.ELoadingType.LoadingLogin)
 		{
+			HomeWorkFlowManager.IsForcePause = false;
+			HomeWorkFlowManager.Instance.StartNextFlow();
 			yield break;
 		}
 
