@@ -133,6 +133,11 @@ public class EventTests
         GameRun.Until(() => letter.LetterString == cells[last] && letter.LetterCount == 1 && view.PuzzlePageView.Content.localPosition.x == 0);
         var drag = new UnityEngine.EventSystems.PointerEventData();
         letter.OnBeginDrag(drag);
+        letter.OnEndDrag(drag);   // dropped off the board: the copy slides back
+        GameRun.Run(3);
+        letter.OnBeginDrag(drag);   // and is picked up again before it is back
+        GameRun.Run(15);
+        Assert.True(letter.LetterMoveItem.gameObject.activeSelf);
         view.PuzzlePanelList[0].GetComponentsInChildren<WordPuzzlePanelItem>()[last].DropAreaItem.OnDrop(drag);
         letter.OnEndDrag(drag);
         GameRun.Until(() => view.BtnCollect.gameObject.activeSelf && !view.CompleteAnimationTouchPanel.activeSelf);

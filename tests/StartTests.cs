@@ -135,11 +135,14 @@ public class StartTests
         LocalNotification.Scheduled.Clear();
         GameRun.Active<BottomBarHome>().OnBonusHourlyCollect();
         GameRun.Until(() => ClientBase.BonusHourlyEventData_N != null && ClientBase.BonusHourlyEventData_N.TimeLeft.TotalMinutes > 59);
+        int width = Screen.width;
         Host.Pause(true);
         Assert.Equal(new[] { 1, 2, 3, 4, 5 }, LocalNotification.Scheduled.Select(n => n.Id).OrderBy(i => i));
         Assert.InRange(LocalNotification.Scheduled.Single(n => n.Id == 1).DelayMs, 59 * 60000, 3600000);   // when the hourly bonus is ready again
         Host.Pause(false);
         Assert.Empty(LocalNotification.Scheduled);
+        Assert.Equal(width, Screen.width);   // the start's render width, even, is kept on resume
+        Assert.Equal(0, width % 2);
     }
 
     [Fact]

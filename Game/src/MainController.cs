@@ -175,11 +175,7 @@ public class MainController : MonoBehaviour
         {
             //若是設定數字不能整除會導致遊戲畫面切換時偏移，畫面會看起來Render模糊
 
-            if (scaleWidth % 2 == 0)
-            {
-                scaleWidth += 1;
-            }
-            else
+            if (scaleWidth % 2 != 0)
             {
                 scaleWidth -= 1;
             }
@@ -202,8 +198,7 @@ public class MainController : MonoBehaviour
         }
         else
         {
-            // The resolution is reapplied on resume. Because of the width parity flip, each resume
-            // changes the width by one.
+            // The resolution is reapplied on resume.
             SetDesignContentScale();
 
             UserModel.Instance.BecomeActiveTime = DateTime.Now.Ticks;

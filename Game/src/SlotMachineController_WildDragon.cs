@@ -274,9 +274,8 @@ public class SlotMachineController_WildDragon : SlotMachineController{
 			if (RespinEffectList[i].AnimationState != null)
 			{
 				RespinEffectList[i].AnimationState.ClearTracks();
+				RespinEffectList[i].AnimationState.SetAnimation(0, "animation2", true);
 			}
-			// This runs even when AnimationState is null, unlike the guarded ClearTracks above.
-			RespinEffectList[i].AnimationState.SetAnimation(0, "animation2", true);
 		}
 		yield return new WaitForSeconds(1);
 

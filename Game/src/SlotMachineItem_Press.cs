@@ -67,17 +67,17 @@ public class SlotMachineItem_Press : MonoBehaviour, IPointerDownHandler
 
     public void SetEnable(bool inIsEnable)
     {
-        // Enabling the element tints it with PressColor, the same colour as the pressed state.
+        // Enabling the element shows it untinted, as it is when not pressed.
         IsEnable = inIsEnable;
         if (inIsEnable)
         {
             if (Tex != null)
             {
-                Tex.color = PressColor;
+                Tex.color = Color.white;
             }
             if (Ico != null)
             {
-                Ico.color = PressColor;
+                Ico.color = Color.white;
             }
         }
     }

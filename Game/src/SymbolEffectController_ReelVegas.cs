@@ -13,9 +13,9 @@ public class SymbolEffectController_ReelVegas : SymbolEffectController
 
 
     /// <summary>
-    /// Always uses EffectNameList1 whatever inEffectNameIndex is. The returned duration treats the
-    /// track TimeScale as seconds per pass, so with TimeScale 1, interval 0.5 and times 3 it
-    /// returns 4.5.
+    /// Always uses EffectNameList1 whatever inEffectNameIndex is. The returned duration is the
+    /// first entry's animation length plus the interval, per pass: a 1 s animation with interval
+    /// 0.5 and times 3 returns 4.5.
     /// </summary>
     public override float PlayMultiTimes(float interval, int times, int inEffectNameIndex = 0)
     {
@@ -24,7 +24,7 @@ public class SymbolEffectController_ReelVegas : SymbolEffectController
         gameObject.SetActive(true);
         this.times = times;
         StartCoroutine(DelayPlayMultiTimes(interval));
-        return (EffectList[0].AnimationState.TimeScale + interval) * times;
+        return (EffectList[0].AnimationState.GetCurrent(0).Animation.Duration + interval) * times;
     }
 
 
@@ -62,7 +62,7 @@ public class SymbolEffectController_ReelVegas : SymbolEffectController
                 EffectList[i].AnimationState.ClearTracks();
                 EffectList[i].AnimationState.SetAnimation(0, EffectNameList_N[i], false);
             }
-            yield return new WaitForSeconds(EffectList[0].AnimationState.TimeScale + interval);
+            yield return new WaitForSeconds(EffectList[0].AnimationState.GetCurrent(0).Animation.Duration + interval);
             StartCoroutine(DelayPlayMultiTimes(interval));
         }
     }

@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
+using DG.Tweening;
 
 /// <summary>
 /// Letter tile with a remaining count; dragging moves a shared copy rather than the tile itself.
@@ -45,6 +46,9 @@ public class WordLetterItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IE
             LetterMoveItem.gameObject.SetActive(true);
 
             LetterItemMoveTransform = LetterMoveItem.gameObject.GetComponent<RectTransform>();
+            // A slide back still running from the last drop is stopped, so it neither pulls the
+            // copy away nor hides it during this drag.
+            LetterItemMoveTransform.DOKill();
 
             // The copy starts over the tile, and that spot is saved as where MoveBack returns.
             LetterItemMoveTransform.position = gameObject.GetComponent<RectTransform>().position;

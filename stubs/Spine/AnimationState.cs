@@ -10,11 +10,18 @@ namespace Spine
         internal const float Length = 1f;
 
         public int TrackIndex { get; internal set; }
+        public Animation Animation { get; internal set; }
         internal string name;
         internal bool loop;
         internal float time;    // seconds played
         internal float delay;   // for a queued entry: seconds of the previous entry after which it starts
         internal TrackEntry next;
+    }
+
+    /// <summary>An animation of the skeleton; each lasts TrackEntry.Length seconds here.</summary>
+    public class Animation
+    {
+        public float Duration { get { return TrackEntry.Length; } }
     }
 
     /// <summary>Plays animations on tracks over time; Complete fires each time an animation reaches its end.</summary>
@@ -30,7 +37,7 @@ namespace Spine
         public TrackEntry SetAnimation(int trackIndex, string animationName, bool loop)
         {
             while (tracks.Count <= trackIndex) tracks.Add(null);
-            var entry = new TrackEntry { TrackIndex = trackIndex, name = animationName, loop = loop };
+            var entry = new TrackEntry { TrackIndex = trackIndex, name = animationName, loop = loop, Animation = new Animation() };
             tracks[trackIndex] = entry;
             return entry;
         }
@@ -45,9 +52,15 @@ namespace Spine
                 return first;
             }
             while (last.next != null) last = last.next;
-            var entry = new TrackEntry { TrackIndex = trackIndex, name = animationName, loop = loop, delay = delay > 0 ? delay : TrackEntry.Length };
+            var entry = new TrackEntry { TrackIndex = trackIndex, name = animationName, loop = loop, delay = delay > 0 ? delay : TrackEntry.Length, Animation = new Animation() };
             last.next = entry;
             return entry;
+        }
+
+        /// <summary>The entry playing on the track, or null.</summary>
+        public TrackEntry GetCurrent(int trackIndex)
+        {
+            return trackIndex < tracks.Count ? tracks[trackIndex] : null;
         }
 
         public void ClearTracks()
