@@ -10,7 +10,7 @@ namespace Spine
         internal const float Length = 1f;
 
         public int TrackIndex { get; internal set; }
-        public Animation Animation { get; internal set; }
+        public Animation Animation { get; } = new Animation();
         internal string name;
         internal bool loop;
         internal float time;    // seconds played
@@ -37,7 +37,7 @@ namespace Spine
         public TrackEntry SetAnimation(int trackIndex, string animationName, bool loop)
         {
             while (tracks.Count <= trackIndex) tracks.Add(null);
-            var entry = new TrackEntry { TrackIndex = trackIndex, name = animationName, loop = loop, Animation = new Animation() };
+            var entry = new TrackEntry { TrackIndex = trackIndex, name = animationName, loop = loop };
             tracks[trackIndex] = entry;
             return entry;
         }
@@ -52,7 +52,7 @@ namespace Spine
                 return first;
             }
             while (last.next != null) last = last.next;
-            var entry = new TrackEntry { TrackIndex = trackIndex, name = animationName, loop = loop, delay = delay > 0 ? delay : TrackEntry.Length, Animation = new Animation() };
+            var entry = new TrackEntry { TrackIndex = trackIndex, name = animationName, loop = loop, delay = delay > 0 ? delay : TrackEntry.Length };
             last.next = entry;
             return entry;
         }
